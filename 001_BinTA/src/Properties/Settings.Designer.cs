@@ -1,0 +1,72 @@
+namespace BinTA.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Drawing.Font InfoFont {
+            get {
+                return ((global::System.Drawing.Font)(this["InfoFont"]));
+            }
+            set {
+                this["InfoFont"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Drawing.Color InfoColor {
+            get {
+                return ((global::System.Drawing.Color)(this["InfoColor"]));
+            }
+            set {
+                this["InfoColor"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        public global::System.Drawing.Size InfoSize {
+            get {
+                return ((global::System.Drawing.Size)(this["InfoSize"]));
+            }
+            set {
+                this["InfoSize"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Drawing.Color infoTxtColor {
+            get {
+                return ((global::System.Drawing.Color)(this["infoTxtColor"]));
+            }
+            set {
+                this["infoTxtColor"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Drawing.Color infoBkColor {
+            get {
+                return ((global::System.Drawing.Color)(this["infoBkColor"]));
+            }
+            set {
+                this["infoBkColor"] = value;
+            }
+        }
+    }
+}
