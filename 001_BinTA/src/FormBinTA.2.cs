@@ -262,8 +262,6 @@ namespace BinTA {
             }
         }
 
-        delegate bool CompMethod();
-
         /// <summary>
         /// 差分検索
         /// </summary>
@@ -490,13 +488,5 @@ namespace BinTA {
             return DialogResult.None;
         }
 
-        #region 後片付け
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        #endregion
     }
 }

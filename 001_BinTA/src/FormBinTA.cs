@@ -27,7 +27,6 @@ namespace BinTA
         [DllImport("USER32.dll")]
         private static extern uint SendMessage(IntPtr hWnd, uint msg, uint wParam, uint lParam);  // Message送信
 
-        private System.ComponentModel.IContainer components;
         private Button btnCancel;
         private StatusStrip stsBar;
         private ToolStripStatusLabel toolStripStatusLabel1;
@@ -185,9 +184,6 @@ namespace BinTA
         private Size oldFormSize;
         private bool blSizeBuffered;
 
-        // Undo/Redo
-        private MYDATASET stUndo;
-        internal clsFILO clUndo;
 
         private void CopyToClip(bool blCut, bool blClip, string strData)
         {

@@ -452,10 +452,6 @@ namespace OraCool {
 		internal MyRichEdit txtSQL;
 		internal clsFILO myUndo;
 
-		//テキストビューの情報保管変数
-		internal struct TextBoxInfo {
-			public string FileName,SIDName;
-		}
 		internal TextBoxInfo[] TextWinds;
 		private int CurrentTextNo;
 		internal int rchCount;
@@ -511,11 +507,6 @@ namespace OraCool {
 		private string GridEditOld;
 		private string GridRowID;
 
-		private struct FLDMD {
-			public string ColNM;
-			public string DataType;
-			public Boolean ReadOnly;
-		}
 		private FLDMD[] ColMode;
 		private Boolean StopFinding;
 
@@ -565,18 +556,6 @@ namespace OraCool {
 		private string myLiteComEd;
 
 		//Userが最後にSelectした情報の一時保管ブロック
-
-		private struct OBJINFO {
-			public string OBJID;		//オブジェクトID（プロシージャ/ファンクションID、シーケンスID）
-			public string OWNER;		//所有者
-			public string sName;		//スキーマ名（所有ユーザー名）
-			public string SynoName;		//別名
-			public int NodNumTable;		//Treeアイテムでのインデックスの番号
-			public int LeafNumTable;	//詳細レベル(カラム/索引/プロシージャなど)
-			public string CompileState;	//コンパイル状態
-			public string ObjType;		//オブジェクト種類(プロシージャ/ファンクション)
-			public string Decsription;	//本体のプロシージャ名など
-		}
 
 		private OBJINFO pLeafObj;
 

@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# The test command (README): builds the program, its stand-ins and the tests, starts the database
+# stand-in, then runs the xunit tests under Mono with a virtual display.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build tests/OraCool.Tests/OraCool.Tests.csproj -nologo -v q
+packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/OraCool.Tests/bin/Debug/net48/OraCool.Tests.dll -parallel none -noappdomain "$@"
