@@ -572,7 +572,7 @@ namespace OraCool {
 
 		//SQLを Sep の各文字で区切ることで
 		//複数回SQLを実行します。
-		private int ExecuteSQL(ConvoyLib.OraOCIDyn uDyn, string strSQL, ConvoyLib.BindCtrl uBind, string Sep) {
+		private int ExecuteSQL(ConvoyLib.OraOCIDyn uDyn, string strSQL, ConvoyLib.BindCtrl uBind = null, string Sep = null) {
 			int iCount, i;
 			int iAll = 0;
 			string[] strSep;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using ConvoyLib;
+using BinTA;
 
 namespace OraCool
 {

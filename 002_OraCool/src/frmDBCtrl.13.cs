@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using ConvoyLib;
+using BinTA;
 
 namespace OraCool
 {
@@ -658,7 +659,7 @@ namespace OraCool
             blNowToggle = false;
         }
 
-        private void UpdateLeaf( bool blThis )
+        private void UpdateLeaf( bool blThis = false )
         {
             Cursor currentCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;

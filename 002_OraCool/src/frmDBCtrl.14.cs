@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using ConvoyLib;
+using BinTA;
 
 namespace OraCool
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using ConvoyLib;
 using RichColorLib;
+using BinTA;
 
 namespace OraCool
 {

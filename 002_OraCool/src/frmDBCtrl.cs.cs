@@ -387,7 +387,7 @@ namespace OraCool
         }
       }
     }
-    private void SelectTextBox(int BoxNo, bool blTabChan)
+    private void SelectTextBox(int BoxNo, bool blTabChan = true)
     {
       for (int iSearch = 0; iSearch < rchCount; iSearch++)
       {
