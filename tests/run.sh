@@ -3,6 +3,8 @@
 # stand-in, then runs the xunit tests under Mono with a virtual display.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+# ORACOOL_KEEP_DB=1 keeps a database stand-in that is already running (start-db.sh makes it anew).
+[ -n "${ORACOOL_KEEP_DB:-}" ] || sh stubs/db/start-db.sh
 dotnet build tests/OraCool.Tests/OraCool.Tests.csproj -nologo -v q
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
