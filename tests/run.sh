@@ -6,6 +6,8 @@ cd "$(dirname "$0")/.."
 # ORACOOL_KEEP_DB=1 keeps a database stand-in that is already running (start-db.sh makes it anew).
 [ -n "${ORACOOL_KEEP_DB:-}" ] || sh stubs/db/start-db.sh
 dotnet build tests/OraCool.Tests/OraCool.Tests.csproj -nologo -v q
+# The runner sits beside the program so that Application.StartupPath is the program's folder.
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/OraCool.Tests/bin/Debug/net48/OraCool.Tests.dll -parallel none -noappdomain "$@"
+out=tests/OraCool.Tests/bin/Debug/net48
+cp "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$out"/
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/OraCool.Tests.dll" -parallel none -noappdomain "$@"
