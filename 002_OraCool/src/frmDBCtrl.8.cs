@@ -706,7 +706,7 @@ namespace OraCool
                     tbUnDo.Enabled = mnuTreeUndo.Enabled = mnuEditUndo.Enabled = myUndo.iDatCount > 0;
                     tbRedo.Enabled = mnuTreeRedo.Enabled = mnuEditRedo.Enabled = myUndo.iRedoCount > myUndo.iDatCount;
                     mnuEditCopy.Enabled = mnuEditCut.Enabled = mnuTreeCopy.Enabled = mnuTreeCut.Enabled = txtSQL.SelectionLength > 0;
-                    mnuEditPaste.Enabled = mnuTreePaste.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                    mnuEditPaste.Enabled = mnuTreePaste.Enabled = Clipboard.ContainsData(DataFormats.Text);
                     mnuEditReform.Enabled = mnuTreeForming.Enabled = (txtSQL.TextLength > 0 && cboRichColor.Visible);
                     mnuTreeEx.Enabled = mnuTreeAllSel.Enabled = txtSQL.TextLength > 0;
                     TextWinds[CurrentTextNo].MyTab.Text = (TextWinds[CurrentTextNo].Saved ? "" : "*") + TextWinds[CurrentTextNo].TextName;

@@ -846,7 +846,7 @@ namespace OraCool
 
 			GridMenu.Enabled      = true;
 			mnuDGRefresh.Enabled  = txtGridTbl.Visible;
-			mnuDynGridPaste.Enabled= Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+			mnuDynGridPaste.Enabled= Clipboard.ContainsData(DataFormats.Text);
 		}
 
 		// ＳＱＬ再発行

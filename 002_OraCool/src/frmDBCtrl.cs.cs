@@ -342,7 +342,9 @@ namespace OraCool
       TextWinds[iVitalNo].Saved = true;
       TextWinds[iVitalNo].bOverWrite = false;
       TextWinds[iVitalNo].FilePath = ".\\";
+      NowSelectting = true; // Mono selects the first tab page as it is added
       this.tabEdit.Controls.Add(TextWinds[iVitalNo].MyTab);
+      NowSelectting = false;
       setRichTextInfo(TextWinds[iVitalNo].TextO);
       TextWinds[iVitalNo].MyTab.Controls.Add(TextWinds[iVitalNo].TextO);
       TextWinds[iVitalNo].CharSetNo = cboRichColor.SelectedIndex;
