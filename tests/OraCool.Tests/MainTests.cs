@@ -1,17 +1,146 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using BinTA;
 using Xunit;
 
 namespace OraCool.Tests
 {
     public class MainTests
     {
+        private static Ui Login(string pwd)
+        {
+            return new Ui().On<frmConnect>(c =>
+            {
+                c.txtUser.Text = Db.User;
+                c.txtPwd.Text = pwd;
+                c.txtSID.Text = Db.Sid;
+                Ui.Click(c, "btnOK");
+            });
+        }
+
         [Fact]
-        public void ConnectedWindowOpens()
+        public void ConnectOpensConnectedEditor()
+        {
+            using (var ui = Login(Db.Pwd))
+            using (var main = new frmMain())
+            {
+                main.Show();
+                Ui.Set(main, "blStopProcess", true);   // the stop helper has its own test
+                Ui.Click(main, "mnuMainDBCon");
+                Assert.Equal(1, Ui.Get<int>(main, "CntEditors"));
+                Assert.Equal("SCOTT@ORCL", Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].Text);
+                Assert.Same(main, Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].orgFrm);
+                Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].Close();
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            using (var ui = Login("wrong"))
+            using (var main = new frmMain())
+            {
+                main.Show();
+                Ui.Set(main, "blStopProcess", true);
+                Ui.Click(main, "mnuMainDBCon");
+                Assert.Equal(0, Ui.Get<int>(main, "CntEditors"));
+                Assert.Contains(ui.Messages, m => m.Contains("接続に失敗しました"));
+            }
+        }
+
+        [Fact]
+        public void TextEditorAndBinTAOpenWithoutDatabase()
         {
             using (var ui = new Ui())
-            using (var f = Db.Open(ui))
+            using (var main = new frmMain())
             {
-                Assert.Equal("SCOTT@ORCL", f.Text);
+                main.Show();
+                Ui.Click(main, "mnuMainText");
+                Assert.Equal("テキストエディターモード", Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].Text);
+                Ui.Click(main, "mnuMainBinTA");
+                var bin = Application.OpenForms.OfType<FormBinTA>().Single();
+                bin.Close();
+                Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].Close();
+            }
+        }
+
+        [Fact]
+        public void BindSlotNamesAreKeptAndCountsShown()
+        {
+            using (var ui = new Ui())
+            {
+                using (var main = new frmMain())
+                {
+                    main.Show();
+                    var grid = Ui.Get<DataGridView>(main, "grdBind");
+                    grid[1, 2].Value = "EMPSET";
+                    Ui.Call(main, "grdBind_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 2));
+                    main.ownBinds[2].AddStrBind("vA", 0, "x", 10);
+                    main.ownBinds[2].AddArrayBind("vB", 1, 3, 10);
+                    Ui.Click(main, "btnUpdate");
+                    Assert.Equal(new object[] { 2, 1, 1, 0 }, Enumerable.Range(2, 4).Select(c => grid[c, 2].Value).ToArray());
+                }
+                using (var again = new frmMain())
+                {
+                    var grid = Ui.Get<DataGridView>(again, "grdBind");
+                    Assert.Equal("EMPSET", grid[1, 2].Value);
+                    grid[1, 2].Value = "Bind2";
+                    Ui.Call(again, "grdBind_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 2));
+                }
+            }
+        }
+
+        [Fact]
+        public void HelpMenusAnswerUnregistered()
+        {
+            using (var ui = new Ui().On<frmGetData>(g =>
+            {
+                g.Controls.OfType<TextBox>().First().Text = "NOT-A-KEY";
+                g.DialogResult = DialogResult.OK;
+            }))
+            using (var main = new frmMain())
+            {
+                main.Show();
+                Ui.Click(main, "mnuMainHelpVer");
+                Ui.Click(main, "mnuMainHelpRegister");
+                Ui.Click(main, "mHelpV");
+                Assert.Contains("シェアウェア", ui.Messages[0]);
+                Assert.Equal("OraCool登録|キーの値が違っています", ui.Messages[1]);
+                Assert.Equal("OraCoolEditor|ヘルプファイルが見つかりませんでした", ui.Messages[2]);
+            }
+        }
+
+        [Fact]
+        public void StopHelperHandsOverItsWindowAndStopsRunningSql()
+        {
+            var dir = Application.StartupPath;
+            File.Delete(dir + "\\b.b");
+            File.Delete(dir + "\\s.s");
+            // OraCool.exe STOP, started as frmMain starts it after the first connect
+            var stop = Process.Start(new ProcessStartInfo("mono", "OraCool.exe STOP") { WorkingDirectory = dir, UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 300 && !File.Exists(dir + "\\s.s"); i++) System.Threading.Thread.Sleep(100);
+                Assert.NotEqual(0, int.Parse(File.ReadAllLines(dir + "\\b.b")[0]));
+                File.Delete(dir + "\\s.s");
+            }
+            finally
+            {
+                stop.Kill();
+            }
+            using (var ui = new Ui())
+            using (var f = Db.Open(ui))
+            using (var helper = new frmStop())
+            {
+                helper.Show();
+                File.Delete(dir + "\\s.s");
+                Ui.Click(helper, "btnStop");
+                var dyn = Ui.Get<ConvoyLib.OraOCIDyn>(f, "pDyn");
+                Ui.Call(f, "ExecuteSQL", dyn, "SELECT pg_sleep(20)", null, null);
+                Assert.NotEqual(0, dyn.status);
+                Assert.False(File.Exists(dir + "\\s.s"));
             }
         }
     }
