@@ -207,7 +207,7 @@ namespace OraCool
 
 			//SQLの作成
             if ((RetCtrl = useSQL.IndexOf(" ROWID,")) != -1) 
-                sWork = "SELECT " + useSQL.Substring(17);
+                sWork = "SELECT " + useSQL.Substring(RetCtrl + 7);
             else 
                 sWork = useSQL;
             // Everything from the last WHERE, or else from ORDER BY, is replaced by a ROWID
@@ -299,7 +299,8 @@ namespace OraCool
                 sWork = grdRecord[e.ColumnIndex, e.RowIndex].Value.ToString();
             }
             // GridEditOld holds the cell text from before editing. An empty cell compares as "".
-            if (sWork != this.GridEditOld)
+            // Mono ends an edit in the new row before making it a real row, so its cells read empty here.
+            if (sWork != this.GridEditOld || grdRecord.Rows[e.RowIndex].IsNewRow)
             {
                 this.GridEdited = true;
             }

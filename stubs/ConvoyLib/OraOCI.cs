@@ -49,6 +49,8 @@ namespace ConvoyLib
         static readonly string StopFile = Assembly.GetEntryAssembly() == null ? null : Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\s.s";
 
         internal NpgsqlConnection Conn;
+        // Where the rows updated by ROWID went ("TABLE (0,1)" to its new ctid) until a rollback undoes the moves.
+        internal readonly System.Collections.Generic.Dictionary<string, string> Moved = new System.Collections.Generic.Dictionary<string, string>();
         bool open;      // a transaction is open on Conn
         int st;
         string err = "";
@@ -90,7 +92,7 @@ namespace ConvoyLib
 
         public void CloseDB() { Do(() => { Conn.Close(); Conn = null; }); }
         public void CommitTrans() { Do(() => { if (open) Exec("COMMIT"); open = false; }); }
-        public void RollbackTrans() { Do(() => { if (open) Exec("ROLLBACK"); open = false; }); }
+        public void RollbackTrans() { Do(() => { if (open) Exec("ROLLBACK"); open = false; Moved.Clear(); }); }
         /// <summary>A stopped statement was already cancelled and rolled back by Run, so there is nothing to reset.</summary>
         public void BreakReset() { }
 

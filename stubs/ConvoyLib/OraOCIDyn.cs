@@ -72,7 +72,7 @@ namespace ConvoyLib
         public int CreateArrayset(string sql, BindCtrl bind = null, int option = 0, object reserved = null)
         {
             CloseRecordset();
-            return Do(() => db.Run(new Stmt(sql, (BindCtrlClass)bind).Command(db.Conn, 0), r =>
+            return Do(() => db.Run(new Stmt(sql, (BindCtrlClass)bind, db).Command(db.Conn, 0), r =>
             {
                 while (r.FieldCount == 0 && r.NextResult()) { }
                 if (r.FieldCount == 0) return;
@@ -104,7 +104,7 @@ namespace ConvoyLib
             int n = 0;
             Do(() =>
             {
-                var s = new Stmt(sql, (BindCtrlClass)bind);
+                var s = new Stmt(sql, (BindCtrlClass)bind, db);
                 foreach (var o in s.Outs) o?.Clear();
                 var arr = s.Used.Where(x => x.Arr).ToList();
                 int count = arr.Count > 0 ? arr.Max(x => x.V.Count) : 1;
@@ -122,7 +122,7 @@ namespace ConvoyLib
             var b = (BindCtrlClass)bind;
             Do(() =>
             {
-                var s = new Stmt(sql, b);
+                var s = new Stmt(sql, b, db);
                 var failed = new List<int>();
                 for (int row = 0; row < b.ArrayRecs; row++)
                 {
@@ -168,19 +168,31 @@ namespace ConvoyLib
             // Quoted text, comments and :: casts are passed over; :name is a bind; ROWID becomes the
             // row's ctid as text (the grid reads and updates rows by ROWID).
             static readonly Regex Tok = new Regex(@"'[^']*'|""[^""]*""|--[^\n]*|/\*.*?\*/|::|:(?<b>[\w$#]+)|(?<![\w$#])(?<r>ROWID)(?![\w$#])", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            // PostgreSQL gives an updated row a new ctid where Oracle's ROWID stays: a "ROWID = :name" of a
+            // table looks the row up where this session's UPDATEs by ROWID moved it (OraOCIClass.Moved).
+            static readonly Regex ByRowid = new Regex(@"^\s*(?:(?<u>UPDATE)\s+(?<t>[\w$#.""]+)|\w.*?\bFROM\s+(?<t>[\w$#.""]+)).*\bROWID\s*=\s*:(?<b>[\w$#]+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
             readonly string sql;
             internal readonly List<BindCtrlClass.B> Used = new List<BindCtrlClass.B>();
             internal readonly List<BindCtrlClass.B> Outs;
+            readonly OraOCIClass db;
+            readonly BindCtrlClass.B rowid;     // the bind of "ROWID = :name"
+            readonly string table;              // its table, the key of db.Moved with the ROWID
+            readonly bool moves;                // an UPDATE by ROWID: it returns the row's new ctid
 
-            internal Stmt(string text, BindCtrlClass b)
+            internal Stmt(string text, BindCtrlClass b, OraOCIClass db)
             {
+                this.db = db;
                 var into = new List<BindCtrlClass.B>();
                 text = RetInto.Replace(text, m =>
                 {
                     foreach (Match n in Regex.Matches(m.Groups[2].Value, @"[\w$#]+")) into.Add(b?.Find(n.Value));
                     return m.Groups[1].Value + m.Groups[3].Value;
                 });
+                var r = ByRowid.Match(text);
+                rowid = r.Success ? b?.Find(r.Groups["b"].Value) : null;
+                table = r.Groups["t"].Value.ToUpperInvariant() + " ";
+                moves = rowid != null && r.Groups["u"].Success && into.Count == 0;
                 sql = Tok.Replace(text, m =>
                 {
                     if (m.Groups["r"].Success) return "ctid::text";
@@ -188,7 +200,7 @@ namespace ConvoyLib
                     if (x == null) return m.Value;
                     if (!Used.Contains(x)) Used.Add(x);
                     return "@p" + Used.IndexOf(x);
-                });
+                }) + (moves ? "\n RETURNING ctid::text" : "");
                 // Without INTO, the out (TO_USER) binds take the returned columns in order (e.g. CALL with INOUT arguments).
                 Outs = into.Count > 0 ? into : Used.Where(x => x.Dir != 0).ToList();
             }
@@ -201,6 +213,8 @@ namespace ConvoyLib
                 {
                     var x = Used[i];
                     var v = x.At(x.Arr ? row : 0);
+                    string to;
+                    if (x == rowid && db.Moved.TryGetValue(table + Conv.Str(v), out to)) v = to;
                     bool bin = x.Type >= 4;
                     cmd.Parameters.Add(new NpgsqlParameter("p" + i, bin ? NpgsqlDbType.Bytea : NpgsqlDbType.Unknown)
                     {
@@ -214,7 +228,8 @@ namespace ConvoyLib
             {
                 do
                     while (r.Read())
-                        for (int i = 0; i < Math.Min(r.FieldCount, Outs.Count); i++)
+                        if (moves) db.Moved[table + Conv.Str(rowid.At(0))] = r.GetString(0);
+                        else for (int i = 0; i < Math.Min(r.FieldCount, Outs.Count); i++)
                             Outs[i]?.Take(r.IsDBNull(i) ? null : r.GetValue(i));
                 while (r.NextResult());
             }
