@@ -444,7 +444,7 @@ namespace BinTA {
             // touched for read-only data.
             cMenuEditInsert.Enabled = cMenuEditPaste.Enabled = 
               mnuMainEditInsert.Enabled = mnuMainEditPaste.Enabled =
-              System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+              System.Windows.Forms.Clipboard.ContainsText(TextDataFormat.Text);
           }
             mnuMainEditCut.Enabled =  mnuMainEditCopy.Enabled = mnuMainEditDel.Enabled =
             cMenuEditCopy.Enabled = cMenuEditCut.Enabled = cMenuEditDel.Enabled =

@@ -475,7 +475,7 @@ namespace BinTA
             // the reverse test to disable it.
             mnuMainRedo.Enabled = clUndo.iRedoCount >= clUndo.iDatCount;
             // Paste and Insert are only enabled while the clipboard holds text.
-            mnuMainEditInsert.Enabled = mnuMainEditPaste.Enabled = Clipboard.GetDataObject().GetDataPresent("Text");
+            mnuMainEditInsert.Enabled = mnuMainEditPaste.Enabled = Clipboard.ContainsText(TextDataFormat.Text);
         }
         private void cMenuEdit_Opening(Object sender, CancelEventArgs e)
         {
@@ -484,7 +484,7 @@ namespace BinTA
                 return;
             }
             cMenuEditRedo.Enabled = clUndo.iRedoCount >= clUndo.iDatCount;
-            cMenuEditInsert.Enabled = cMenuEditPaste.Enabled = Clipboard.GetDataObject().GetDataPresent("Text");
+            cMenuEditInsert.Enabled = cMenuEditPaste.Enabled = Clipboard.ContainsText(TextDataFormat.Text);
         }
         private void mnuMainEditPaste_Click(Object sender, EventArgs e)
         {

@@ -49,23 +49,23 @@ namespace BinTA.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        public global::System.Drawing.Color infoTxtColor {
+        public global::System.Drawing.Color InfoTxtColor {
             get {
-                return ((global::System.Drawing.Color)(this["infoTxtColor"]));
+                return ((global::System.Drawing.Color)(this["InfoTxtColor"]));
             }
             set {
-                this["infoTxtColor"] = value;
+                this["InfoTxtColor"] = value;
             }
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        public global::System.Drawing.Color infoBkColor {
+        public global::System.Drawing.Color InfoBkColor {
             get {
-                return ((global::System.Drawing.Color)(this["infoBkColor"]));
+                return ((global::System.Drawing.Color)(this["InfoBkColor"]));
             }
             set {
-                this["infoBkColor"] = value;
+                this["InfoBkColor"] = value;
             }
         }
     }
