@@ -912,9 +912,9 @@ namespace BinTA
         }
 
         /// <summary>
-        /// The colouring is done on the off-screen copy myRich, and then the whole RTF is written
-        /// back. The first visible line and the caret are restored afterwards, because replacing
-        /// the RTF resets the view.
+        /// The colouring is done in txtBinMain itself: copying the view through RTF breaks every
+        /// character above U+00FF under Mono. The first visible line and the caret are restored
+        /// afterwards, because colouring moves the selection.
         /// </summary>
         internal void ChangeColor(int iCharCount, bool blStopUpdate)
         {
@@ -935,7 +935,7 @@ namespace BinTA
             iTopY = (int)SendMessage(txtBinMain.Handle, EM_GETFIRSTVISIBLELINE, 0u, 0u);
             blScroolNow = true;
 
-            myRich.Rtf = txtBinMain.Rtf;
+            RichTextBox myRich = txtBinMain;
             myRich.SelectionStart = iPos;
             iCurLine = myRich.GetLineFromCharIndex(iCurPos);
             // Snaps the position back to the first digit of a hex pair. For example, offset 10 in
@@ -1041,12 +1041,10 @@ namespace BinTA
             }
             while (iRowMax > 0);
 
-            txtBinMain.Rtf = myRich.Rtf;
             txtBinMain.SelectionStart = txtBinMain.GetFirstCharIndexFromLine(iTopY);
             txtBinMain.ScrollToCaret();
             txtBinMain.SelectionStart = iCurPos; txtBinMain.SelectionLength = 0;
             blScroolNow = false;
-            myRich.Rtf = "";
             if (blStopUpdate)
             {
                 LockWindowUpdate(IntPtr.Zero);

@@ -30,6 +30,13 @@ namespace OraCool.Tests
             return f => { if (f.GetType().Name == name) answer(f); };
         }
 
+        // Buttons of a dialog are pressed after the handler returns, so that message boxes they
+        // show are answered too.
+        private static void Later(Form f, Action press)
+        {
+            f.BeginInvoke(press);
+        }
+
         // Mono's file dialog: types the name into its name box and presses its open/save button.
         private static Action<Form> FileDlg(string path)
         {
@@ -90,7 +97,7 @@ namespace OraCool.Tests
         }
 
         [Fact]
-        public void B1_NewOpenAndSaveAsRefusedWhileUnregistered()
+        public void B1_NewOpenAndSaveRefusedWhileUnregistered()
         {
             var path = TempFile(new byte[] { 1, 2, 3 });
             var saveAs = Path.Combine(Dir, Guid.NewGuid().ToString("N"));
@@ -105,6 +112,15 @@ namespace OraCool.Tests
                     Ui.Click(bin, "mnuMainFileOpen");
                 Assert.Equal(path, bin.Filename);
                 Assert.Equal(new byte[] { 1, 2, 3 }, Data(bin));
+
+                Key(bin, Keys.Insert);
+                Key(bin, Keys.F);
+                using (var ui = new Ui())
+                {
+                    Ui.Click(bin, "mnuMainFileSave");
+                    Assert.StartsWith("BinTA|BinTA.DLLはシェアウェアです", Assert.Single(ui.Messages));
+                }
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(path));
 
                 using (var ui = new Ui().On<Form>(FileDlg(saveAs)))
                 {
@@ -122,22 +138,240 @@ namespace OraCool.Tests
         }
 
         [Fact]
-        public void SaveIsRefusedWhileUnregisteredAndTheFileKept()
+        public void B3_UndoRedoAndTheUndoList()
         {
-            var path = TempFile(new byte[] { 0x40, 0x41 });
-            using (var bin = new FormBinTA())
+            using (var bin = Open(new byte[] { 0x40, 0x41, 0x42 }))
             {
-                bin.Show();
-                bin.OpenFile(path);
                 Key(bin, Keys.Insert);
-                Key(bin, Keys.F);
-                using (var ui = new Ui())
-                {
-                    Ui.Click(bin, "mnuMainFileSave");
-                    Assert.StartsWith("BinTA|BinTA.DLLはシェアウェアです", Assert.Single(ui.Messages));
-                }
-                Assert.Equal(new byte[] { 0x40, 0x41 }, File.ReadAllBytes(path));
+                Key(bin, Keys.A);
+                Key(bin, Keys.B);
+                Assert.Equal(0xAB, Data(bin)[0]);
+
+                Ui.Click(bin, "mnuMainUndo");
+                Assert.Equal(new byte[] { 0x40, 0x41, 0x42 }, Data(bin));
+                Ui.Click(bin, "mnuMainRedo");
+                Assert.Equal(0xAB, Data(bin)[0]);
+
+                Ui.Get<ToolStripSplitButton>(bin, "tsBtnUndo").ShowDropDown();
+                var list = Ui.Get<ListBox>(bin, "lstDolist");
+                Assert.Equal(new object[] { "全て元に戻す", "0000:変更 ADDR(0000) DATA 40->AB" }, list.Items.Cast<object>().ToArray());
+                list.SelectedIndex = 0;
+                Ui.Call(bin, "lstDolist_Click", list, EventArgs.Empty);
+                Assert.Equal(0x40, Data(bin)[0]);
+                Assert.Equal("全て戻しました", Status(bin));
             }
+        }
+
+        private static byte[] FindData()
+        {
+            var b = Seq(32);
+            b[5] = b[0x15] = 0x41;
+            b[6] = b[0x16] = 0x42;
+            return b;
+        }
+
+        [Fact]
+        public void B4_FindNextPreviousAndReplace()
+        {
+            using (var bin = Open(FindData()))
+            {
+                using (var ui = new Ui().On<Form>(Dlg("frmFillDat", f =>
+                {
+                    Ui.Get<TextBox>(f, "txtData").Text = "41-42";
+                    Later(f, () => { Ui.Click(f, "btnOK"); f.Close(); });
+                })))
+                {
+                    Ui.Click(bin, "mnuMainDataSearch");
+                    ui.Pump();
+                }
+                Assert.Equal(5, Caret(bin));
+                Ui.Click(bin, "mnuMainDataSearchNext");
+                Assert.Equal(0x15, Caret(bin));
+                Ui.Click(bin, "mnuMainDataSearchPrev");
+                Assert.Equal(5, Caret(bin));
+
+                using (var ui = new Ui().On<Form>(Dlg("frmReplace", f =>
+                {
+                    Ui.Get<TextBox>(f, "txtData").Text = "AB";
+                    Ui.Get<TextBox>(f, "txtDest").Text = "xy";
+                    Later(f, () => { Ui.Click(f, "btnAllRep"); f.Close(); });
+                })))
+                {
+                    Ui.Click(bin, "mnuMainDataReplace");
+                    ui.Pump();
+                    Assert.Equal("置換|2件置換しました", Assert.Single(ui.Messages));
+                }
+                Assert.Equal(new byte[] { 0x78, 0x79 }, Data(bin).Skip(0x15).Take(2).ToArray());
+            }
+        }
+
+        [Fact]
+        public void SearchForMissingDataSaysNotFound()
+        {
+            using (var bin = Open(FindData()))
+            using (var ui = new Ui().On<Form>(Dlg("frmFillDat", f =>
+            {
+                Ui.Get<TextBox>(f, "txtData").Text = "99-98";
+                Later(f, () => { Ui.Click(f, "btnOK"); f.Close(); });
+            })))
+            {
+                Ui.Click(bin, "mnuMainDataSearch");
+                ui.Pump();
+                Assert.Equal(bin.Text + "|見つかりませんでした", Assert.Single(ui.Messages));
+                Assert.Equal("見つかりません", Status(bin));
+            }
+        }
+
+        [Fact]
+        public void FoundDataAfterJapaneseTextIsShownAndTheTextKept()
+        {
+            // Bytes A1-DF are half-width katakana in the Shift-JIS view.
+            using (var bin = Open(Seq(256)))
+            using (var ui = new Ui().On<Form>(Dlg("frmFillDat", f =>
+            {
+                Ui.Get<TextBox>(f, "txtData").Text = "F0-F1";
+                Later(f, () => { Ui.Click(f, "btnOK"); f.Close(); });
+            })))
+            {
+                Ui.Click(bin, "mnuMainDataSearch");
+                ui.Pump();
+                Assert.Equal(0xF0, Caret(bin));
+                Assert.Contains("ｱｲｳｴｵ", Ui.Get<RichTextBox>(bin, "txtBinMain").Text);
+            }
+        }
+
+        [Fact]
+        public void B5_CompareWithAFile()
+        {
+            var other = FindData();
+            other[0x10] = 0xEE;
+            using (var bin = Open(FindData()))
+            {
+                using (var ui = new Ui().On<Form>(FileDlg(TempFile(other))))
+                    Ui.Click(bin, "mnuMainDiffFile");
+                var diff = Ui.Get<FormBinTA>(bin, "DiffBinTA");
+                try
+                {
+                    Ui.Click(bin, "mnuMainDiffTop");
+                    Assert.StartsWith("ADDR(0010)から1Byteの違いを検出", Status(bin));
+                    using (var ui = new Ui().On<Form>(Dlg("frmCompAddr", f =>
+                    {
+                        Ui.Get<TextBox>(f, "txtAddr").Text = "11";
+                        Ui.Get<TextBox>(f, "txtDiffAddr").Text = "11";
+                        Ui.Click(f, "btnOK");
+                    })))
+                        Ui.Click(bin, "mnuMainDiffPos");
+                    Assert.Equal("違いが見つかりません", Status(bin));
+                }
+                finally { diff.Dispose(); }
+            }
+        }
+
+        [Fact]
+        public void B5_CopyMoveFillAndJump()
+        {
+            using (var bin = Open(Seq(32)))
+            {
+                using (var ui = new Ui().On<Form>(Dlg("frmMoveAddr", f =>
+                {
+                    Ui.Get<TextBox>(f, "txtAddr").Text = "0";
+                    Ui.Get<TextBox>(f, "txtByte").Text = "2";
+                    Ui.Get<TextBox>(f, "txtDest").Text = "10";
+                    Ui.Click(f, "btnOK");
+                })))
+                {
+                    Ui.Click(bin, "mnuMainCopy");
+                    Assert.Equal(new byte[] { 0, 1, 0x12 }, Data(bin).Skip(0x10).Take(3).ToArray());
+                    Ui.Click(bin, "mnuMainMove");
+                    Assert.Equal(new byte[] { 2, 3 }, Data(bin).Take(2).ToArray());
+                    Assert.Equal(new byte[] { 0x0F, 0, 1, 0, 1, 0x12 }, Data(bin).Skip(0x0D).Take(6).ToArray());
+                }
+                using (var ui = new Ui().On<frmGetData>(f => { Ui.Get<TextBox>(f, "txtData").Text = "20"; Ui.Click(f, "btnOK"); }))
+                    Ui.Click(bin, "mnuMainJumpAdd");
+                Assert.Equal(20, Caret(bin));
+                using (var ui = new Ui().On<Form>(Dlg("frmFillDat", f =>
+                {
+                    Ui.Get<TextBox>(f, "txtData").Text = "AA-BB";
+                    Ui.Get<TextBox>(f, "txtByte").Text = "3";
+                    Ui.Click(f, "btnOK");
+                })))
+                    Ui.Click(bin, "mnuMainFill");
+                Assert.Equal(new byte[] { 0xAA, 0xBB, 0xAA, 0x17 }, Data(bin).Skip(20).Take(4).ToArray());
+            }
+        }
+
+        [Fact]
+        public void AddressPastTheEndIsRefusedAndDataKept()
+        {
+            using (var bin = Open(Seq(16)))
+            using (var ui = new Ui().On<Form>(Dlg("frmMoveAddr", f =>
+            {
+                Ui.Get<TextBox>(f, "txtAddr").Text = "10";
+                Ui.Get<TextBox>(f, "txtByte").Text = "1";
+                Later(f, () => { Ui.Click(f, "btnOK"); f.DialogResult = DialogResult.Cancel; });
+            })))
+            {
+                Ui.Click(bin, "mnuMainCopy");
+                Assert.Equal("データコピー|不正なアドレスです", Assert.Single(ui.Messages));
+                Assert.Equal(Seq(16), Data(bin));
+            }
+        }
+
+        [Fact]
+        public void UndoOfAMovePutsTheBlockBack()
+        {
+            using (var bin = Open(Seq(16)))
+            {
+                using (var ui = new Ui().On<Form>(Dlg("frmMoveAddr", f =>
+                {
+                    Ui.Get<TextBox>(f, "txtAddr").Text = "8";
+                    Ui.Get<TextBox>(f, "txtByte").Text = "4";
+                    Ui.Get<TextBox>(f, "txtDest").Text = "1";
+                    Ui.Click(f, "btnOK");
+                })))
+                    Ui.Click(bin, "mnuMainMove");
+                Assert.Equal(new byte[] { 0, 8, 9, 10, 11, 1 }, Data(bin).Take(6).ToArray());
+                Ui.Click(bin, "mnuMainUndo");
+                Assert.Equal(Seq(16), Data(bin));
+            }
+        }
+
+        [Fact]
+        public void B6_HelpAndAbout()
+        {
+            using (var bin = Open(Seq(4)))
+            using (var ui = new Ui().On<Form>(Dlg("AboutBox1", f => Ui.Click(f, "btnOK"))))
+            {
+                Ui.Click(bin, "mnuMainHelpPlot");
+                ui.Pump();
+                Ui.Click(bin, "mnuMainHelpVer");
+                Assert.Equal(new[] { "frmHelp", "AboutBox1" }, ui.Shown.ToArray());
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "frmHelp").ToArray()) f.Close();
+            }
+        }
+
+        [Fact]
+        public void B7_TheCallsTheProgramMakes()
+        {
+            IBinTA bin = new FormBinTA();
+            try
+            {
+                bin.Formname = "BLOB";
+                bin.ReadOnly = true;
+                Assert.True(bin.ReadOnly);
+                bin.SetBinData(new byte[] { 1, 2, 3 });
+                Assert.Equal(3, bin.Datalength);
+                using (var ui = new Ui().On<FormBinTA>(f => Ui.Click(f, "btnOK")))
+                    Assert.Equal(DialogResult.OK, bin.ShowDialog());
+                Assert.Equal("BLOB(ReadOnly)", ((Form)bin).Text);
+                bin.RegisterKey = "YOUR_BINTA_REGISTER_KEY";
+                byte[] data;
+                Assert.Equal(0, bin.GetBinData(out data));
+                Assert.Contains("シェアウェア", Encoding((FormBinTA)bin).GetString(data));
+                Assert.Equal(0, bin.OpenFile(TempFile(new byte[] { 7, 8 })));
+                Assert.Equal(2, bin.Datalength);
+            }
+            finally { ((Form)bin).Dispose(); }
         }
 
         [Fact]
