@@ -297,12 +297,13 @@ namespace OraCool.Tests
             With("E3_T", (ui, f) =>
             {
                 ShowTable(f, "E3_T");
-                byte[] shown = null;
-                On<FormBinTA>(ui, b => { b.GetBinData(out shown); b.DialogResult = DialogResult.OK; });
+                byte[] shown = null, notice = null;
+                On<FormBinTA>(ui, b => { shown = Ui.Get<byte[]>(b, "binRes"); notice = b.GetRegInfo(); b.DialogResult = DialogResult.OK; });
                 Ui.Call(Grid(f), "OnCellContentClick", new DataGridViewCellEventArgs(3, 1));
                 Assert.Equal(new byte[] { 0x41, 0x42 }, shown);
+                // Unregistered, BinTA hands back its shareware notice in place of the data.
                 Assert.Equal("更新しました", Status(f));
-                Assert.Equal("2Bytes", Grid(f)[3, 1].ToolTipText);
+                Assert.Equal(notice.Length + "Bytes", Grid(f)[3, 1].ToolTipText);
             });
         }
 
