@@ -194,9 +194,9 @@ namespace OraCool
             byte[] chDat = new byte[3];
 
             Path = Filename;
-            // The path keeps its trailing backslash, so FilePath + TextName gives the full name
-            // again. A name with no '\\' gives an empty path.
-            i = Path.LastIndexOf('\\') + 1;
+            // The path keeps its trailing separator ('\\', '/' under Mono), so FilePath + TextName
+            // gives the full name again. A name with no separator gives an empty path.
+            i = Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
             File = Path.Substring(i);
             Path = Path.Substring(0, i);
             RetCode = "\r\n";
@@ -494,7 +494,7 @@ namespace OraCool
                 return;
             }
             Filename = saveFileDialog1.FileName;
-            Fp = Filename.LastIndexOf('\\') + 1;
+            Fp = Filename.LastIndexOf(Path.DirectorySeparatorChar) + 1; // '/' under Mono
             TextWinds[TarNo].TextName = Filename.Substring(Fp);
             TextWinds[TarNo].FilePath = Filename.Substring(0, Fp);
             SaveText(TarNo);

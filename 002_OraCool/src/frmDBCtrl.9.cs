@@ -317,11 +317,10 @@ namespace OraCool
 			DirectoryInfo di     = new System.IO.DirectoryInfo(myDir);
 
 			// 名前でサーチして常駐辞書リスト生成
-			foreach( System.IO.FileInfo fi in di.GetFiles("*.rmt") )
+			foreach( System.IO.FileInfo fi in di.GetFiles("*") )	// Mono matches "*.rmt" case-sensitively (a saved *.RMT was missed)
 			{
 				pFormt = new ProofFormClass();
-				// GetFiles("*.rmt") can also match longer extensions, so the name is checked
-				// again.
+				// The name is checked for either case of the extension.
 				if(fi.Name.EndsWith(".rmt") || fi.Name.EndsWith(".RMT"))
 				{
 					// 辞書からリッチテキストコントロール用アレイに変換

@@ -1466,6 +1466,7 @@ namespace OraCool
             this.mnuEditUndo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.mnuEditUndo.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
             this.mnuEditUndo.Text = "元に戻す(&U)";
+            this.mnuEditUndo.Click += new System.EventHandler(this.mnuTreeUndo_Click);
             // 
             // mnuEditRedo
             // 
@@ -1523,6 +1524,7 @@ namespace OraCool
             this.mnuEditReform.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
             this.mnuEditReform.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
             this.mnuEditReform.Text = "整形";
+            this.mnuEditReform.Click += new System.EventHandler(this.mnuTreeForming_Click);
             // 
             // mFind
             // 
