@@ -63,21 +63,22 @@ namespace BinTA
 		{
 			int iEnd;
 			int iMax = binta.byteCount;
+			// 範囲はデータ内に収まること。削除は末尾を超えた分を呼び出し側で末尾までとする
+			int iLast = grpDest.Enabled ? iMax - 1 : int.MaxValue - 1;
 
 			if(ValCheck(txtAddr, out puiTopAdd, 0, iMax - 1, "不正なアドレスです"))
 			{
 				return;
 			}
-			// 範囲はデータ内に収まること
 			if(optEnd.Checked)
 			{
-				if(ValCheck(txtByte, out iEnd, puiTopAdd, iMax - 1, "不正な値です"))
+				if(ValCheck(txtByte, out iEnd, puiTopAdd, iLast, "不正な値です"))
 				{
 					return;
 				}
 				puiByte = iEnd - puiTopAdd + 1;
 			}
-			else if(ValCheck(txtByte, out puiByte, 1, iMax - puiTopAdd, "不正な値です"))
+			else if(ValCheck(txtByte, out puiByte, 1, iLast - puiTopAdd + 1, "不正な値です"))
 			{
 				return;
 			}
