@@ -132,6 +132,38 @@ namespace OraCool.Tests
             }
         }
 
+        [Fact]
+        public void B2_HexKeysEditBytesAndTextViewsFollowTheCodeChoice()
+        {
+            using (var bin = Open(new byte[] { 0x41, 0x00, 0x42, 0x00, 0xE6, 0x97, 0xA5, 0x30 }))
+            {
+                var txt = Ui.Get<RichTextBox>(bin, "txtBinMain");
+                Assert.Contains("A.B.", txt.Text);
+                Key(bin, Keys.Insert);
+                Key(bin, Keys.C);
+                Key(bin, Keys.D3);
+                Assert.Equal(0xC3, Data(bin)[0]);
+                Assert.StartsWith("00000000:C3-00-42", txt.Text);
+
+                var code = Ui.Get<ToolStripComboBox>(bin, "tStripCboCode");
+                code.SelectedIndex = 2;
+                Assert.Contains("日", txt.Text);
+                code.SelectedIndex = 1;
+                Assert.Contains("・B ", txt.Text);
+
+                Clipboard.SetText("11-22");
+                Ui.Call(bin, "mnuMainEdit_Opening", Ui.Get<ToolStripMenuItem>(bin, "mnuMainEdit"), EventArgs.Empty);
+                txt.SelectionStart = 9;
+                Ui.Click(bin, "mnuMainEditInsert");
+                Assert.Equal(new byte[] { 0x11, 0x22, 0xC3, 0x00 }, Data(bin).Take(4).ToArray());
+                Clipboard.SetText("33");
+                txt.SelectionStart = 9;
+                Ui.Click(bin, "mnuMainEditPaste");
+                Assert.Equal(new byte[] { 0x33, 0x22, 0xC3 }, Data(bin).Take(3).ToArray());
+                Assert.Equal(10, bin.Datalength);
+            }
+        }
+
         private static System.Text.Encoding Encoding(FormBinTA bin)
         {
             return System.Text.Encoding.GetEncoding(Ui.Get<string>(bin, "EncodeName"));
@@ -372,36 +404,6 @@ namespace OraCool.Tests
                 Assert.Equal(2, bin.Datalength);
             }
             finally { ((Form)bin).Dispose(); }
-        }
-
-        [Fact]
-        public void B2_HexKeysEditBytesAndTextViewsFollowTheCodeChoice()
-        {
-            using (var bin = Open(new byte[] { 0x41, 0x00, 0x42, 0x00, 0xE6, 0x97, 0xA5, 0x30 }))
-            {
-                var txt = Ui.Get<RichTextBox>(bin, "txtBinMain");
-                Assert.Contains("A.B.", txt.Text);
-                Key(bin, Keys.Insert);
-                Key(bin, Keys.C);
-                Key(bin, Keys.D3);
-                Assert.Equal(0xC3, Data(bin)[0]);
-                Assert.StartsWith("00000000:C3-00-42", txt.Text);
-
-                var code = Ui.Get<ToolStripComboBox>(bin, "tStripCboCode");
-                code.SelectedIndex = 2;
-                Assert.Contains("日", txt.Text);
-                code.SelectedIndex = 1;
-                Assert.Contains("B ", txt.Text);
-
-                Clipboard.SetText("11-22");
-                Ui.Call(bin, "mnuMainEdit_Opening", Ui.Get<ToolStripMenuItem>(bin, "mnuMainEdit"), EventArgs.Empty);
-                txt.SelectionStart = 9;
-                Ui.Click(bin, "mnuMainEditInsert");
-                Assert.Equal(new byte[] { 0x11, 0x22, 0xC3, 0x00 }, Data(bin).Take(4).ToArray());
-                txt.SelectionStart = 9;
-                Ui.Click(bin, "mnuMainEditPaste");
-                Assert.Equal(10, bin.Datalength);
-            }
         }
     }
 }
