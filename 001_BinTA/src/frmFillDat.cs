@@ -123,7 +123,7 @@ namespace BinTA
 				binta.mblSearchReady = true;
 				binta.muiFindAdr = binta.muiStartAdr = puiAddr;
 				binta.DataSearch(false, 0);
-				txtAddr.Text = binta.muiStartAdr.ToString("X");
+				txtAddr.Text = string.Format("{0:X}", binta.muiStartAdr);
 				return;
 			}
 			piByte = 0;
