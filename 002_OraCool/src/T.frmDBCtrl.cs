@@ -326,14 +326,11 @@ namespace OraCool
                                  "WHERE AT.OWNER = :vOWNER";
 
                         pDyn.CreateDynaset(strSQL, pBind);
-                        // The trigger check sets mViewAllCompile, which replaces the value just
-                        // set from the materialized view count, while mnuTreeMviewAllComp is left
-                        // as it was.
-                        mViewAllCompile.Enabled = (pDyn.EOF == 0);
+                        mnuTreeMviewAllComp.Enabled = (pDyn.EOF == 0);
                     }
                     else
                     {
-                        mViewAllCompile.Enabled = false;
+                        mnuTreeMviewAllComp.Enabled = false;
                     }
                     break;
             }

@@ -518,6 +518,7 @@ namespace OraCool
 			// is altered through pDyn2, so the pDyn cursor that lists them stays open.
 			if (pLeafObj.ObjTop == 0) {
 				ExecuteSQL(pDyn, "ALTER TABLE " + tName + disable + " ALL TRIGGERS");
+				ExeSqlErr(pDyn);
 			} else {
 				pBind.AddStrBind("vTABLE", 0, pLeafObj.Parent, 0);
 				pBind.AddStrBind("vOWNER", 0, pLeafObj.Owner, 0);

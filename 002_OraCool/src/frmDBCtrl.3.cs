@@ -431,6 +431,7 @@ namespace OraCool
 			LockWindowUpdate(grdDbgVar.Handle);
 
 			strPackageName = txtSQL.SelectedText;
+			grdDbgVar.CurrentCell = null;	// Mono: with the current cell on the new row, the row added below is lost
 			// Adding rows is turned off during the manual RowCount growth so the new-row
 			// placeholder does not shift iCount.
 			grdDbgVar.AllowUserToAddRows = false;

@@ -12,6 +12,7 @@ namespace OraCool
         private const string MSGCAP = "シーケンス";
 
         internal string sRes;       // [out]作成SQL文
+        private bool blCycle;       // 表示した時の循環指定
 
         internal TextBox txtName;
         internal TextBox txtStart;
@@ -36,6 +37,11 @@ namespace OraCool
             InitializeComponent();
         }
 
+        private void frmSequence_Load(object sender, EventArgs e)
+        {
+            blCycle = chkCycle.Checked;
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             string sName = txtName.Text.Trim();
@@ -58,11 +64,9 @@ namespace OraCool
                 sRes += " MINVALUE " + txtMin.Text.Trim();
             if (txtMax.Text.Trim() != "")
                 sRes += " MAXVALUE " + txtMax.Text.Trim();
-            // NOCYCLEは既定値なので、外す指定が要る変更時だけ付ける
-            if (chkCycle.Checked)
-                sRes += " CYCLE";
-            else if (!txtStart.Enabled)
-                sRes += " NOCYCLE";
+            // 循環指定は表示した時(作成時は既定値のNOCYCLE)から変えた時だけ付ける
+            if (chkCycle.Checked != blCycle)
+                sRes += chkCycle.Checked ? " CYCLE" : " NOCYCLE";
             // CACHE_SIZEの0はNOCACHE
             if (txtCashe.Text.Trim() == "0")
                 sRes += " NOCACHE";
@@ -273,6 +277,7 @@ namespace OraCool
             this.MaximizeBox = false;
             this.Name = "frmSequence";
             this.Text = "シーケンス作成";
+            this.Load += new EventHandler(this.frmSequence_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

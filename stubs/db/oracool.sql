@@ -2,7 +2,7 @@
 -- dictionary views, DUAL and functions that the program's SQL reads, built over PostgreSQL's
 -- catalog in schema sys (owner SYS, on every login's search_path). Names are upper-cased as
 -- Oracle shows unquoted names; USER_ views answer for current_user. PostgreSQL has no synonyms,
--- compile errors, materialized view logs or job queue: those views are empty.
+-- compile errors, dependencies, materialized view logs or job queue: those views are empty.
 CREATE SCHEMA sys;
 SET search_path = sys, pg_catalog;
 
@@ -169,6 +169,13 @@ CREATE VIEW all_errors AS
     NULL::int AS position, NULL::text AS text, NULL::int AS message_number WHERE false;
 CREATE VIEW user_errors AS
   SELECT name, type, line, position, text, message_number FROM all_errors;
+-- PL/SQL units as the debugger looks them up (PostgreSQL keeps no debug information)
+CREATE VIEW user_plsql_object_settings AS
+  SELECT object_name AS name, object_type AS type, 'FALSE' AS plsql_debug FROM user_objects
+  WHERE object_type IN ('PROCEDURE', 'FUNCTION', 'TRIGGER');
+CREATE VIEW user_dependencies AS
+  SELECT NULL::text AS name, NULL::text AS type, NULL::text AS referenced_owner,
+    NULL::text AS referenced_name, NULL::text AS referenced_type WHERE false;
 
 CREATE VIEW all_sequences AS
   SELECT upper(schemaname) AS sequence_owner, upper(sequencename) AS sequence_name, min_value,
