@@ -653,8 +653,8 @@ namespace OraCool
                 sSQL = "ALTER TABLE " + pLeafObj.Parent + " " + pLeafObj.Action + " " + pLeafObj.TypeName + " " + pLeafObj.Name;
             }
             ExecuteSQL( pDyn, sSQL );
+            if ( !ExeSqlErr( pDyn ) ) stsInfo.Text = "完了しました";
             UpdateLeaf( false );
-            stsInfo.Text = "完了しました";
             // This flag is reset after UpdateLeaf, which also clears it itself.
             blNowToggle = false;
         }
@@ -674,8 +674,10 @@ namespace OraCool
                 SelectedNode.Toggle();
                 SelectedNode.Toggle();
             } else {
-                SelectedNode.Parent.Toggle();
-                SelectedNode.Parent.Toggle();
+                // Collapsing the parent selects it (AfterSelect sets SelectedNode), so it is taken once.
+                TreeNode tn = SelectedNode.Parent;
+                tn.Toggle();
+                tn.Toggle();
             }
             RecalLeaf = blNowToggle = false;
             LockWindowUpdate( (IntPtr)0 );

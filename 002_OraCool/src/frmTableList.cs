@@ -43,7 +43,7 @@ namespace OraCool
 
             // ビューとマテビューで設定項目を切り替え
             fraView.Visible = (TypeName == "VIEW");
-            fraMethod.Visible = fraTiming.Visible = chkRew.Visible = !fraView.Visible;
+            fraMethod.Visible = fraTiming.Visible = chkRew.Visible = (TypeName != "VIEW");
             Text = TypeName + " 作成";
 
             myDyn.CreateArrayset("SELECT TABLE_NAME FROM USER_TABLES ORDER BY TABLE_NAME", null, 0, null);
