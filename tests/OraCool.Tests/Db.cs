@@ -10,10 +10,26 @@ namespace OraCool.Tests
     {
         public const string User = "SCOTT", Pwd = "tiger", Sid = "ORCL";
 
-        /// <summary>A connected editor window, made and shown as frmMain does after 接続.</summary>
-        public static frmDBCtrl Open(Ui ui)
+        /// <summary>
+        /// A connected editor window, made, listed and shown as frmMain's 接続 does (with a main
+        /// window of its own unless one is given). Disposing it rolls back and closes its session,
+        /// whose open transaction would otherwise lock the test's objects.
+        /// </summary>
+        public static frmDBCtrl Open(Ui ui, frmMain main = null)
         {
+            var own = main == null;
+            if (own) main = new frmMain();
             var f = new frmDBCtrl(User, Pwd, Sid, 20000, 0);
+            f.orgFrm = main;
+            Ui.Set(main, "myEditors", new[] { f });
+            Ui.Set(main, "CntEditors", 1);
+            f.Disposed += delegate
+            {
+                var db = Ui.Get<OraOCI>(f, "myDB");
+                db.RollbackTrans();
+                db.CloseDB();
+                if (own) main.Dispose();
+            };
             f.Show();
             ui.Pump();
             return f;

@@ -25,13 +25,7 @@ namespace OraCool.Tests
         internal static frmDBCtrl Connected(Ui ui, frmMain main)
         {
             main.Show();
-            var f = new frmDBCtrl(Db.User, Db.Pwd, Db.Sid, 20000, 0);
-            f.orgFrm = main;
-            f.Show();
-            Ui.Set(main, "myEditors", new[] { f });
-            Ui.Set(main, "CntEditors", 1);
-            ui.Pump();
-            return f;
+            return Db.Open(ui, main);
         }
 
         // Answers the window's file dialogs, which Mono shows as forms of their own: the next path

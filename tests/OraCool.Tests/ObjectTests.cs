@@ -23,17 +23,9 @@ namespace OraCool.Tests
             try
             {
                 using (var ui = new Ui())
-                using (var main = new frmMain())
-                using (var f = new frmDBCtrl(Db.User, Db.Pwd, Db.Sid, 20000, 0))
+                using (var f = Db.Open(ui))
                 {
-                    // As frmMain makes it after 接続: the window has its main window (Db.Open leaves it out).
-                    Ui.Set(f, "orgFrm", main);
-                    Ui.Set(main, "myEditors", new[] { f });
-                    f.Show();
-                    ui.Pump();
-                    // Its session is closed before the objects are dropped (its open transaction locks them).
-                    try { job(ui, f); }
-                    finally { Ui.Get<OraOCI>(f, "myDB").CloseDB(); }
+                    job(ui, f);
                 }
             }
             finally { Db.Exec(drop.Split(';')); }

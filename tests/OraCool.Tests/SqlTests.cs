@@ -13,8 +13,7 @@ namespace OraCool.Tests
     /// </summary>
     public class SqlTests
     {
-        // The dialogs the program showed and left to the collector (and the main window of the
-        // bind slots): Mono's finalizer of a dialog lays out its owner, which fails once the
+        // The dialogs the program showed and left to the collector: Mono's finalizer of a dialog lays out its owner, which fails once the
         // owner's fonts are finalized, so they are disposed while the window is still there.
         static readonly List<Form> dialogs = new List<Form>();
 
@@ -42,7 +41,6 @@ namespace OraCool.Tests
                     {
                         dialogs.ForEach(d => d.Dispose());
                         dialogs.Clear();
-                        Ui.Get<OraOCI>(f, "myDB").CloseDB();
                     }
                 }
             }
@@ -315,7 +313,6 @@ namespace OraCool.Tests
         /// </summary>
         static DataGridView UseBinds(Ui ui, frmDBCtrl f, Func<Action<frmBindEdit>> edit, Func<Action<frmBindArray>> array = null)
         {
-            dialogs.Add(f.orgFrm = new frmMain());
             f.chkuseBind.Checked = true;
             Ui.Get<ComboBox>(f, "cboBind").SelectedIndex = 0;
             Ui.Get<TabControl>(f, "tabInform").SelectedIndex = 2;

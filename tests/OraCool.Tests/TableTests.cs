@@ -368,19 +368,12 @@ namespace OraCool.Tests
 
         static void Drop(params string[] sqls) { foreach (var s in sqls) Db.Exec(s); }
 
-        // A connected window for the job; afterwards its session is rolled back and closed, as the program
-        // does when its window closes, so that the test's tables can be dropped.
+        // A connected window for the job (its session is rolled back and closed afterwards).
         static void Run(Ui ui, Action<frmDBCtrl> job)
         {
             using (var f = Db.Open(ui))
             {
-                try { job(f); }
-                finally
-                {
-                    var db = Ui.Get<ConvoyLib.OraOCI>(f, "myDB");
-                    db.RollbackTrans();
-                    db.CloseDB();
-                }
+                job(f);
             }
         }
 
