@@ -10,4 +10,9 @@ dotnet build tests/OraCool.Tests/OraCool.Tests.csproj -nologo -v q
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 out=tests/OraCool.Tests/bin/Debug/net48
 cp "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$out"/
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/OraCool.Tests.dll" -parallel none -noappdomain "$@"
+set +e
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/OraCool.Tests.dll" -parallel none -noappdomain "$@" | tee "$out/xunit.log"
+rc=${PIPESTATUS[0]}
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$out/xunit.log" |
+  while read -r total errors failed skipped; do echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"; done
+exit "$rc"
