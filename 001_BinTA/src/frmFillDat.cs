@@ -52,26 +52,6 @@ namespace BinTA
 		}
 
 		/// <summary>
-		/// 16進数値の読み取りと範囲確認。異常時＝true
-		/// </summary>
-		private bool ValCheck(TextBox tb, out int iRes, int iMin, int iMax, string sMsg)
-		{
-			if(int.TryParse(tb.Text, System.Globalization.NumberStyles.HexNumber, null, out iRes) == false)
-			{
-				MessageBox.Show("16進数値が読み取れません", this.Text);
-				tb.Focus();
-				return true;
-			}
-			if(iRes < iMin || iRes > iMax)
-			{
-				MessageBox.Show(sMsg, this.Text);
-				tb.Focus();
-				return true;
-			}
-			return false;
-		}
-
-		/// <summary>
 		/// 入力値からByte配列作成。異常時＝null
 		/// </summary>
 		private byte[] DataCheck()
@@ -108,7 +88,7 @@ namespace BinTA
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			if(grpAddr.Enabled && ValCheck(txtAddr, out puiAddr, 0, binta.byteCount - 1, "不正なアドレスです"))
+			if(grpAddr.Enabled && frmMoveAddr.ValCheck(txtAddr, out puiAddr, 0, binta.byteCount - 1, "不正なアドレスです"))
 			{
 				return;
 			}
@@ -127,7 +107,7 @@ namespace BinTA
 				return;
 			}
 			piByte = 0;
-			if(txtByte.Text != "" && ValCheck(txtByte, out piByte, 0, int.MaxValue, "不正な値です"))
+			if(txtByte.Text != "" && frmMoveAddr.ValCheck(txtByte, out piByte, 0, int.MaxValue, "不正な値です"))
 			{
 				return;
 			}

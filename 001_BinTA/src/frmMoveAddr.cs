@@ -40,19 +40,19 @@ namespace BinTA
 		}
 
 		/// <summary>
-		/// 16進数値の読み取りと範囲確認。異常時＝true
+		/// 16進数値の読み取りと範囲確認。異常時＝true（frmFillDat も使う）
 		/// </summary>
-		private bool ValCheck(TextBox tb, out int iRes, int iMin, int iMax, string sMsg)
+		internal static bool ValCheck(TextBox tb, out int iRes, int iMin, int iMax, string sMsg)
 		{
 			if(int.TryParse(tb.Text, System.Globalization.NumberStyles.HexNumber, null, out iRes) == false)
 			{
-				MessageBox.Show("16進数値が読み取れません", this.Text);
+				MessageBox.Show("16進数値が読み取れません", tb.FindForm().Text);
 				tb.Focus();
 				return true;
 			}
 			if(iRes < iMin || iRes > iMax)
 			{
-				MessageBox.Show(sMsg, this.Text);
+				MessageBox.Show(sMsg, tb.FindForm().Text);
 				tb.Focus();
 				return true;
 			}
