@@ -10,6 +10,8 @@ dotnet build tests/OraCool.Tests/OraCool.Tests.csproj -nologo -v q
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 out=tests/OraCool.Tests/bin/Debug/net48
 cp "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$out"/
+# The runner's user settings start anew each run, as a new user's do.
+export XDG_DATA_HOME=$(mktemp -d)
 set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/OraCool.Tests.dll" -parallel none -noappdomain "$@" | tee "$out/xunit.log"
 rc=${PIPESTATUS[0]}

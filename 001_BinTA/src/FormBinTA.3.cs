@@ -281,14 +281,13 @@ namespace BinTA
             frmGetData dlg;
             int i;
             //バッファー確保数をユーザーが入力するためのダイアログオープン
-            dlg = new frmGetData("確保バイト数を指定してください", byteCount.ToString("X"));
+            dlg = new frmGetData("確保バイト数を指定してください", byteCount.ToString());
             while (true) {
                 if (dlg.ShowDialog() != DialogResult.OK) {
                     return 0;
                 }
-                // The dialog starts with the current size in hex, but the answer is parsed as
-                // decimal; only a positive integer ends the loop, and Cancel returns 0 to mean no
-                // change.
+                // The dialog starts with the current size in decimal, as the answer is parsed;
+                // only a positive integer ends the loop, and Cancel returns 0 to mean no change.
                 if (int.TryParse(dlg.sRes, out i)) {
                     if (i > 0) {
                         break;

@@ -512,9 +512,9 @@ namespace OraCool
         }
         private void mnuObjPerm_Click(object sender, EventArgs e)
         {
-            // Invoked from mnuAdm, or with nothing selected, the dialog opens with no object
+            // Invoked from mnuAdmObj, or with nothing selected, the dialog opens with no object
             // preset.
-            if (sender.Equals(mnuAdm) || treeTable.SelectedNode == null)
+            if (sender.Equals(mnuAdmObj) || treeTable.SelectedNode == null)
             {
                 AdminPrivs("", "");
             }

@@ -630,7 +630,7 @@ namespace OraCool
             int num2;
             // GetLineFromCharIndex is zero-based, so 1 is added to give a one-based line number.
             int lineFromCharIndex = this.txtSQL.GetLineFromCharIndex(this.txtSQL.SelectionStart) + 1;
-            int firstCharIndexOfCurrentLine = this.txtSQL.GetFirstCharIndexOfCurrentLine();
+            int firstCharIndexOfCurrentLine = this.txtSQL.GetFirstCharIndexFromLine(lineFromCharIndex - 1);
             // The column counts tabs as TabWidth spaces and measures the text before the caret in
             // Shift-JIS bytes. Each double-byte character therefore counts as two columns. For
             // example, "ab" followed by one full-width character gives 4 bytes, so the column

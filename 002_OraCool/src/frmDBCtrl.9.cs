@@ -32,7 +32,7 @@ namespace OraCool
 
 			if(txtSQL.TextLength==0)	return;
 
-			iStart = txtSQL.GetFirstCharIndexOfCurrentLine();
+			iStart = txtSQL.GetFirstCharIndexFromLine(txtSQL.GetLineFromCharIndex(txtSQL.SelectionStart));
 
 			if(txtSQL.SelectionLength == 0)
 			{

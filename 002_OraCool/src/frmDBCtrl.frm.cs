@@ -201,7 +201,8 @@ namespace OraCool
                 // The insert failed and got no ROWID back, so the unsaved grid row is dropped.
                 if (bRowIdRet == true)
                 {        //UPDATE失敗等でROWIDが返らなかったら、行を削除しちゃう
-                    grdRecord.Rows.RemoveAt(RowNo);
+                    // Removed once the grid's event that called DataUpdate has ended.
+                    BeginInvoke((Action)(() => grdRecord.Rows.RemoveAt(RowNo)));
                 }
             }
 

@@ -333,6 +333,17 @@ namespace OraCool.Tests
         }
 
         [Fact]
+        public void SizeChangeWithTheOfferedSizeKeepsTheData()
+        {
+            using (var bin = Open(Seq(96)))
+            using (var ui = new Ui().On<frmGetData>(f => Ui.Click(f, "btnOK")))
+            {
+                Ui.Click(bin, "mnuMainDataSize");
+                Assert.Equal(Seq(96), Data(bin));
+            }
+        }
+
+        [Fact]
         public void AddressPastTheEndIsRefusedAndDataKept()
         {
             using (var bin = Open(Seq(16)))

@@ -152,27 +152,45 @@ namespace OraCool.Tests
             using (var f = TextWindow(ui, main))
             {
                 var t = Text(f);
-                Type(t, "select a from t");
+                Type(t, "select a from 日本");
                 Ui.Click(f, "mnuEditAllSel");
-                Assert.Equal(15, t.SelectionLength);
+                Assert.Equal(16, t.SelectionLength);
                 Ui.Click(f, "mnuTreeExUp");
-                Assert.Equal("SELECT A FROM T", t.Text);
+                Assert.Equal("SELECT A FROM 日本", t.Text);
                 Ui.Click(f, "mnuEditUndo");
-                Assert.Equal("select a from t", t.Text);
+                Assert.Equal("select a from 日本", t.Text);
                 Ui.Click(f, "mnuEditRedo");
-                Assert.Equal("SELECT A FROM T", t.Text);
-                t.Select(7, 2);
+                Assert.Equal("SELECT A FROM 日本", t.Text);
+                t.Select(14, 2);
                 Ui.Click(f, "mnuEditCopy");
                 Ui.Click(f, "mnuEditCut");
-                Assert.Equal("SELECT FROM T", t.Text);
-                t.Select(t.TextLength, 0);
+                Assert.Equal("SELECT A FROM ", t.Text);
+                t.Select(7, 0);
                 Ui.Click(f, "mnuEditPaste");
-                Assert.Equal("SELECT FROM TA ", t.Text);
+                Assert.Equal("SELECT 日本A FROM ", t.Text);
                 t.Select(0, 6);
                 Ui.Click(f, "mnuTreeExLow");
-                Assert.Equal("select FROM TA ", t.Text);
+                Assert.Equal("select 日本A FROM ", t.Text);
                 for (int i = 0; i < 4; i++) Ui.Click(f, "mnuEditUndo");
-                Assert.Equal("select a from t", t.Text);
+                Assert.Equal("select a from 日本", t.Text);
+            }
+        }
+
+        [Fact]
+        public void T2_DownwardSelectionShowsItsStartLineAndCommentsEachLine()
+        {
+            using (var main = new frmMain())
+            using (var ui = new Ui())
+            using (var f = TextWindow(ui, main))
+            {
+                var t = Text(f);
+                Type(t, "select a\rfrom t");
+                // Shift+Down from the third character of the first line.
+                t.Select(2, 9);
+                Ui.Call(f, "txtSQL_KeyUp", t, new KeyEventArgs(Keys.Shift | Keys.Down));
+                Assert.StartsWith("行1 : 桁3 ", Ui.Get<ToolStripStatusLabel>(f, "stsPosInfo").Text);
+                Ui.Click(f, "tbComIn");
+                Assert.Equal("--select a\n--from t", t.Text);
             }
         }
 

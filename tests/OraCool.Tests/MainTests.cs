@@ -1,3 +1,5 @@
+using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -81,7 +83,11 @@ namespace OraCool.Tests
                     main.ownBinds[2].AddArrayBind("vB", 1, 3, 10);
                     Ui.Click(main, "btnUpdate");
                     Assert.Equal(new object[] { 2, 1, 1, 0 }, Enumerable.Range(2, 4).Select(c => grid[c, 2].Value).ToArray());
+                    main.Close();
                 }
+                // Closing saved the settings: read anew, the changed name and the defaults are there.
+                var saved = (ApplicationSettingsBase)Activator.CreateInstance(typeof(frmMain).Assembly.GetType("OraCool.Properties.Settings"));
+                Assert.Equal(new object[] { "EMPSET", "Bind3", "YYYY/MM/DD HH24:MI:SS" }, new[] { saved["BindName2"], saved["BindName3"], saved["DateFormat"] });
                 using (var again = new frmMain())
                 {
                     var grid = Ui.Get<DataGridView>(again, "grdBind");

@@ -320,9 +320,11 @@ namespace OraCool.Tests
         {
             Run("DROP TABLE e12_t", new[] { "CREATE TABLE e12_t (id int)" }, (ui, f) =>
             {
-                bool revoke = false;
+                bool revoke = false, admin = false;
+                string preset = null;
                 ui.On<frmPermitt>(d =>
                 {
+                    if (admin) { preset = Ui.Get<ComboBox>(d, "cboName").Text; d.DialogResult = DialogResult.Cancel; return; }
                     if (revoke) Ui.Get<RadioButton>(d, "optRevoke").Checked = true;
                     Ui.Get<ComboBox>(d, "cboUser").SelectedItem = "ADAMS";
                     var list = Ui.Get<CheckedListBox>(d, "chkLstPer");
@@ -336,6 +338,10 @@ namespace OraCool.Tests
                 Menu(f, Node(f, Tables, "E12_T"), "mnuObjPerm");
                 Assert.Contains("REVOKE SELECT ON E12_T FROM ADAMS\r\n", Console(f));
                 Assert.Equal("完了しました", Status(f));
+                // 管理 › オブジェクト権限与奪 opens with no object, whatever the tree has selected.
+                admin = true;
+                Ui.Click(f, "mnuAdmObj");
+                Assert.Equal("", preset);
             });
         }
 

@@ -240,6 +240,24 @@ namespace OraCool.Tests
         }
 
         [Fact]
+        public void FailedInsertIsReportedOnceAndRowDropped()
+        {
+            With("E3_T", (ui, f) =>
+            {
+                Db.Exec("ALTER TABLE E3_T ADD PRIMARY KEY (ID)");
+                ShowTable(f, "E3_T");
+                var g = Grid(f);
+                Type(g, 0, g.NewRowIndex, "1");
+                ui.Pump();
+                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
+                Assert.Equal(2, ConsoleText(f).Split(new[] { "duplicate key" }, StringSplitOptions.None).Length);
+                Assert.Equal(3, g.RowCount);
+                Type(g, 1, 1, "x");
+                Assert.Equal("データを変更しました", Status(f));
+            });
+        }
+
+        [Fact]
         public void RefreshSendAndPaste()
         {
             With("E3_T", (ui, f) =>

@@ -13,6 +13,18 @@ namespace BinTA.Properties {
             }
         }
         
+        public Settings() {
+            this.SettingsSaving += this.SettingsSavingEventHandler;
+        }
+        
+        // Sets each value to itself before saving, so that a value never set in this run is written
+        // as it is (its default) and not empty.
+        private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+            foreach (global::System.Configuration.SettingsProperty property in this.Properties) {
+                this[property.Name] = this[property.Name];
+            }
+        }
+        
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         public global::System.Drawing.Font InfoFont {

@@ -15,6 +15,7 @@ namespace OraCool.Properties {
         /// here is not synchronized and does not share values with Default.
         /// </summary>
         public Settings() {
+            this.SettingsSaving += this.SettingsSavingEventHandler;
         }
 
         /// <summary>
@@ -25,10 +26,13 @@ namespace OraCool.Properties {
         }
 
         /// <summary>
-        /// This empty handler is not subscribed to any event in this file, so saving is never
-        /// cancelled here.
+        /// Sets each value to itself before saving, so that a value never set in this run is
+        /// written as it is (its default) and not empty. Saving is never cancelled here.
         /// </summary>
         private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+            foreach (global::System.Configuration.SettingsProperty property in this.Properties) {
+                this[property.Name] = this[property.Name];
+            }
         }
 
         /// <summary>
