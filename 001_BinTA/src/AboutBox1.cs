@@ -10,20 +10,17 @@ namespace BinTA
 	internal class AboutBox1 : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label lblProduct;
-		private System.Windows.Forms.Label lblVersion;
 		private System.Windows.Forms.Button btnOK;
 
 		public AboutBox1()
 		{
 			InitializeComponent();
-			lblVersion.Text = "バージョン " + typeof(AboutBox1).Assembly.GetName().Version.ToString();
 		}
 
 		#region Windows フォーム デザイナで生成されたコード
 		private void InitializeComponent()
 		{
 			this.lblProduct = new System.Windows.Forms.Label();
-			this.lblVersion = new System.Windows.Forms.Label();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
@@ -35,14 +32,6 @@ namespace BinTA
 			this.lblProduct.Size = new System.Drawing.Size(180, 12);
 			this.lblProduct.TabIndex = 0;
 			this.lblProduct.Text = "組込型バイナリエディターBinTA";
-			// 
-			// lblVersion
-			// 
-			this.lblVersion.AutoSize = true;
-			this.lblVersion.Location = new System.Drawing.Point(12, 38);
-			this.lblVersion.Name = "lblVersion";
-			this.lblVersion.Size = new System.Drawing.Size(0, 12);
-			this.lblVersion.TabIndex = 1;
 			// 
 			// btnOK
 			// 
@@ -64,7 +53,6 @@ namespace BinTA
 			this.CancelButton = this.btnOK;
 			this.ClientSize = new System.Drawing.Size(292, 96);
 			this.Controls.Add(this.lblProduct);
-			this.Controls.Add(this.lblVersion);
 			this.Controls.Add(this.btnOK);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;

@@ -912,9 +912,8 @@ namespace BinTA
         }
 
         /// <summary>
-        /// The colouring is done in txtBinMain itself: copying the view through RTF breaks every
-        /// character above U+00FF under Mono. The first visible line and the caret are restored
-        /// afterwards, because colouring moves the selection.
+        /// The colouring is done in txtBinMain itself. The first visible line and the caret are
+        /// restored afterwards, because colouring moves the selection.
         /// </summary>
         internal void ChangeColor(int iCharCount, bool blStopUpdate)
         {

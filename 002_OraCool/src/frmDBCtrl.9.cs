@@ -317,7 +317,7 @@ namespace OraCool
 			DirectoryInfo di     = new System.IO.DirectoryInfo(myDir);
 
 			// 名前でサーチして常駐辞書リスト生成
-			foreach( System.IO.FileInfo fi in di.GetFiles("*") )	// Mono matches "*.rmt" case-sensitively (a saved *.RMT was missed)
+			foreach( System.IO.FileInfo fi in di.GetFiles("*") )	// Every file: the name check below takes .rmt in either case
 			{
 				pFormt = new ProofFormClass();
 				// The name is checked for either case of the extension.

@@ -65,13 +65,6 @@ namespace OraCool
             myBind.ClearBind();
         }
 
-        private void cboObject_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            // シノニム名が空ならオブジェクト名を初期値にする
-            if (txtName.Text.Trim() == "")
-                txtName.Text = cboObject.Text;
-        }
-
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (txtName.Text.Trim() == "" || cboObject.SelectedIndex == -1) {
@@ -182,7 +175,6 @@ namespace OraCool
             this.cboObject.Name = "cboObject";
             this.cboObject.Size = new Size(167, 20);
             this.cboObject.TabIndex = 8;
-            this.cboObject.SelectedIndexChanged += new EventHandler(this.cboObject_SelectedIndexChanged);
             // 
             // chkMakeDDL
             // 

@@ -22,17 +22,13 @@ unix_socket_directories = '$DATA'
 EOF
 pg "$BIN/pg_ctl" -D "$DATA" -l "$DATA/server.log" -w start >/dev/null
 
-# Each user is a lower-case role owning the schema of its name (as unquoted SQL names it) and an
-# upper-case login (as the program sends it) that works as that role.
+# Each user is a lower-case login owning the schema of its name (as unquoted SQL names it); the
+# ConvoyLib stand-in logs in with the lower-cased user name.
 pg "$BIN/psql" -h "$DATA" -p $PORT -U postgres -d postgres -q -v ON_ERROR_STOP=1 <<'EOF'
 CREATE DATABASE oracool;
 CREATE ROLE resource;
 CREATE ROLE scott LOGIN PASSWORD 'tiger' IN ROLE resource;
 CREATE ROLE adams LOGIN PASSWORD 'wood';
-CREATE ROLE "SCOTT" LOGIN PASSWORD 'tiger' IN ROLE scott;
-CREATE ROLE "ADAMS" LOGIN PASSWORD 'wood' IN ROLE adams;
-ALTER ROLE "SCOTT" SET role = 'scott';
-ALTER ROLE "ADAMS" SET role = 'adams';
 GRANT resource TO scott WITH ADMIN OPTION;
 ALTER DATABASE oracool SET search_path = "$user", public, sys;
 \c oracool

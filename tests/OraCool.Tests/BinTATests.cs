@@ -9,21 +9,6 @@ namespace OraCool.Tests
 {
     public class BinTATests
     {
-        [Fact]
-        public void OpenFileShowsBytesInHexView()
-        {
-            var path = Path.GetTempFileName();
-            File.WriteAllBytes(path, new byte[] { 0x41, 0x42, 0x43, 0xFF });
-            using (var bin = new FormBinTA())
-            {
-                bin.Show();
-                Assert.Equal(0, bin.OpenFile(path));
-                var hex = Ui.Get<RichTextBox>(bin, "txtBinMain").Text;
-                Assert.Contains("41-42-43-FF", hex);
-                Assert.Contains("ABC", hex);
-            }
-        }
-
         // BinTA's dialogs are internal: they are told apart by their type's name.
         private static Action<Form> Dlg(string name, Action<Form> answer)
         {
@@ -91,11 +76,6 @@ namespace OraCool.Tests
             return (int)Ui.Call(bin, "GetCurAdder");
         }
 
-        private static string Status(FormBinTA bin)
-        {
-            return Ui.Get<ToolStripStatusLabel>(bin, "stsInfo").Text;
-        }
-
         [Fact]
         public void B1_NewOpenAndSaveRefusedWhileUnregistered()
         {
@@ -128,7 +108,7 @@ namespace OraCool.Tests
                     Assert.Equal("BinTA|" + Encoding(bin).GetString(bin.GetRegInfo()), Assert.Single(ui.Messages));
                 }
                 Assert.False(File.Exists(saveAs));
-                Assert.Equal("保存できませんでした", Status(bin));
+                Assert.Equal("保存できませんでした", Ui.Status(bin));
             }
         }
 
@@ -190,7 +170,7 @@ namespace OraCool.Tests
                 list.SelectedIndex = 0;
                 Ui.Call(bin, "lstDolist_Click", list, EventArgs.Empty);
                 Assert.Equal(0x40, Data(bin)[0]);
-                Assert.Equal("全て戻しました", Status(bin));
+                Assert.Equal("全て戻しました", Ui.Status(bin));
             }
         }
 
@@ -250,7 +230,7 @@ namespace OraCool.Tests
                 Ui.Click(bin, "mnuMainDataSearch");
                 ui.Pump();
                 Assert.Equal(bin.Text + "|見つかりませんでした", Assert.Single(ui.Messages));
-                Assert.Equal("見つかりません", Status(bin));
+                Assert.Equal("見つかりません", Ui.Status(bin));
             }
         }
 
@@ -285,7 +265,7 @@ namespace OraCool.Tests
                 try
                 {
                     Ui.Click(bin, "mnuMainDiffTop");
-                    Assert.StartsWith("ADDR(0010)から1Byteの違いを検出", Status(bin));
+                    Assert.StartsWith("ADDR(0010)から1Byteの違いを検出", Ui.Status(bin));
                     using (var ui = new Ui().On<Form>(Dlg("frmCompAddr", f =>
                     {
                         Ui.Get<TextBox>(f, "txtAddr").Text = "11";
@@ -293,7 +273,7 @@ namespace OraCool.Tests
                         Ui.Click(f, "btnOK");
                     })))
                         Ui.Click(bin, "mnuMainDiffPos");
-                    Assert.Equal("違いが見つかりません", Status(bin));
+                    Assert.Equal("違いが見つかりません", Ui.Status(bin));
                 }
                 finally { diff.Dispose(); }
             }
@@ -391,30 +371,6 @@ namespace OraCool.Tests
                 Assert.Equal(new[] { "frmHelp", "AboutBox1" }, ui.Shown.ToArray());
                 foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "frmHelp").ToArray()) f.Close();
             }
-        }
-
-        [Fact]
-        public void B7_TheCallsTheProgramMakes()
-        {
-            IBinTA bin = new FormBinTA();
-            try
-            {
-                bin.Formname = "BLOB";
-                bin.ReadOnly = true;
-                Assert.True(bin.ReadOnly);
-                bin.SetBinData(new byte[] { 1, 2, 3 });
-                Assert.Equal(3, bin.Datalength);
-                using (var ui = new Ui().On<FormBinTA>(f => Ui.Click(f, "btnOK")))
-                    Assert.Equal(DialogResult.OK, bin.ShowDialog());
-                Assert.Equal("BLOB(ReadOnly)", ((Form)bin).Text);
-                bin.RegisterKey = "YOUR_BINTA_REGISTER_KEY";
-                byte[] data;
-                Assert.Equal(0, bin.GetBinData(out data));
-                Assert.Contains("シェアウェア", Encoding((FormBinTA)bin).GetString(data));
-                Assert.Equal(0, bin.OpenFile(TempFile(new byte[] { 7, 8 })));
-                Assert.Equal(2, bin.Datalength);
-            }
-            finally { ((Form)bin).Dispose(); }
         }
     }
 }

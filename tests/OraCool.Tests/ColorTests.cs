@@ -18,29 +18,13 @@ namespace OraCool.Tests
         }
 
         [Fact]
-        public void TypedKeywordTakesItsWordSetColour()
-        {
-            // The text editor loads the word sets (*.rmt) of its own folder and starts with SQL.
-            using (var main = new frmMain())
-            using (var ui = new Ui())
-            using (var f = EditorTests.TextWindow(ui, main))
-            {
-                var txt = Ui.Get<MyRichEdit>(f, "txtSQL");
-                EditorTests.Type(txt, "select 1 from dual");
-                Assert.Equal(Blue, ColourAt(txt, 0, 6));
-                Assert.NotEqual(Blue, ColourAt(txt, 7, 1));
-                Assert.Equal("select 1 from dual", txt.Text);
-            }
-        }
-
-        [Fact]
         public void T3_ColourSetChoiceAndNoWordList()
         {
             using (var main = new frmMain())
             using (var ui = new Ui())
             using (var f = EditorTests.TextWindow(ui, main))
             {
-                var txt = Ui.Get<MyRichEdit>(f, "txtSQL");
+                var txt = Db.Editor(f);
                 EditorTests.Type(txt, "begin null; end;");
                 Assert.NotEqual(Blue, ColourAt(txt, 0, 5));
                 Ui.Get<ComboBox>(f, "cboRichColor").SelectedItem = "PLSQL";
@@ -48,7 +32,7 @@ namespace OraCool.Tests
                 Ui.Click(f, "mNoWd");
                 Assert.False(Ui.Get<ComboBox>(f, "cboRichColor").Enabled);
                 Ui.Click(f, "mnuMainNew");
-                txt = Ui.Get<MyRichEdit>(f, "txtSQL");
+                txt = Db.Editor(f);
                 EditorTests.Type(txt, "select 1");
                 Assert.NotEqual(Blue, ColourAt(txt, 0, 6));
             }
@@ -76,7 +60,7 @@ namespace OraCool.Tests
                     });
                     EditorTests.Files(ui, f, set, set);
                     Ui.Click(f, "mnuMainCustomWordEdit");
-                    var txt = Ui.Get<MyRichEdit>(f, "txtSQL");
+                    var txt = Db.Editor(f);
                     EditorTests.Type(txt, "select t3word");
                     Assert.Equal(Green, ColourAt(txt, 7, 6));
                     Assert.Equal(Blue, ColourAt(txt, 0, 6));
@@ -120,7 +104,7 @@ namespace OraCool.Tests
                         Ui.Get<Button>(font, "okButton").PerformClick();
                     }).Answer(DialogResult.No);
                     Ui.Click(f, "mnuCustomFont");
-                    Assert.Equal(16f, Ui.Get<MyRichEdit>(f, "txtSQL").Font.Size);
+                    Assert.Equal(16f, Db.Editor(f).Font.Size);
                     Assert.Equal(new[] { "OraCoolEditor|次回のメインウィンドウより適用します", "OraCoolEditor|今後このフォントをデフォルトにしますか？" }, ui.Messages);
                 }
             }

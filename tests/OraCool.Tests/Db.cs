@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ConvoyLib;
 
@@ -45,6 +49,80 @@ namespace OraCool.Tests
             foreach (var sql in sqls) dyn.ExecuteSQL(sql, null);
             db.CommitTrans();
             db.CloseDB();
+        }
+
+        /// <summary>The rows of a query on a session of its own, "col|col" per row, rows joined by ";".</summary>
+        public static string Rows(string sql)
+        {
+            OraOCI db = new OraOCIClass();
+            db.OpenDB(Sid, User, Pwd);
+            IOraOCIDyn dyn = new OraOCIDynClass();
+            dyn.SetDB(db);
+            var rows = new List<string>();
+            for (dyn.CreateArrayset(sql); dyn.EOF == 0; dyn.MoveNext())
+            {
+                var cols = new string[dyn.ColumnCount];
+                for (int i = 0; i < cols.Length; i++) cols[i] = dyn.GetString(i);
+                rows.Add(string.Join("|", cols));
+            }
+            db.CloseDB();
+            return string.Join(";", rows);
+        }
+
+        /// <summary>
+        /// Runs the job and returns what the database stand-in logged meanwhile (server.log in
+        /// start-db.sh's data folder): each statement it refused stands after "STATEMENT:  " as the
+        /// program sent it.
+        /// </summary>
+        public static string Refused(Action job)
+        {
+            var log = (Environment.GetEnvironmentVariable("ORACOOL_PGDATA") ?? "/tmp/oracool-pg") + "/server.log";
+            Func<string> read = () =>
+            {
+                using (var r = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    return r.ReadToEnd();
+            };
+            var before = read().Length;
+            job();
+            return read().Substring(before);
+        }
+
+        public static MyRichEdit Editor(frmDBCtrl f) { return Ui.Get<MyRichEdit>(f, "txtSQL"); }
+        public static string Console(frmDBCtrl f) { return Ui.Get<TextBox>(f, "txtConsole").Text; }
+
+        /// <summary>
+        /// Expands the tree's root, then the node whose text starts with each step in turn, as a user
+        /// opens the tree; null where a step is not there.
+        /// </summary>
+        public static TreeNode Node(frmDBCtrl f, int root, params string[] path)
+        {
+            var n = Ui.Get<TreeView>(f, "treeTable").Nodes[root];
+            n.Expand();
+            foreach (var p in path)
+            {
+                n = n.Nodes.Cast<TreeNode>().FirstOrDefault(c => c.Text.StartsWith(p));
+                if (n == null) return null;
+                n.Expand();
+            }
+            return n;
+        }
+
+        /// <summary>A right click on the node: the handler builds the node's menu.</summary>
+        public static TreeNode Pick(frmDBCtrl f, TreeNode n)
+        {
+            Ui.Call(f, "treeTable_NodeMouseClick", Ui.Get<TreeView>(f, "treeTable"), new TreeNodeMouseClickEventArgs(n, MouseButtons.Right, 1, 0, 0));
+            return n;
+        }
+
+        /// <summary>Picks the node, then clicks the item, which must be enabled in the menu built for it.</summary>
+        public static void Menu(frmDBCtrl f, TreeNode n, string item)
+        {
+            Pick(f, n);
+            var i = Ui.Get<ToolStripItem>(f, item);
+            var top = i;
+            while (top.OwnerItem != null) top = top.OwnerItem;
+            Xunit.Assert.True(i.Enabled && Ui.Get<ContextMenuStrip>(f, "mnuTreeNomal").Items.Contains(top), item);
+            i.PerformClick();
         }
     }
 }

@@ -51,9 +51,6 @@ namespace OraCool.Tests
             foreach (char c in s) Ui.Call(t, "WndProc", Message.Create(t.Handle, 0x102, (IntPtr)c, IntPtr.Zero));
         }
 
-        private static MyRichEdit Text(frmDBCtrl f) { return Ui.Get<MyRichEdit>(f, "txtSQL"); }
-        private static string Status(frmDBCtrl f) { return Ui.Get<ToolStripStatusLabel>(f, "stsInfo").Text; }
-
         [Fact]
         public void T1_ShiftJisFileOpensAndSavesWithTheChosenLineEnd()
         {
@@ -69,7 +66,7 @@ namespace OraCool.Tests
                 Files(ui, f, path);
                 Ui.Click(f, "mFDef");
                 Ui.Click(f, "mnuMainOpen");
-                var txt = Text(f);
+                var txt = Db.Editor(f);
                 Assert.Equal("-- 日本語\nselect 1 from dual\n", txt.Text);
                 Assert.Equal("T1_sjis.sql", Ui.Get<TabControl>(f, "tabEdit").SelectedTab.Text);
                 txt.Select(txt.TextLength, 0);
@@ -77,7 +74,7 @@ namespace OraCool.Tests
                 Ui.Click(f, "mnuMainSave");
                 Assert.Equal(sjis.GetBytes("-- 日本語\nselect 1 from dual\n-- 追加\n"), File.ReadAllBytes(path));
                 Ui.Click(f, "mFpro");
-                var info = Ui.Get<TextBox>(f, "txtConsole").Text;
+                var info = Db.Console(f);
                 Assert.Contains("文字セット 　 : SHIFT-JIS", info);
                 Assert.Contains("改行       　 : LFのみ", info);
             }
@@ -98,8 +95,8 @@ namespace OraCool.Tests
                 ui.On<frmFileMode>(m => { Ui.Get<ComboBox>(m, "cboRetCode").SelectedIndex = 1; Ui.Get<CheckBox>(m, "chkBOM").Checked = false; Ui.Click(m, "btnOK"); });
                 Files(ui, f, path, copy);
                 Ui.Click(f, "mnuMainOpen");
-                Assert.Equal("select 'é'\nfrom dual\n", Text(f).Text);
-                Type(Text(f), "-- x\r");
+                Assert.Equal("select 'é'\nfrom dual\n", Db.Editor(f).Text);
+                Type(Db.Editor(f), "-- x\r");
                 Ui.Click(f, "mnuMainSave");
                 Assert.Equal(Bom.Concat(Encoding.UTF8.GetBytes("-- x\r\nselect 'é'\r\nfrom dual\r\n")), File.ReadAllBytes(path));
                 Ui.Click(f, "mFinf");
@@ -122,20 +119,20 @@ namespace OraCool.Tests
             {
                 Files(ui, f, a, b);
                 Ui.Click(f, "mnuMainOpen");
-                Type(Text(f), "select 1 from dual");
+                Type(Db.Editor(f), "select 1 from dual");
                 Ui.Click(f, "mnuMainNew");
-                Type(Text(f), "select 2 from dual");
+                Type(Db.Editor(f), "select 2 from dual");
                 var tabs = Ui.Get<TabControl>(f, "tabEdit");
                 Assert.Equal(new[] { "*T1_a.sql", "*NewSprict2" }, new[] { tabs.TabPages[0].Text, tabs.TabPages[1].Text });
                 // ウインドウ menu: the tabs follow its first two items.
                 Ui.Get<ToolStripMenuItem>(f, "mnuWindow").DropDownItems[2].PerformClick();
                 Assert.Equal(0, tabs.SelectedIndex);
-                Assert.Equal("select 1 from dual", Text(f).Text);
+                Assert.Equal("select 1 from dual", Db.Editor(f).Text);
                 Ui.Click(f, "mnuMainSaveAll");
                 Assert.Equal("select 1 from dual", File.ReadAllText(a));
                 Assert.Equal("select 2 from dual", File.ReadAllText(b));
                 Assert.Equal(new[] { "T1_a.sql", "T1_b.sql" }, new[] { tabs.TabPages[0].Text, tabs.TabPages[1].Text });
-                Type(Text(f), "-- x\r");
+                Type(Db.Editor(f), "-- x\r");
                 ui.Answer(DialogResult.No);
                 Ui.Click(f, "mnuWindowClose");
                 Assert.Equal(new[] { "OraCoolEditor|T1_a.sqlは変更されています\r\n保存しますか？" }, ui.Messages);
@@ -151,7 +148,7 @@ namespace OraCool.Tests
             using (var ui = new Ui())
             using (var f = TextWindow(ui, main))
             {
-                var t = Text(f);
+                var t = Db.Editor(f);
                 Type(t, "select a from 日本");
                 Ui.Click(f, "mnuEditAllSel");
                 Assert.Equal(16, t.SelectionLength);
@@ -183,7 +180,7 @@ namespace OraCool.Tests
             using (var ui = new Ui())
             using (var f = TextWindow(ui, main))
             {
-                var t = Text(f);
+                var t = Db.Editor(f);
                 Type(t, "select a\rfrom t");
                 // Shift+Down from the third character of the first line.
                 t.Select(2, 9);
@@ -201,7 +198,7 @@ namespace OraCool.Tests
             using (var ui = new Ui())
             using (var f = TextWindow(ui, main))
             {
-                var t = Text(f);
+                var t = Db.Editor(f);
                 Type(t, "select x from t where x = 1");
                 var find = Ui.Get<TextBox>(f, "txtFind");
                 find.Text = "x";
@@ -213,7 +210,7 @@ namespace OraCool.Tests
                 Assert.Equal(new[] { 7, 1 }, new[] { t.SelectionStart, t.SelectionLength });
                 find.Text = "zz";
                 Ui.Click(f, "mFindNow");
-                Assert.Equal("見つかりませんでした", Status(f));
+                Assert.Equal("見つかりませんでした", Ui.Status(f));
             }
         }
 
@@ -224,7 +221,7 @@ namespace OraCool.Tests
             using (var ui = new Ui())
             using (var f = TextWindow(ui, main))
             {
-                var t = Text(f);
+                var t = Db.Editor(f);
                 Type(t, "select x from t where x = 1");
                 ui.On<frmReplace>(r =>
                 {
@@ -236,7 +233,7 @@ namespace OraCool.Tests
                 Ui.Click(f, "mReplace");
                 ui.Pump();
                 Assert.Equal("select col from t where col = 1", t.Text);
-                Assert.Equal("2件置換しました", Status(f));
+                Assert.Equal("2件置換しました", Ui.Status(f));
                 Ui.Click(f, "mnuEditUndo");
                 Assert.Equal("select col from t where x = 1", t.Text);
             }
@@ -249,7 +246,7 @@ namespace OraCool.Tests
             using (var ui = new Ui())
             using (var f = TextWindow(ui, main))
             {
-                var t = Text(f);
+                var t = Db.Editor(f);
                 Type(t, "select 1\rfrom dual\rwhere 1 = 1");
                 Ui.Click(f, "mJpTop");
                 Assert.Equal(0, t.SelectionStart);
@@ -268,7 +265,7 @@ namespace OraCool.Tests
             using (var ui = new Ui())
             using (var f = TextWindow(ui, main))
             {
-                var t = Text(f);
+                var t = Db.Editor(f);
                 Type(t, "select a from t\rwhere b = 1");
                 t.Select(0, 0);
                 Ui.Click(f, "tbComIn");
@@ -306,10 +303,11 @@ namespace OraCool.Tests
                 Ui.Click(f, "mPKm");
                 Ui.Click(f, "mPRet");
                 Ui.Click(f, "mnuViewClipText");
-                Assert.Equal("'" + tree.Nodes[0].Text + "',\n", Text(f).Text);
+                Assert.Equal("'" + tree.Nodes[0].Text + "',\n", Db.Editor(f).Text);
             }
         }
 
+        // ALTER SESSION: the stand-in refuses it, and logs the statement the program made.
         [Fact]
         public void T4_DateFormatReportsTheStandInsRefusal()
         {
@@ -317,10 +315,10 @@ namespace OraCool.Tests
             using (var ui = new Ui())
             using (var f = Connected(ui, main))
             {
-                Ui.Get<ToolStripTextBox>(f, "mnuSettingDateFormat").Text = "YYYY-MM-DD";
-                Ui.Click(f, "mnuMainSettingDateFormSet");
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                Assert.Contains("SESSION", Ui.Get<TextBox>(f, "txtConsole").Text);
+                Ui.Get<ToolStripTextBox>(f, "mnuSettingDateFormat").Text = "DD'MM";
+                var sent = Db.Refused(() => Ui.Click(f, "mnuMainSettingDateFormSet"));
+                Assert.Contains("STATEMENT:  ALTER SESSION SET NLS_DATE_FORMAT = 'DD''MM'\n", sent);
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
             }
         }
 
@@ -336,31 +334,19 @@ namespace OraCool.Tests
                 {
                     Ui.Click(f, "mnuMainSettingAutoEnd");
                     Assert.False(Ui.Get<ToolStripMenuItem>(f, "mnuMainSettingAutoEnd").Checked);
-                    Type(Text(f), "INSERT INTO T4_EXIT VALUES (1)");
+                    Type(Db.Editor(f), "INSERT INTO T4_EXIT VALUES (1)");
                     Ui.Click(f, "btnExec");
-                    Assert.Equal("1 件のデータを処理しました", Status(f));
+                    Assert.Equal("1 件のデータを処理しました", Ui.Status(f));
                     ui.Answer(DialogResult.No);
                     f.Close();
                     Assert.True(f.IsDisposed);
                 }
-                Assert.Equal("0", Count("T4_EXIT"));
+                Assert.Equal("0", Db.Rows("SELECT COUNT(*) FROM T4_EXIT"));
             }
             finally
             {
                 Db.Exec("DROP TABLE T4_EXIT");
             }
-        }
-
-        private static string Count(string table)
-        {
-            ConvoyLib.OraOCI db = new ConvoyLib.OraOCIClass();
-            db.OpenDB(Db.Sid, Db.User, Db.Pwd);
-            ConvoyLib.IOraOCIDyn dyn = new ConvoyLib.OraOCIDynClass();
-            dyn.SetDB(db);
-            dyn.CreateDynaset("SELECT COUNT(*) FROM " + table);
-            string n = dyn.GetString(0);
-            db.CloseDB();
-            return n;
         }
     }
 

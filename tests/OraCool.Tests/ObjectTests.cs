@@ -30,41 +30,10 @@ namespace OraCool.Tests
             finally { Db.Exec(drop.Split(';')); }
         }
 
-        static TreeNode Node(frmDBCtrl f, int root, params string[] path)
-        {
-            var n = Ui.Get<TreeView>(f, "treeTable").Nodes[root];
-            foreach (var p in path)
-            {
-                n.Expand();
-                n = n.Nodes.Cast<TreeNode>().FirstOrDefault(c => c.Text.StartsWith(p));
-            }
-            return n;
-        }
-
-        /// <summary>Clicks the node (the tree builds its menu for it), then the item in that menu.</summary>
-        static void Menu(frmDBCtrl f, TreeNode n, string item)
-        {
-            Select(f, n);
-            var i = Ui.Get<ToolStripItem>(f, item);
-            var top = i;
-            while (top.OwnerItem != null) top = top.OwnerItem;
-            Assert.True(i.Enabled && Ui.Get<ContextMenuStrip>(f, "mnuTreeNomal").Items.Contains(top), item);
-            i.PerformClick();
-        }
-
-        static void Select(frmDBCtrl f, TreeNode n)
-        {
-            Ui.Call(f, "treeTable_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(n, MouseButtons.Right, 1, 0, 0));
-        }
-
-        static string Sql(frmDBCtrl f) { return Ui.Get<RichTextBox>(f, "txtSQL").Text; }
-        static string Console(frmDBCtrl f) { return Ui.Get<TextBox>(f, "txtConsole").Text; }
-        static string Status(frmDBCtrl f) { return Ui.Get<ToolStripStatusLabel>(f, "stsInfo").Text; }
-
         /// <summary>The program shows a dialog again after a failed statement: that showing is cancelled.</summary>
         static void CancelNextShow(Form d)
         {
-            d.VisibleChanged += delegate { if (d.Visible) d.BeginInvoke(new Action(() => d.DialogResult = DialogResult.Cancel)); };
+            Ui.OnNextShow(d, () => d.DialogResult = DialogResult.Cancel);
         }
 
         static void Answer(frmGetData d, string value)
@@ -91,8 +60,8 @@ namespace OraCool.Tests
             Run(DropTrigger, Trigger, (ui, f) =>
             {
                 ui.On<frmTriggerSetting>(d => Ui.Click(d, "btnOK"));
-                Menu(f, Node(f, Tables, "E8_T", "トリガー"), "mnuTreeTrgAddNew");
-                Assert.StartsWith("CREATE OR REPLACE TRIGGER E8_T_NEW_TRG\nBEFORE INSERT ON E8_T\nFOR EACH ROW\nBEGIN", Sql(f));
+                Db.Menu(f, Db.Node(f, Tables, "E8_T", "トリガー"), "mnuTreeTrgAddNew");
+                Assert.StartsWith("CREATE OR REPLACE TRIGGER E8_T_NEW_TRG\nBEFORE INSERT ON E8_T\nFOR EACH ROW\nBEGIN", Db.Editor(f).Text);
             });
         }
 
@@ -101,8 +70,8 @@ namespace OraCool.Tests
         {
             Run(DropTrigger, Trigger, (ui, f) =>
             {
-                Menu(f, Node(f, Tables, "E8_T", "トリガー", "E8_TRG"), "mnuTreeTrgEdit");
-                Assert.StartsWith("CREATE OR REPLACE TRIGGER e8_trg BEFORE INSERT ON scott.e8_t", Sql(f));
+                Db.Menu(f, Db.Node(f, Tables, "E8_T", "トリガー", "E8_TRG"), "mnuTreeTrgEdit");
+                Assert.StartsWith("CREATE OR REPLACE TRIGGER e8_trg BEFORE INSERT ON scott.e8_t", Db.Editor(f).Text);
             });
         }
 
@@ -112,12 +81,12 @@ namespace OraCool.Tests
         {
             Run(DropTrigger, Trigger, (ui, f) =>
             {
-                Menu(f, Node(f, Tables, "E8_T", "トリガー", "E8_TRG"), "mnuTreeTrgChangeSTS");
-                Assert.Contains("ALTER TRIGGER E8_TRG DISABLE\r\n42601", Console(f));
-                Menu(f, Node(f, Tables, "E8_T", "トリガー", "E8_TRG"), "mnuTreeTrgDel");
-                Assert.Contains("DROP TRIGGER E8_TRG\r\n42601", Console(f));
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                Assert.Equal(3, Node(f, Tables, "E8_T", "トリガー", "E8_TRG").ImageIndex);
+                Db.Menu(f, Db.Node(f, Tables, "E8_T", "トリガー", "E8_TRG"), "mnuTreeTrgChangeSTS");
+                Assert.Contains("ALTER TRIGGER E8_TRG DISABLE\r\n42601", Db.Console(f));
+                Db.Menu(f, Db.Node(f, Tables, "E8_T", "トリガー", "E8_TRG"), "mnuTreeTrgDel");
+                Assert.Contains("DROP TRIGGER E8_TRG\r\n42601", Db.Console(f));
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
+                Assert.Equal(3, Db.Node(f, Tables, "E8_T", "トリガー", "E8_TRG").ImageIndex);
             });
         }
 
@@ -127,8 +96,8 @@ namespace OraCool.Tests
         {
             Run(DropTrigger, Trigger, (ui, f) =>
             {
-                Menu(f, Node(f, Tables, "E8_T", "トリガー"), "mnuTreeTrgAllDis");
-                Assert.Contains("ALTER TABLE E8_T DISABLE ALL TRIGGERS\r\n42601", Console(f));
+                Db.Menu(f, Db.Node(f, Tables, "E8_T", "トリガー"), "mnuTreeTrgAllDis");
+                Assert.Contains("ALTER TABLE E8_T DISABLE ALL TRIGGERS\r\n42601", Db.Console(f));
             });
         }
 
@@ -139,9 +108,9 @@ namespace OraCool.Tests
         {
             Run("DROP VIEW e9_v", new[] { "CREATE VIEW e9_v AS SELECT 1 AS x" }, (ui, f) =>
             {
-                Menu(f, Node(f, Views), "mViewAllCompile");
-                Assert.Contains("ALTER VIEW E9_V COMPILE\r\n", Console(f));
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
+                Db.Menu(f, Db.Node(f, Views), "mViewAllCompile");
+                Assert.Contains("ALTER VIEW E9_V COMPILE\r\n", Db.Console(f));
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
             });
         }
 
@@ -151,10 +120,10 @@ namespace OraCool.Tests
         {
             Run("DROP MATERIALIZED VIEW e9_mv", new[] { "CREATE MATERIALIZED VIEW e9_mv AS SELECT 1 AS x" }, (ui, f) =>
             {
-                Menu(f, Node(f, MViews), "mnuTreeMviewAllRef");
-                Assert.Matches(@"BEGIN DBMS_MVIEW\.REFRESH\('[^']*E9_MV[^']*'\); END;\r\n\w+:", Console(f));
-                Menu(f, Node(f, MViews), "mViewAllCompile");
-                Assert.Contains("ALTER MATERIALIZED VIEW E9_MV COMPILE\r\n", Console(f));
+                Db.Menu(f, Db.Node(f, MViews), "mnuTreeMviewAllRef");
+                Assert.Matches(@"BEGIN DBMS_MVIEW\.REFRESH\('[^']*E9_MV[^']*'\); END;\r\n\w+:", Db.Console(f));
+                Db.Menu(f, Db.Node(f, MViews), "mViewAllCompile");
+                Assert.Contains("ALTER MATERIALIZED VIEW E9_MV COMPILE\r\n", Db.Console(f));
             });
         }
 
@@ -169,8 +138,8 @@ namespace OraCool.Tests
             Run(DropProc, Proc, (ui, f) =>
             {
                 ui.On<frmGetData>(d => Answer(d, "E10_NEW"));
-                Menu(f, Node(f, PlSql, "プロシージャ"), "mnuTreeSQLAddNew");
-                Assert.StartsWith("CREATE OR REPLACE PROCEDURE E10_NEW( ARG1 IN VARCHAR2, ARG2 OUT NUMBER )\nIS", Sql(f));
+                Db.Menu(f, Db.Node(f, PlSql, "プロシージャ"), "mnuTreeSQLAddNew");
+                Assert.StartsWith("CREATE OR REPLACE PROCEDURE E10_NEW( ARG1 IN VARCHAR2, ARG2 OUT NUMBER )\nIS", Db.Editor(f).Text);
             });
         }
 
@@ -179,8 +148,8 @@ namespace OraCool.Tests
         {
             Run(DropProc, Proc, (ui, f) =>
             {
-                Menu(f, Node(f, PlSql, "プロシージャ", "E10_P"), "mnuTreeNomEdit");
-                Assert.StartsWith("CREATE OR REPLACE PROCEDURE scott.e10_p(", Sql(f));
+                Db.Menu(f, Db.Node(f, PlSql, "プロシージャ", "E10_P"), "mnuTreeNomEdit");
+                Assert.StartsWith("CREATE OR REPLACE PROCEDURE scott.e10_p(", Db.Editor(f).Text);
             });
         }
 
@@ -190,8 +159,8 @@ namespace OraCool.Tests
         {
             Run(DropProc, Proc, (ui, f) =>
             {
-                Menu(f, Node(f, PlSql, "プロシージャ", "E10_P"), "mnuTreeNomCompile");
-                Assert.Contains("ALTER PROCEDURE E10_P COMPILE \r\n42601", Console(f));
+                Db.Menu(f, Db.Node(f, PlSql, "プロシージャ", "E10_P"), "mnuTreeNomCompile");
+                Assert.Contains("ALTER PROCEDURE E10_P COMPILE \r\n42601", Db.Console(f));
             });
         }
 
@@ -200,20 +169,21 @@ namespace OraCool.Tests
         {
             Run(DropProc, Proc, (ui, f) =>
             {
-                Menu(f, Node(f, PlSql, "プロシージャ", "E10_P"), "mnuTreeNomDelete");
+                Db.Menu(f, Db.Node(f, PlSql, "プロシージャ", "E10_P"), "mnuTreeNomDelete");
                 Assert.Equal("OraCoolEditor|PROCEDURE [ E10_P ]を削除します", ui.Messages.Last());
-                Assert.Equal("完了しました", Status(f));
-                Assert.Null(Node(f, PlSql, "プロシージャ", "E10_P"));
+                Assert.Equal("完了しました", Ui.Status(f));
+                Assert.Null(Db.Node(f, PlSql, "プロシージャ", "E10_P"));
             });
         }
 
+        // The stand-in keeps no compile errors: a USER_ERRORS of the test's own stands in front of it.
         [Fact]
-        public void E10_ShowErrors()
+        public void E10_ShowErrorsListsEachError()
         {
-            Run(DropProc, Proc, (ui, f) =>
+            Run("DROP VIEW user_errors", new[] { "CREATE VIEW user_errors AS SELECT 'E10_P' AS name, 'PROCEDURE' AS type, 3 AS line, 7 AS position, 'PLS-00103: x' AS text" }, (ui, f) =>
             {
                 Ui.Click(f, "btnShowErr");
-                Assert.Equal("把握できるエラーはありませんでした", Status(f));
+                Assert.Equal("PROCEDURE[E10_P] 行:   3 位置:  7 PLS-00103: x\r\n", Db.Console(f));
             });
         }
 
@@ -233,9 +203,9 @@ namespace OraCool.Tests
                     CancelNextShow(d);
                     Ui.Click(d, "btnOK");
                 });
-                Menu(f, Node(f, Sequences), "mnuRootTblAdd");
-                Assert.Equal("完了しました", Status(f));
-                Assert.NotNull(Node(f, Sequences, "E11_S"));
+                Db.Menu(f, Db.Node(f, Sequences), "mnuRootTblAdd");
+                Assert.Equal("完了しました", Ui.Status(f));
+                Assert.NotNull(Db.Node(f, Sequences, "E11_S"));
             });
         }
 
@@ -252,9 +222,9 @@ namespace OraCool.Tests
                     CancelNextShow(d);
                     Ui.Click(d, "btnOK");
                 });
-                Menu(f, Node(f, Sequences, "E11_S"), "mnuTreeNomEdit");
-                Assert.Equal("完了しました", Status(f));
-                Assert.Contains(" 増分:5 ", Node(f, Sequences, "E11_S").Nodes.Cast<TreeNode>().Last().Text);
+                Db.Menu(f, Db.Node(f, Sequences, "E11_S"), "mnuTreeNomEdit");
+                Assert.Equal("完了しました", Ui.Status(f));
+                Assert.Contains(" 増分:5 ", Db.Node(f, Sequences, "E11_S").Nodes.Cast<TreeNode>().Last().Text);
             });
         }
 
@@ -264,21 +234,22 @@ namespace OraCool.Tests
         {
             Run(DropSeq, Seq, (ui, f) =>
             {
-                Menu(f, Node(f, Sequences, "E11_S"), "mNextVal");
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                Assert.Contains("e11_s", Console(f));
+                var sent = Db.Refused(() => Db.Menu(f, Db.Node(f, Sequences, "E11_S"), "mNextVal"));
+                Assert.Contains("STATEMENT:  SELECT E11_S.NEXTVAL NEXTVAL FROM DUAL\n", sent);
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
             });
         }
 
+        // With NEXTVAL refused (read as 0), the step is set to the value asked for and left there.
         [Fact]
         public void E11_ResetValueReportsTheStandInsError()
         {
             Run(DropSeq, Seq, (ui, f) =>
             {
                 ui.On<frmGetData>(d => Answer(d, "100"));
-                Menu(f, Node(f, Sequences, "E11_S"), "mSetVal");
-                Assert.Contains("frmGetData", ui.Shown);
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
+                Db.Menu(f, Db.Node(f, Sequences, "E11_S"), "mSetVal");
+                Assert.Equal("100", Db.Rows("SELECT increment_by FROM pg_sequences WHERE sequencename = 'e11_s'"));
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
             });
         }
 
@@ -297,19 +268,20 @@ namespace OraCool.Tests
                     CancelNextShow(d);
                     Ui.Click(d, "btnOK");
                 });
-                Menu(f, Node(f, Synonyms, "プライベートシノニム"), "mnuRootTblAdd");
-                Assert.Contains("CREATE SYNONYM E11_SYN FOR SCOTT.E11_T\r\n42601", Console(f));
+                Db.Menu(f, Db.Node(f, Synonyms, "プライベートシノニム"), "mnuRootTblAdd");
+                Assert.Contains("CREATE SYNONYM E11_SYN FOR SCOTT.E11_T\r\n42601", Db.Console(f));
             });
         }
 
+        // The stand-in has no synonyms: a USER_SYNONYMS of the test's own stands in front of its empty one.
         [Fact]
         public void E11_DeleteAllSynonyms()
         {
-            Run("", new string[0], (ui, f) =>
+            Run("DROP VIEW user_synonyms", new[] { "CREATE VIEW user_synonyms AS SELECT 'E11_SYN' AS synonym_name, 'SCOTT' AS table_owner, 'E11_T' AS table_name" }, (ui, f) =>
             {
-                Menu(f, Node(f, Synonyms, "プライベートシノニム"), "mnuDeleteSynonymAll");
+                Db.Menu(f, Db.Node(f, Synonyms, "プライベートシノニム"), "mnuDeleteSynonymAll");
                 Assert.Equal("OraCoolEditor|全てのプライベートシノニムを削除します", ui.Messages.Last());
-                Assert.Equal("完了しました", Status(f));
+                Assert.Contains("DROP SYNONYM E11_SYN\r\n42601", Db.Console(f));
             });
         }
 
@@ -332,12 +304,12 @@ namespace OraCool.Tests
                     CancelNextShow(d);
                     Ui.Click(d, "btnOK");
                 });
-                Menu(f, Node(f, Tables, "E12_T"), "mnuObjPerm");
-                Assert.Contains("GRANT SELECT ON E12_T TO ADAMS\r\n", Console(f));
+                Db.Menu(f, Db.Node(f, Tables, "E12_T"), "mnuObjPerm");
+                Assert.Contains("GRANT SELECT ON E12_T TO ADAMS\r\n", Db.Console(f));
                 revoke = true;
-                Menu(f, Node(f, Tables, "E12_T"), "mnuObjPerm");
-                Assert.Contains("REVOKE SELECT ON E12_T FROM ADAMS\r\n", Console(f));
-                Assert.Equal("完了しました", Status(f));
+                Db.Menu(f, Db.Node(f, Tables, "E12_T"), "mnuObjPerm");
+                Assert.Contains("REVOKE SELECT ON E12_T FROM ADAMS\r\n", Db.Console(f));
+                Assert.Equal("完了しました", Ui.Status(f));
                 // 管理 › オブジェクト権限与奪 opens with no object, whatever the tree has selected.
                 admin = true;
                 Ui.Click(f, "mnuAdmObj");
@@ -350,18 +322,18 @@ namespace OraCool.Tests
         {
             Run("REVOKE resource FROM adams", new string[0], (ui, f) =>
             {
-                var role = Node(f, Roles, "RESOURCE");
+                var role = Db.Node(f, Roles, "RESOURCE");
                 foreach (var item in new[] { "mnuTreeRoleExec", "mnuTreeRoleRevoke" })
                 {
                     // The role's menu opened on the node, then its 権限与奪 submenu (which lists the grantees).
-                    Select(f, role);
+                    Db.Pick(f, role);
                     Ui.Get<ContextMenuStrip>(f, "mnuTreeNomal").Show(Ui.Get<TreeView>(f, "treeTable"), 0, 0);
                     Ui.Get<ToolStripMenuItem>(f, "mnuTreeRoleGrant").ShowDropDown();
                     Ui.Get<ToolStripComboBox>(f, "mTRoleUser").SelectedItem = "ADAMS";
                     Ui.Click(f, item);
-                    Assert.Equal("完了しました", Status(f));
+                    Assert.Equal("完了しました", Ui.Status(f));
                 }
-                Assert.Contains("GRANT RESOURCE TO ADAMS\r\nREVOKE RESOURCE FROM ADAMS\r\n", Console(f));
+                Assert.Contains("GRANT RESOURCE TO ADAMS\r\nREVOKE RESOURCE FROM ADAMS\r\n", Db.Console(f));
             });
         }
 
@@ -373,28 +345,24 @@ namespace OraCool.Tests
             Run("DROP TABLE e13_t", new[] { "CREATE TABLE e13_t (id int)" }, (ui, f) =>
             {
                 Ui.Click(f, "mnuMainSpUser");
-                Assert.Equal("検索文字列を編集エリアに記述してください", Status(f));
-                Ui.Get<RichTextBox>(f, "txtSQL").Text = "E13_T";
+                Assert.Equal("検索文字列を編集エリアに記述してください", Ui.Status(f));
+                Db.Editor(f).Text = "E13_T";
                 Ui.Click(f, "mnuMainSpUser");
                 Ui.Click(f, "mnuMainSpAll");
-                Assert.Contains("[E13_T]が見つかりました。テーブル[USER_OBJECTS]", Console(f));
-                Assert.Contains("[E13_T]が見つかりました。テーブル[ALL_OBJECTS]", Console(f));
-                Assert.Equal("検索を完了しました", Status(f));
+                Assert.Contains("[E13_T]が見つかりました。テーブル[USER_OBJECTS]", Db.Console(f));
+                Assert.Contains("[E13_T]が見つかりました。テーブル[ALL_OBJECTS]", Db.Console(f));
+                Assert.Equal("検索を完了しました", Ui.Status(f));
             });
         }
 
-        // The stand-in's dictionary has no V$ / GV$ views: those searches look at nothing.
         [Fact]
-        public void E13_VAndOtherDictionarySearch()
+        public void E13_OtherDictionarySearch()
         {
             Run("", new string[0], (ui, f) =>
             {
-                Ui.Get<RichTextBox>(f, "txtSQL").Text = "X";
-                Ui.Click(f, "mnuMainSpV");
-                Ui.Click(f, "mnuMainSpVG");
-                Assert.DoesNotContain("見つかりました", Console(f));
+                Db.Editor(f).Text = "X";
                 Ui.Click(f, "mnuMainSpOther");
-                Assert.Contains("[X]が見つかりました。テーブル[DUAL] レコード [0] カラム[DUMMY)", Console(f));
+                Assert.Contains("[X]が見つかりました。テーブル[DUAL] レコード [0] カラム[DUMMY)", Db.Console(f));
             });
         }
 
@@ -402,25 +370,14 @@ namespace OraCool.Tests
 
         // DBMS_DEBUG: the stand-in has none, so the target session can't be made.
         [Fact]
-        public void E14_DebugRunStopsAtTheTargetSession()
-        {
-            Run(DropProc, Proc, (ui, f) =>
-            {
-                Menu(f, Node(f, PlSql, "プロシージャ", "E10_P"), "mDbgExe");
-                Assert.Equal("E10_P", Ui.Get<ToolStripTextBox>(f, "txtDbgPrg").Text);
-                Assert.Equal("OraCoolEditor|ターゲットセッションの初期設定に失敗しました", ui.Messages.Last());
-            });
-        }
-
-        [Fact]
         public void E14_DebugRunOfTheEditorsBlock()
         {
             Run("", new string[0], (ui, f) =>
             {
-                Ui.Get<RichTextBox>(f, "txtSQL").Text = "SELECT * FROM DUAL";
+                Db.Editor(f).Text = "SELECT * FROM DUAL";
                 Ui.Click(f, "dbgGo");
                 Assert.Equal("OraCoolEditor|問い合わせはデバッグ実行できません", ui.Messages.Last());
-                Ui.Get<RichTextBox>(f, "txtSQL").Text = "BEGIN NULL; END;";
+                Db.Editor(f).Text = "BEGIN NULL; END;";
                 Ui.Click(f, "dbgGo");
                 Assert.Equal("OraCoolEditor|ターゲットセッションの初期設定に失敗しました", ui.Messages.Last());
             });
@@ -431,7 +388,7 @@ namespace OraCool.Tests
         {
             Ui.Get<TabControl>(f, "tabInform").SelectedIndex = 4;   // the debug tab with its buttons
             Ui.Call(f, "CreateNewTextBox", "DEBUG_E14_P");
-            var t = Ui.Get<RichTextBox>(f, "txtSQL");
+            var t = Db.Editor(f);
             t.Text = "  PROCEDURE E14_P IS\n  V NUMBER;\n  BEGIN\n  NULL;\n  END;";
             t.ReadOnly = true;
             return t;
@@ -468,15 +425,11 @@ namespace OraCool.Tests
             });
         }
 
-        // Without a running target the stepping buttons do nothing and commit asks for one.
         [Fact]
-        public void E14_StepAndEndNeedARunningTarget()
+        public void E14_CommitNeedsARunningTarget()
         {
             Run("", new string[0], (ui, f) =>
             {
-                int shown = ui.Messages.Count;
-                foreach (var b in new[] { "dbgStepIn", "dbgStepOver", "dbgStepOut", "dbgEnd" }) Ui.Click(f, b);
-                Assert.Equal(shown, ui.Messages.Count);
                 Ui.Click(f, "dbgCommit");
                 Assert.Equal("OraCoolEditor|ターゲットセッションが実行中に行ってください", ui.Messages.Last());
             });

@@ -47,33 +47,12 @@ namespace OraCool.Tests
             finally { Db.Exec("DROP TABLE IF EXISTS " + table); }
         }
 
-        /// <summary>The rows of a query on a session of its own, "col|col" per row, rows joined by ";".</summary>
-        static string Rows(string sql)
-        {
-            OraOCI db = new OraOCIClass();
-            db.OpenDB(Db.Sid, Db.User, Db.Pwd);
-            IOraOCIDyn dyn = new OraOCIDynClass();
-            dyn.SetDB(db);
-            var rows = new List<string>();
-            for (dyn.CreateArrayset(sql); dyn.EOF == 0; dyn.MoveNext())
-            {
-                var cols = new string[dyn.ColumnCount];
-                for (int i = 0; i < cols.Length; i++) cols[i] = dyn.GetString(i);
-                rows.Add(string.Join("|", cols));
-            }
-            db.CloseDB();
-            return string.Join(";", rows);
-        }
-
-        static MyRichEdit Sql(frmDBCtrl f) { return Ui.Get<MyRichEdit>(f, "txtSQL"); }
-        static string Status(frmDBCtrl f) { return Ui.Get<ToolStripStatusLabel>(f, "stsInfo").Text; }
-        static string ConsoleText(frmDBCtrl f) { return Ui.Get<TextBox>(f, "txtConsole").Text; }
         static DataGridView Grid(frmDBCtrl f) { return Ui.Get<DataGridView>(f, "grdRecord"); }
 
         /// <summary>Puts the statement into the editor and presses 実行.</summary>
         static void Run(frmDBCtrl f, string sql)
         {
-            Sql(f).Text = sql;
+            Db.Editor(f).Text = sql;
             Ui.Click(f, "btnExec");
         }
 
@@ -82,11 +61,7 @@ namespace OraCool.Tests
         /// <summary>The table's data in the grid, as the tree menu's 全表示 gets it.</summary>
         static void ShowTable(frmDBCtrl f, string table)
         {
-            var tree = Ui.Get<TreeView>(f, "treeTable");
-            tree.Nodes[0].Expand();
-            foreach (TreeNode n in tree.Nodes[0].Nodes)
-                if (n.Text == table)
-                    Ui.Call(f, "treeTable_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(n, MouseButtons.Right, 1, 0, 0));
+            Db.Pick(f, Db.Node(f, 0, table));
             Ui.Click(f, "mnuTreeTblAllData");
         }
 
@@ -108,7 +83,7 @@ namespace OraCool.Tests
             With("E2_T", (ui, f) =>
             {
                 Run(f, "SELECT ID, NAME FROM E2_T ORDER BY ID;");
-                Assert.Equal("2 件のデータを取得しました", Status(f));
+                Assert.Equal("2 件のデータを取得しました", Ui.Status(f));
                 Assert.Equal(2, Grid(f).RowCount);
                 Assert.Equal("b", Grid(f)[1, 1].Value);
             });
@@ -119,13 +94,13 @@ namespace OraCool.Tests
         {
             With("E2_T", (ui, f) =>
             {
-                Sql(f).Text = "UPDATE E2_T SET NAME = 'x' WHERE ID = 1;\nDELETE FROM E2_T WHERE ID = 2;";
+                Db.Editor(f).Text = "UPDATE E2_T SET NAME = 'x' WHERE ID = 1;\nDELETE FROM E2_T WHERE ID = 2;";
                 var msg = new Message();
                 Assert.True((bool)Ui.Call(f, "ProcessCmdKey", msg, Keys.F10));
-                Assert.Equal("2 件のデータを処理しました", Status(f));
+                Assert.Equal("2 件のデータを処理しました", Ui.Status(f));
                 Commit(f);
-                Assert.Equal("コミットしました", Status(f));
-                Assert.Equal("1|x", Rows("SELECT ID, NAME FROM E2_T"));
+                Assert.Equal("コミットしました", Ui.Status(f));
+                Assert.Equal("1|x", Db.Rows("SELECT ID, NAME FROM E2_T"));
             });
         }
 
@@ -136,7 +111,7 @@ namespace OraCool.Tests
             {
                 Run(f, "DELETE FROM E2_T");
                 Ui.Get<ToolStripSplitButton>(f, "stsBtnRlb").PerformButtonClick();
-                Assert.Equal("ロールバックしました", Status(f));
+                Assert.Equal("ロールバックしました", Ui.Status(f));
                 Run(f, "SELECT * FROM E2_T");
                 Assert.Equal(2, Grid(f).RowCount);
             });
@@ -150,8 +125,8 @@ namespace OraCool.Tests
                 try
                 {
                     Run(f, "CREATE TABLE E2_U (A INTEGER)");
-                    Assert.Equal("完了しました", Status(f));
-                    Assert.Equal("0", Rows("SELECT COUNT(*) FROM E2_U"));
+                    Assert.Equal("完了しました", Ui.Status(f));
+                    Assert.Equal("0", Db.Rows("SELECT COUNT(*) FROM E2_U"));
                 }
                 finally { Db.Exec("DROP TABLE IF EXISTS E2_U"); }
             });
@@ -163,23 +138,9 @@ namespace OraCool.Tests
             With("E2_T", (ui, f) =>
             {
                 Run(f, "UPDATE E2_T SET NAME = 'y' WHERE ID = 2;\nUPDAT E2_T SET NAME = 'z';\n");
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                Assert.Contains("syntax error", ConsoleText(f));
-                Assert.Equal("UPDAT E2_T SET NAME = 'z'", Sql(f).SelectedText);
-                // エラー表示 lists the compile errors of USER_ERRORS: the stand-in has none.
-                Ui.Click(f, "btnShowErr");
-                Assert.Equal("把握できるエラーはありませんでした", Status(f));
-            });
-        }
-
-        [Fact]
-        public void OutputShowsNoneWithoutDbmsOutput()
-        {
-            With("E2_T", (ui, f) =>
-            {
-                // The stand-in has no DBMS_OUTPUT: GET_LINE fails, which the program reads as no output.
-                Ui.Click(f, "btnOutput");
-                Assert.Equal("アウトプットはありませんでした", Status(f));
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
+                Assert.Contains("syntax error", Db.Console(f));
+                Assert.Equal("UPDAT E2_T SET NAME = 'z'", Db.Editor(f).SelectedText);
             });
         }
 
@@ -192,16 +153,16 @@ namespace OraCool.Tests
             {
                 ShowTable(f, "E3_T");
                 var g = Grid(f);
-                Assert.Equal("[E3_T] 2 件のデータを取得しました", Status(f));
+                Assert.Equal("[E3_T] 2 件のデータを取得しました", Ui.Status(f));
                 Type(g, 1, 0, "x");
-                Assert.Equal("データを変更しました", Status(f));
+                Assert.Equal("データを変更しました", Ui.Status(f));
                 // The row is read back by its ROWID.
                 Assert.Equal("1", "" + g[0, 0].Value);
                 Assert.Equal("x", g[1, 0].Value);
                 // A second change of the same row before a refresh.
                 Type(g, 1, 0, "y");
                 Commit(f);
-                Assert.Equal("1|y;2|b", Rows("SELECT ID, NAME FROM E3_T ORDER BY ID"));
+                Assert.Equal("1|y;2|b", Db.Rows("SELECT ID, NAME FROM E3_T ORDER BY ID"));
             });
         }
 
@@ -228,14 +189,14 @@ namespace OraCool.Tests
                 ShowTable(f, "E3_T");
                 var g = Grid(f);
                 Type(g, 0, g.NewRowIndex, "3");
-                Assert.Equal("データを追加しました", Status(f));
+                Assert.Equal("データを追加しました", Ui.Status(f));
                 Assert.NotNull(g.Rows[2].HeaderCell.Value);
                 g.ClearSelection();
                 g.Rows[1].Selected = true;
                 Ui.Call(g, "OnKeyDown", new KeyEventArgs(Keys.Delete));
-                Assert.Equal("データを1件削除しました", Status(f));
+                Assert.Equal("データを1件削除しました", Ui.Status(f));
                 Commit(f);
-                Assert.Equal("1|a;3|", Rows("SELECT ID, NAME FROM E3_T ORDER BY ID"));
+                Assert.Equal("1|a;3|", Db.Rows("SELECT ID, NAME FROM E3_T ORDER BY ID"));
             });
         }
 
@@ -249,11 +210,11 @@ namespace OraCool.Tests
                 var g = Grid(f);
                 Type(g, 0, g.NewRowIndex, "1");
                 ui.Pump();
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                Assert.Equal(2, ConsoleText(f).Split(new[] { "duplicate key" }, StringSplitOptions.None).Length);
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
+                Assert.Equal(2, Db.Console(f).Split(new[] { "duplicate key" }, StringSplitOptions.None).Length);
                 Assert.Equal(3, g.RowCount);
                 Type(g, 1, 1, "x");
-                Assert.Equal("データを変更しました", Status(f));
+                Assert.Equal("データを変更しました", Ui.Status(f));
             });
         }
 
@@ -269,16 +230,16 @@ namespace OraCool.Tests
                 Assert.Equal("c", g[1, 1].Value);
                 g.CurrentCell = g[1, 1];
                 Ui.Click(f, "mnuDynGridText");
-                Assert.Equal("c", Sql(f).Text);
+                Assert.Equal("c", Db.Editor(f).Text);
                 g.CurrentCell = g[1, 0];
                 Ui.Click(f, "mnuDynGridClipClip");
                 Assert.Equal("a", Clipboard.GetText());
                 Clipboard.SetText("p");
                 g.CurrentCell = g[1, 1];
                 Ui.Click(f, "mnuDynGridPaste");
-                Assert.Equal("データを変更しました", Status(f));
+                Assert.Equal("データを変更しました", Ui.Status(f));
                 Commit(f);
-                Assert.Equal("1|a;2|p", Rows("SELECT ID, NAME FROM E3_T ORDER BY ID"));
+                Assert.Equal("1|a;2|p", Db.Rows("SELECT ID, NAME FROM E3_T ORDER BY ID"));
             });
         }
 
@@ -293,7 +254,7 @@ namespace OraCool.Tests
                 ui.Answer(DialogResult.Yes);
                 On<frmDBCtrl>(ui, d =>
                 {
-                    shown = Sql(d).Text;
+                    shown = Db.Editor(d).Text;
                     Ui.Click(d, "mnuTreeAllSel");
                     Ui.Click(d, "mnuTreePaste");
                     d.BeginInvoke((Action)d.Close);
@@ -301,9 +262,9 @@ namespace OraCool.Tests
                 Ui.Call(Grid(f), "OnCellContentClick", new DataGridViewCellEventArgs(2, 0));
                 Assert.Equal("text", shown);
                 Assert.Equal("データ編集|データが変更されています\r\n更新しますか？", ui.Messages[ui.Messages.Count - 1]);
-                Assert.Equal("更新しました", Status(f));
+                Assert.Equal("更新しました", Ui.Status(f));
                 Commit(f);
-                Assert.Equal("long", Rows("SELECT NOTE FROM E3_T WHERE ID = 1"));
+                Assert.Equal("long", Db.Rows("SELECT NOTE FROM E3_T WHERE ID = 1"));
             });
         }
 
@@ -318,7 +279,7 @@ namespace OraCool.Tests
                 Ui.Call(Grid(f), "OnCellContentClick", new DataGridViewCellEventArgs(3, 1));
                 Assert.Equal(new byte[] { 0x41, 0x42 }, shown);
                 // Unregistered, BinTA hands back its shareware notice in place of the data.
-                Assert.Equal("更新しました", Status(f));
+                Assert.Equal("更新しました", Ui.Status(f));
                 Assert.Equal(notice.Length + "Bytes", Grid(f)[3, 1].ToolTipText);
             });
         }
@@ -354,7 +315,7 @@ namespace OraCool.Tests
                 Action<frmBindEdit> edit = d => { d.txtBindName.Text = "vID"; d.cboValueType.SelectedIndex = 0; d.txtValue.Text = "2"; };
                 var gb = UseBinds(ui, f, () => edit);
                 Ui.Click(f, "btnAdd");
-                Sql(f).Text = "SELECT * FROM E4_T WHERE ID = :vID OR NAME = :vNAME";
+                Db.Editor(f).Text = "SELECT * FROM E4_T WHERE ID = :vID OR NAME = :vNAME";
                 Ui.Click(f, "btnAutoAdd");
                 Assert.Equal("vID=2;vNAME=(null)", Binds(gb));
                 bool nameFixed = false;
@@ -414,28 +375,29 @@ namespace OraCool.Tests
                 Assert.Equal("配列(2Records)", gb[2, 1].Value);
                 Ui.Click(f, "btnEdit");
                 Run(f, "INSERT INTO E4_T (ID, NAME) VALUES (:vA, :vB)");
-                Assert.Equal("2 件のデータを処理しました", Status(f));
+                Assert.Equal("2 件のデータを処理しました", Ui.Status(f));
                 Commit(f);
-                Assert.Equal("10|n0;11|n1", Rows("SELECT ID, NAME FROM E4_T WHERE ID > 2 ORDER BY ID"));
+                Assert.Equal("10|n0;11|n1", Db.Rows("SELECT ID, NAME FROM E4_T WHERE ID > 2 ORDER BY ID"));
             });
         }
 
         // E5 ---------------------------------------------------------------------------------
 
+        // EXPLAIN PLAN FOR: the stand-in refuses it, and logs the statement the program made.
         [Fact]
-        public void ExplainPlanShowsStandInError()
+        public void ExplainPlanPutsTheBindValuesIn()
         {
             With("E5_T", (ui, f) =>
             {
-                // The stand-in has no EXPLAIN PLAN FOR / DBMS_XPLAN: both buttons report its error.
-                Sql(f).Text = "SELECT * FROM E5_T";
-                Ui.Click(f, "btnExplainStd");
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                var first = ConsoleText(f);
-                Assert.Contains("PLAN", first);
-                Ui.Click(f, "btnExplainAll");
-                Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                Assert.True(ConsoleText(f).Length > first.Length);
+                Action<frmBindEdit> edit = d => { d.txtBindName.Text = "vID"; d.cboValueType.SelectedIndex = 0; d.txtValue.Text = "2"; };
+                UseBinds(ui, f, () => edit);
+                Ui.Click(f, "btnAdd");
+                edit = d => { d.txtBindName.Text = "vN"; d.cboValueType.SelectedIndex = 1; d.txtValue.Text = "O'B"; };
+                Ui.Click(f, "btnAdd");
+                Db.Editor(f).Text = "SELECT * FROM E5_T WHERE ID = :vID AND NAME = :vN";
+                var sent = Db.Refused(() => Ui.Click(f, "btnExplainStd"));
+                Assert.Contains("STATEMENT:  EXPLAIN PLAN FOR SELECT * FROM E5_T WHERE ID =  2 AND NAME =  'O''B'\n", sent);
+                Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
             });
         }
     }

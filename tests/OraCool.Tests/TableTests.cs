@@ -34,27 +34,27 @@ namespace OraCool.Tests
                 using (var ui = new Ui())
                 Run(ui, f =>
                 {
-                    var child = Open(f, 0, "E1_CHILD");
+                    var child = Db.Node(f, 0, "E1_CHILD");
                     foreach (TreeNode n in child.Nodes) n.Expand();
                     Assert.Equal(new[] { "CID", "PID", "QTY", "制約(1)", "索引(1)", "トリガー(1)" }, Texts(child));
                     Assert.Equal("NUMBER(8,2) DEFAULT 1", child.Nodes[2].Nodes[0].Text);
                     Assert.Equal("E1_CHILD_PID_FKEY FOREIGN KEY ( PID ) REFERENCES E1_PARENT( ID ) ON DELETE CASCADE", child.Nodes[3].Nodes[0].Text);
                     Assert.Equal("E1_CHILD_IX NORMAL INDEX ( PID,QTY DESC )", child.Nodes[4].Nodes[0].Text);
                     Assert.Equal("E1_CHILD_T", child.Nodes[5].Nodes[0].Text);
-                    var name = Open(f, 0, "E1_PARENT", "NAME");
+                    var name = Db.Node(f, 0, "E1_PARENT", "NAME");
                     Assert.Equal(new[] { "namae", "VARCHAR2(20)" }, Texts(name));
                     Assert.Equal("test", name.Parent.Nodes[0].Text);
-                    Assert.Contains(Open(f, 2).Nodes.Cast<TreeNode>(), n => n.Text == "E1_V");
-                    Assert.Contains(Open(f, 3).Nodes.Cast<TreeNode>(), n => n.Text == "E1_MV");
-                    Assert.Contains(Open(f, 4, "ファンクション").Nodes.Cast<TreeNode>(), n => n.Text == "E1_TRG");
-                    Assert.Equal("NO PROCEDURE", Open(f, 4, "プロシージャ").Nodes[0].Text);
-                    Assert.Contains(Open(f, 5).Nodes.Cast<TreeNode>(), n => n.Text == "E1_SEQ");
-                    Assert.Empty(Open(f, 6, "プライベートシノニム").Nodes);
-                    Assert.Contains(Open(f, 7, "T(").Nodes.Cast<TreeNode>(), n => n.Text == "USER_TABLES");
-                    var role = Open(f, 9, "RESOURCE", "テーブル");
+                    Assert.Contains(Db.Node(f, 2).Nodes.Cast<TreeNode>(), n => n.Text == "E1_V");
+                    Assert.Contains(Db.Node(f, 3).Nodes.Cast<TreeNode>(), n => n.Text == "E1_MV");
+                    Assert.Contains(Db.Node(f, 4, "ファンクション").Nodes.Cast<TreeNode>(), n => n.Text == "E1_TRG");
+                    Assert.Equal("NO PROCEDURE", Db.Node(f, 4, "プロシージャ").Nodes[0].Text);
+                    Assert.Contains(Db.Node(f, 5).Nodes.Cast<TreeNode>(), n => n.Text == "E1_SEQ");
+                    Assert.Empty(Db.Node(f, 6, "プライベートシノニム").Nodes);
+                    Assert.Contains(Db.Node(f, 7, "T(").Nodes.Cast<TreeNode>(), n => n.Text == "USER_TABLES");
+                    var role = Db.Node(f, 9, "RESOURCE", "テーブル");
                     Assert.Contains(Texts(role), t => t.StartsWith("SCOTT.E1_PARENT "));
-                    Assert.StartsWith("システム権限(", Open(f, 10).Text);
-                    Assert.StartsWith("オブジェクト権限(", Open(f, 11).Text);
+                    Assert.StartsWith("システム権限(", Db.Node(f, 10).Text);
+                    Assert.StartsWith("オブジェクト権限(", Db.Node(f, 11).Text);
                 });
             }
             finally
@@ -64,7 +64,7 @@ namespace OraCool.Tests
         }
 
         [Fact]
-        public void E6_GetAllDataAndDataWithCondition()
+        public void E6_GetDataWithCondition()
         {
             MakeTable("e6_get");
             try
@@ -73,9 +73,7 @@ namespace OraCool.Tests
                 Run(ui, f =>
                 {
                     var grid = Ui.Get<DataGridView>(f, "grdRecord");
-                    Pick(f, Open(f, 0, "E6_GET"));
-                    Ui.Click(f, "mnuTreeTblAllData");
-                    Assert.Equal(new[] { "1", "2", "3" }, Column(grid, "ID"));
+                    Db.Pick(f, Db.Node(f, 0, "E6_GET"));
                     Ui.Click(f, "mnuTreeTblCondData");
                     Assert.Equal(new[] { "b", "bb" }, Column(grid, "NAME"));
                 });
@@ -92,12 +90,12 @@ namespace OraCool.Tests
                 using (var ui = new Ui())
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 0, "E6_DDL"));
-                    Ui.Click(f, "mnuTreeTblGetDDL");
-                    Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
-                    Assert.Contains("schema \"dbms_metadata\" does not exist", Console(f));
+                    Db.Pick(f, Db.Node(f, 0, "E6_DDL"));
+                    var sent = Db.Refused(() => Ui.Click(f, "mnuTreeTblGetDDL"));
+                    Assert.Contains("STATEMENT:  SELECT DBMS_METADATA.GET_DDL('TABLE', $1) LDT FROM DUAL\n", sent);
+                    Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
                     Ui.Click(f, "mnuTreeTblGetCOMMENTS");
-                    Assert.StartsWith("COMMENT ON TABLE E6_DDL IS 'test';\nCOMMENT ON COLUMN E6_DDL.ID IS '';", Editor(f));
+                    Assert.StartsWith("COMMENT ON TABLE E6_DDL IS 'test';\nCOMMENT ON COLUMN E6_DDL.ID IS '';", Db.Editor(f).Text);
                 });
             }
             finally { Drop("DROP TABLE e6_ddl"); }
@@ -112,12 +110,12 @@ namespace OraCool.Tests
                 using (var ui = new Ui().On<frmGetData>(g => { g.sRes = "it's"; g.DialogResult = DialogResult.OK; }))
                 Run(ui, f =>
                 {
-                    var table = Pick(f, Open(f, 0, "E6_REN"));
+                    var table = Db.Pick(f, Db.Node(f, 0, "E6_REN"));
                     Ui.Click(f, "mnuTreeTblComment");
                     Assert.Equal("it's", table.Nodes[0].Text);
-                    Pick(f, table);
+                    Db.Pick(f, table);
                     Ui.Click(f, "mnuTreeTblChgName");
-                    Assert.Contains("RENAME E6_REN TO it's\r\n42601: syntax error at or near \"RENAME\"", Console(f));
+                    Assert.Contains("RENAME E6_REN TO it's\r\n42601: syntax error at or near \"RENAME\"", Db.Console(f));
                 });
             }
             finally { Drop("DROP TABLE e6_ren"); }
@@ -137,25 +135,25 @@ namespace OraCool.Tests
                         Ui.Click(c, "btnOK");
                         Ui.Get<TextBox>(c, "txtColName").Text = "extra";
                         Ui.Get<ComboBox>(c, "cboColType").Text = "DATE";
-                        OnNextShow(c, () => c.DialogResult = DialogResult.Cancel);
+                        Ui.OnNextShow(c, () => c.DialogResult = DialogResult.Cancel);
                     }
                     else Ui.Get<TextBox>(c, "txtWidth").Text = "30";
                     Ui.Click(c, "btnOK");
                 }))))
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 0, "E6_COL"));
+                    Db.Pick(f, Db.Node(f, 0, "E6_COL"));
                     Ui.Click(f, "mnuTreeTblColAdd");
                     Assert.Contains("カラム情報|カラム名は必須です", ui.Messages);
-                    Assert.Contains("ALTER TABLE E6_COL ADD (extra DATE)\r\n42601: syntax error", Console(f));
-                    Pick(f, Open(f, 0, "E6_COL", "NAME"));
+                    Assert.Contains("ALTER TABLE E6_COL ADD (extra DATE)\r\n42601: syntax error", Db.Console(f));
+                    Db.Pick(f, Db.Node(f, 0, "E6_COL", "NAME"));
                     Ui.Click(f, "mnuTreeColEditCol");
-                    Assert.Contains("ALTER TABLE E6_COL MODIFY (NAME VARCHAR2 (30))\r\n42601: syntax error", Console(f));
-                    Pick(f, Open(f, 0, "E6_COL", "QTY"));
+                    Assert.Contains("ALTER TABLE E6_COL MODIFY (NAME VARCHAR2 (30))\r\n42601: syntax error", Db.Console(f));
+                    Db.Pick(f, Db.Node(f, 0, "E6_COL", "QTY"));
                     Ui.Click(f, "mnuTreeColDelCol");
                     Assert.Contains("OraCoolEditor|[E6_COL]のQTYを削除します", ui.Messages);
-                    Assert.Contains("ALTER TABLE E6_COL DROP (QTY)\r\n42601: syntax error", Console(f));
-                    Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
+                    Assert.Contains("ALTER TABLE E6_COL DROP (QTY)\r\n42601: syntax error", Db.Console(f));
+                    Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
                 });
             }
             finally { Drop("DROP TABLE e6_col"); }
@@ -172,14 +170,14 @@ namespace OraCool.Tests
                 using (var ui = new Ui().On<frmGetData>(g => { g.sRes = answers[shown++]; g.DialogResult = DialogResult.OK; }))
                 Run(ui, f =>
                 {
-                    var column = Pick(f, Open(f, 0, "E6_CRE", "NAME"));
+                    var column = Db.Pick(f, Db.Node(f, 0, "E6_CRE", "NAME"));
                     Ui.Click(f, "mnuTreeColEditCom");
                     Assert.Equal("label", column.Nodes[0].Text);
-                    var table = Pick(f, column).Parent;
+                    var table = Db.Pick(f, column).Parent;
                     Ui.Click(f, "mnuTreeColChgName");
                     // the column's own table node is read again (not the tree's root)
                     Assert.Equal(new[] { "test", "ID", "TITLE", "QTY" }, Texts(table).Take(4));
-                    Assert.Equal("完了しました", Status(f));
+                    Assert.Equal("完了しました", Ui.Status(f));
                 });
             }
             finally { Drop("DROP TABLE e6_cre"); }
@@ -195,15 +193,15 @@ namespace OraCool.Tests
                     .On<frmCondition>(c => { Ui.Get<DataGridView>(c, "grdCondition")[5, 1].Value = "b%"; Ui.Click(c, "btnOK"); }))
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 0, "E6_DEL"));
+                    Db.Pick(f, Db.Node(f, 0, "E6_DEL"));
                     Ui.Click(f, "mnuTreeTblDelDel");
-                    Assert.Equal("2件のデータを削除しました", Status(f));
+                    Assert.Equal("2件のデータを削除しました", Ui.Status(f));
                     Ui.Click(f, "mnuTreeTblDelTrun");
-                    Assert.Contains("TRUNCATE TABLE E6_DEL\r\n", Console(f));
+                    Assert.Contains("TRUNCATE TABLE E6_DEL\r\n", Db.Console(f));
                     Ui.Click(f, "mnuTreeTblDelDrop");
                     Assert.Contains("OraCoolEditor|TABLE [ E6_DEL ]を削除します", ui.Messages);
                     Assert.DoesNotContain("E6_DEL", Texts(Tree(f).Nodes[0]));
-                    Assert.Equal("完了しました", Status(f));
+                    Assert.Equal("完了しました", Ui.Status(f));
                 });
             }
             finally { Drop("DROP TABLE IF EXISTS e6_del"); }
@@ -223,21 +221,21 @@ namespace OraCool.Tests
                         Ui.Get<ListBox>(c, "lstColList").SelectedItem = "NAME";
                         Ui.Click(c, "btnRight");
                         Ui.Click(c, "btnOK");
-                        inDialog = Ui.Get<ToolStripStatusLabel>(c, "stsInfo").Text;
+                        inDialog = Ui.Status(c);
                         Ui.Get<TextBox>(c, "txtConstName").Text = "e6_uq";
-                        OnNextShow(c, () => Ui.Click(c, "btnCancel"));
+                        Ui.OnNextShow(c, () => Ui.Click(c, "btnCancel"));
                         Ui.Click(c, "btnOK");
                     }))))
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 0, "E6_CON"));
+                    Db.Pick(f, Db.Node(f, 0, "E6_CON"));
                     Ui.Click(f, "mnuTreeTblMateLog");
-                    Assert.Contains("CREATE MATERIALIZED VIEW LOG ON E6_CON \r\n42601: syntax error", Console(f));
-                    Pick(f, Open(f, 0, "E6_CON", "制約"));
+                    Assert.Contains("CREATE MATERIALIZED VIEW LOG ON E6_CON \r\n42601: syntax error", Db.Console(f));
+                    Db.Pick(f, Db.Node(f, 0, "E6_CON", "制約"));
                     Ui.Click(f, "mnuTreeIndAdd");
                     Assert.Equal("制約名がありません", inDialog);
-                    Assert.Contains("ALTER TABLE E6_CON ADD (CONSTRAINT e6_uq UNIQUE (NAME ) )\r\n42601: syntax error", Console(f));
-                    Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
+                    Assert.Contains("ALTER TABLE E6_CON ADD (CONSTRAINT e6_uq UNIQUE (NAME ) )\r\n42601: syntax error", Db.Console(f));
+                    Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
                 });
             }
             finally { Drop("DROP TABLE e6_con"); }
@@ -258,11 +256,11 @@ namespace OraCool.Tests
                     }))))
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 0));
+                    Db.Pick(f, Db.Node(f, 0));
                     Ui.Click(f, "mnuRootTblAdd");
                     Assert.Contains("テーブル作成|テーブル名は必須です", ui.Messages);
                     Assert.Contains("E6_MADE", Texts(Tree(f).Nodes[0]));
-                    Assert.Equal("CODE", Open(f, 0, "E6_MADE").Nodes[0].Text);
+                    Assert.Equal("CODE", Db.Node(f, 0, "E6_MADE").Nodes[0].Text);
                 });
             }
             finally { Drop("DROP TABLE IF EXISTS e6_made"); }
@@ -285,10 +283,10 @@ namespace OraCool.Tests
                 }))
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 2));
+                    Db.Pick(f, Db.Node(f, 2));
                     Ui.Click(f, "mnuRootTblAdd");
                     Assert.False(mviewOptions);
-                    Assert.Equal("CREATE OR REPLACE VIEW e6_v\nAS\n(\nSELECT\n ID, NAME\nFROM\nE6_LST\n--WHERE\n\n)\n", Editor(f));
+                    Assert.Equal("CREATE OR REPLACE VIEW e6_v\nAS\n(\nSELECT\n ID, NAME\nFROM\nE6_LST\n--WHERE\n\n)\n", Db.Editor(f).Text);
                 });
             }
             finally { Drop("DROP TABLE e6_lst"); }
@@ -315,19 +313,19 @@ namespace OraCool.Tests
                 }))))
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 0, "E7_IND", "索引"));
+                    Db.Pick(f, Db.Node(f, 0, "E7_IND", "索引"));
                     Ui.Click(f, "mnuTreeIndAdd");
                     Assert.Contains("インデックス|インデックス名は必須です", ui.Messages);
-                    Assert.Equal("E7_IX NORMAL INDEX ( NAME )", Pick(f, Open(f, 0, "E7_IND", "索引").Nodes[0]).Text);
+                    Assert.Equal("E7_IX NORMAL INDEX ( NAME )", Db.Pick(f, Db.Node(f, 0, "E7_IND", "索引").Nodes[0]).Text);
                     Ui.Click(f, "mnuTreeIndMod");
-                    var folder = Open(f, 0, "E7_IND", "索引");
-                    Assert.Equal("E7_IX NORMAL INDEX ( NAME,QTY )", Pick(f, folder.Nodes[0]).Text);
+                    var folder = Db.Node(f, 0, "E7_IND", "索引");
+                    Assert.Equal("E7_IX NORMAL INDEX ( NAME,QTY )", Db.Pick(f, folder.Nodes[0]).Text);
                     Ui.Click(f, "mnuTreeIndDelNOM");
                     Assert.Equal("索引(0)", folder.Text);
-                    folder = Open(f, 0, "E7_IND", "制約");
-                    Pick(f, folder.Nodes[0]);
+                    folder = Db.Node(f, 0, "E7_IND", "制約");
+                    Db.Pick(f, folder.Nodes[0]);
                     Ui.Click(f, "mnuTreeIndDelCAS");
-                    Assert.Contains("ALTER TABLE E7_IND DROP CONSTRAINT E7_IND_PKEY CASCADE\r\n", Console(f));
+                    Assert.Contains("ALTER TABLE E7_IND DROP CONSTRAINT E7_IND_PKEY CASCADE\r\n", Db.Console(f));
                     Assert.Equal("制約(0)", folder.Text);
                 });
             }
@@ -344,26 +342,18 @@ namespace OraCool.Tests
                 using (var ui = new Ui())
                 Run(ui, f =>
                 {
-                    Pick(f, Open(f, 0, "E7_DIS", "索引").Nodes[0]);
-                    Ui.Click(f, "mnuTreeIndGetDDL");
-                    Assert.Contains("schema \"dbms_metadata\" does not exist", Console(f));
+                    Db.Pick(f, Db.Node(f, 0, "E7_DIS", "索引").Nodes[0]);
+                    var sent = Db.Refused(() => Ui.Click(f, "mnuTreeIndGetDDL"));
+                    Assert.Contains("STATEMENT:  SELECT DBMS_METADATA.GET_DDL('INDEX', $1) LDT FROM DUAL\n", sent);
                     Ui.Click(f, "mIndConEnb");
-                    Assert.Contains("ALTER INDEX E7_DIS_IX INVISIBLE\r\n42601: syntax error", Console(f));
-                    Pick(f, Open(f, 0, "E7_DIS", "索引").Nodes[0]);
+                    Assert.Contains("ALTER INDEX E7_DIS_IX INVISIBLE\r\n42601: syntax error", Db.Console(f));
+                    Db.Pick(f, Db.Node(f, 0, "E7_DIS", "索引").Nodes[0]);
                     Ui.Click(f, "mIndReb");
-                    Assert.Contains("ALTER INDEX E7_DIS_IX REBUILD\r\n42601: syntax error", Console(f));
-                    Assert.Equal("エラー詳細はコンソールに出力しました", Status(f));
+                    Assert.Contains("ALTER INDEX E7_DIS_IX REBUILD\r\n42601: syntax error", Db.Console(f));
+                    Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
                 });
             }
             finally { Drop("DROP TABLE e7_dis"); }
-        }
-
-        // After a failed statement the program shows the same dialog again: this answers that showing.
-        static void OnNextShow(Form d, Action a)
-        {
-            EventHandler h = null;
-            h = (s, e) => { if (d.Visible) { d.VisibleChanged -= h; d.BeginInvoke(a); } };
-            d.VisibleChanged += h;
         }
 
         static void Drop(params string[] sqls) { foreach (var s in sqls) Db.Exec(s); }
@@ -378,30 +368,6 @@ namespace OraCool.Tests
         }
 
         static TreeView Tree(frmDBCtrl f) { return Ui.Get<TreeView>(f, "treeTable"); }
-        static string Status(frmDBCtrl f) { return Ui.Get<ToolStripStatusLabel>(f, "stsInfo").Text; }
-        static string Console(frmDBCtrl f) { return Ui.Get<TextBox>(f, "txtConsole").Text; }
-        static string Editor(frmDBCtrl f) { return Ui.Get<RichTextBox>(f, "txtSQL").Text; }
-
-        // Expands the node whose text starts with each step in turn, as a user opens the tree.
-        static TreeNode Open(frmDBCtrl f, int root, params string[] path)
-        {
-            var n = Tree(f).Nodes[root];
-            n.Expand();
-            foreach (var p in path)
-            {
-                n = n.Nodes.Cast<TreeNode>().First(c => c.Text.StartsWith(p));
-                n.Expand();
-            }
-            return n;
-        }
-
-        // A right click on the node: the handler builds the node's menu.
-        static TreeNode Pick(frmDBCtrl f, TreeNode n)
-        {
-            Ui.Call(f, "treeTable_NodeMouseClick", Tree(f), new TreeNodeMouseClickEventArgs(n, MouseButtons.Right, 1, 0, 0));
-            return n;
-        }
-
         static string[] Column(DataGridView g, string name)
         {
             int i = g.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == name).Index;

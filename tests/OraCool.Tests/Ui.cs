@@ -78,6 +78,20 @@ namespace OraCool.Tests
             timer.Dispose();
         }
 
+        /// <summary>The status bar text of an editor or BinTA window.</summary>
+        public static string Status(Form f)
+        {
+            return Get<ToolStripStatusLabel>(f, "stsInfo").Text;
+        }
+
+        /// <summary>After a failed statement the program shows the same dialog again: this answers that showing.</summary>
+        public static void OnNextShow(Form d, Action a)
+        {
+            EventHandler h = null;
+            h = (s, e) => { if (d.Visible) { d.VisibleChanged -= h; d.BeginInvoke(a); } };
+            d.VisibleChanged += h;
+        }
+
         /// <summary>A private or internal field of the program's object.</summary>
         public static T Get<T>(object o, string name)
         {
