@@ -76,8 +76,8 @@ namespace OraCool
 					iLen = myLiteComSt.Length;
 					iLen2 = myLiteComEd.Length;
 
-					// Uncommenting looks at the whole caret line, not just the selection.
-					iWk1 = txtSQL.GetFirstCharIndexOfCurrentLine();
+					// Uncommenting looks at the whole line where the selection starts, not just the selection.
+					iWk1 = iStart;
 					sWk = txtSQL.Text.Substring(iWk1);
 					if((iStart=sWk.IndexOf("\n"))==-1)		sBuff = sWk;
 					else									sBuff = sWk.Substring(0, iStart);
@@ -136,7 +136,7 @@ namespace OraCool
 						// joined into it.
 						sBuff = sBuff.Substring(0, sBuff.Length - 1);
 						// リプレース文字列を１つ前に移す
-						txtSQL.SelectionLength --;
+						txtSQL.Select(txtSQL.SelectionStart, sBuff.Length);
 					}
 					
 					if(sBuff == "")		sWk = "";

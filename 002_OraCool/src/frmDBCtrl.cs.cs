@@ -24,6 +24,13 @@ namespace OraCool
         return true; // handled the keystroke
       }
 
+      // Ctrl+C in the editor is 編集 › コピー.
+      if (keyData == (Keys.Control | Keys.C) && txtSQL.Focused)
+      {
+        mnuEditCopy.PerformClick();
+        return true;
+      }
+
       // Call the base class
       return base.ProcessCmdKey(ref msg, keyData);
 

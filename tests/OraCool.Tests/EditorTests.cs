@@ -283,6 +283,13 @@ namespace OraCool.Tests
                 Assert.Equal("select /*a*/\nfrom t\nwhere b = 1", t.Text);
                 Ui.Click(f, "mnuEditUndo");
                 Assert.Equal("select /*a*/ from t\nwhere b = 1", t.Text);
+                // Selections that run on over the line break (Shift+End, Shift+Right).
+                t.Select(10, 10);
+                Ui.Click(f, "tbUnCom");
+                Assert.Equal("select a from t\nwhere b = 1", t.Text);
+                t.Select(7, 9);
+                Ui.Click(f, "tbComIn");
+                Assert.Equal("select /*a from t*/\nwhere b = 1", t.Text);
             }
         }
 
@@ -304,6 +311,14 @@ namespace OraCool.Tests
                 Ui.Click(f, "mPRet");
                 Ui.Click(f, "mnuViewClipText");
                 Assert.Equal("'" + tree.Nodes[0].Text + "',\n", Db.Editor(f).Text);
+                // Ctrl+C in the editor, with a query's row in the grid, copies the editor's selection.
+                var t = Db.Editor(f);
+                t.Text = "select 'GRIDVAL' as v from dual";
+                Ui.Click(f, "btnExec");
+                t.Select(0, 6);
+                t.Focus();
+                Ui.Call(t, "ProcessCmdKey", Message.Create(t.Handle, 0x100, (IntPtr)Keys.C, IntPtr.Zero), Keys.Control | Keys.C);
+                Assert.Equal("select", Clipboard.GetText());
             }
         }
 
