@@ -183,6 +183,12 @@ namespace BinTA
                         int n = (x - 10) % 3;
                         if (n == 2)   // next nible
                         {
+                            if (addr + 1 >= byteCount)
+                            {
+                                e.Handled = true;
+                                e.SuppressKeyPress = true;
+                                return;
+                            }
                             txtBinMain.SelectionStart += 1;
                             x += 1;
                             addr = OffsetLine + (y - 1) * 16 + (x - 10) / 3;
