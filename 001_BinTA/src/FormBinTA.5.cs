@@ -967,6 +967,11 @@ namespace BinTA
         }
         private void mnuMainDiffFree_Click(object sender, System.EventArgs e)
         {
+            if (DiffBinTA == null)
+            {
+                DiffWinMenuControl();
+                return;
+            }
             // The data is released after Close so that a closed form does not keep the file
             // buffer.
             DiffBinTA.Close();
@@ -979,10 +984,12 @@ namespace BinTA
         private void mnuMainDiffRefresh_Click(object sender, System.EventArgs e)
         {
             // The compare window may have been closed by the user, but gstrDiffName can still be
-            // set. DiffBinTA is then null and OpenFile below throws.
+            // set. The refresh then stops and the compare menus are updated.
             if (DiffBinTA == null || DiffBinTA.blClosed)
             {
                 DiffBinTA = null;
+                DiffWinMenuControl();
+                return;
             }
             if (gstrDiffName == "")
             {
@@ -1108,6 +1115,10 @@ namespace BinTA
         }
         private void cDolistPlot_Click(object sender, EventArgs e)
         {
+            if (lstDolist.SelectedIndex < 1)
+            {
+                return;
+            }
             bool blReUndo = lstDolist.Items[0].ToString() == "全て元に戻す";
             bool chk = pnlDoList.Visible;
             int uiplt;
