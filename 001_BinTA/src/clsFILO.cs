@@ -70,7 +70,8 @@ namespace BinTA
 				iTmp = 0;
 			}
 			if(stDat.Mode != MODELIST.BYTECAHNGE || 
-				stDat.Addr != myDataSet[iTmp].Addr || iDatCount == 0){
+				stDat.Addr != myDataSet[iTmp].Addr || iDatCount == 0 ||
+				myDataSet[iTmp].Mode != MODELIST.BYTECAHNGE){
 				//変更データ数＊(Undo->Redo)回数セット
 				iRedoCount = iDatCount;
 				//セットし増加
@@ -79,10 +80,11 @@ namespace BinTA
 				if(iDatCount > 0){
 					//iDatCountは戻されるので１回のみプッシュ(空データがなくなる)
 					if(myDataSet[iDatCount-1].Mode == MODELIST.BYTECAHNGE){
+						iRedoCount = iDatCount - 1;
 						if(myDataSet[iDatCount-1].oldByteArry[0] !=  stDat.newByteArry[0] ){
 							myDataSet[iDatCount-1].newByteArry = stDat.newByteArry;
 						} else {
-							// Dropping the entry leaves iRedoCount unchanged.
+							// Dropping the entry leaves it as the last entry that can be redone.
 							iDatCount = iDatCount - 1;
 						}
 					}
