@@ -38,8 +38,8 @@ namespace BinTA
 			ipMaxDiff = iMaxDiff;
 			lblAddrMax.Text = string.Format("Max: {0} ", ipMax);
 			lblDiffAddrMax.Text = string.Format("Max: {0} ", ipMaxDiff);
-			txtAddr.Text = iDefault.ToString("X");
-			txtDiffAddr.Text = iDefaultDiff.ToString("X");
+			txtAddr.Text = iDefault.ToString();
+			txtDiffAddr.Text = iDefaultDiff.ToString();
 			txtLeave = txtAddr;
 		}
 
