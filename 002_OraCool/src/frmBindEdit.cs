@@ -286,7 +286,7 @@ namespace OraCool
         {
             // A null non-numeric bind with no width gets a default width of 10, so it is not
             // registered with width 0.
-            if (chkNull.Checked && txtWidth.Text == "" && cboValueType.SelectedItem.ToString() != "NUMBER")
+            if (chkNull.Checked && txtWidth.Text == "" && Convert.ToString(cboValueType.SelectedItem) != "NUMBER")
             {
                 txtWidth.Text = "10";
             }
@@ -447,6 +447,7 @@ namespace OraCool
             this.chkNull.TabIndex = 4;
             this.chkNull.Text = "Nullデータ";
             this.chkNull.UseVisualStyleBackColor = true;
+            this.chkNull.CheckedChanged += new System.EventHandler(this.chkNull_CheckedChanged);
             // 
             // cboValueType
             // 
