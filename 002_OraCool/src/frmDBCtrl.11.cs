@@ -143,18 +143,11 @@ namespace OraCool
                 sType = frmCol.sType + 
                     (frmCol.sWidth == "" ? "" : " (" + frmCol.sWidth + ")") +
                     (frmCol.sDefault == "" ? "" : " DEFAULT " + frmCol.sDefault);
-                // Removing NOT NULL drops the check constraint found for the column. Adding it
-                // goes into MODIFY. When nothing changes, MODIFY leaves nullability alone.
+                // Removing NOT NULL adds NULL to MODIFY. Adding it also goes into MODIFY. When
+                // nothing changes, MODIFY leaves nullability alone.
                 if (bNotNull && frmCol.bNotNull == false)
                 {
-                    pBind.AddStrBind("vTABLE", 0, sTable);
-                    pBind.AddStrBind("vCOLUMN", 0, sColName);
-                    pDyn.CreateDynaset("SELECT UC.CONSTRAINT_NAME FROM USER_CONSTRAINTS UC"
-                        + " INNER JOIN USER_CONS_COLUMNS JCC ON UC.CONSTRAINT_NAME = JCC.CONSTRAINT_NAME"
-                        + " WHERE UC.CONSTRAINT_TYPE = 'C' AND UC.TABLE_NAME = :vTABLE AND JCC.COLUMN_NAME = :vCOLUMN"
-                        , pBind);
-                    ExecuteSQL(pDyn, "ALTER TABLE " + sTable + " DROP CONSTRAINT " + pDyn.GetString(0));
-                    pBind.ClearBind();
+                    sType += " NULL";
                 }
                 else if (bNotNull == false && frmCol.bNotNull == true)
                 {
@@ -1029,7 +1022,10 @@ namespace OraCool
             GridTblName = MyParent;
 
             ppShowData(strSQL, useBind, sBakSQL, bEditable, IsView, strTableName);
-            GrdSetDef();
+            if (useSQL != "")
+            {
+                GrdSetDef();
+            }
             this.Cursor = Cursors.Default;
             pBind.ClearBind();
         }
