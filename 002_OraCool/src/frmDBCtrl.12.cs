@@ -135,7 +135,7 @@ namespace OraCool
 			string[] pEleName = muEleName.Split(' ');
 			string tTable = pEleName[0];
 			// 2008/06/25 編集内容把握用
-			string myIndName, myTblSp;
+			string myIndName, myTblSp, tOrg = "";
 			// 作成フォーム
 			frmIndex fNew;
 			string[] colSpace;
@@ -181,6 +181,8 @@ namespace OraCool
 				// 	既存インデックスのテーブルスペース取得
 				pDyn.CreateDynaset("SELECT TABLESPACE_NAME FROM USER_INDEXES WHERE INDEX_NAME = :vINDEX", pBind);
 				myTblSp = pDyn.GetString(0);
+				pDyn.CreateDynaset("SELECT DBMS_METADATA.GET_DDL('INDEX', :vINDEX) LDT FROM DUAL", pBind);
+				tOrg = pDyn.GetString(0);
 			}
 
 			// フォーム用DB問い合わせ,　テーブルスペース
@@ -213,7 +215,7 @@ namespace OraCool
 						break;
 					}
 					// An edited index is rebuilt by dropping it and then running the new CREATE.
-					// If the CREATE fails, the old index is already gone.
+					// If the CREATE fails, the saved original DDL is re-run.
 					if (NewKey == false)
 						ExecuteSQL(pDyn, "DROP INDEX " + myIndName);
 					ExecuteSQL(pDyn, fNew.strRes);
@@ -239,6 +241,8 @@ namespace OraCool
 						tabInform.SelectedIndex = 1;
 					} else
 						stsInfo.Text = resultStr;
+					if (NewKey == false)
+						ExecuteSQL(pDyn, tOrg);
 				}
 				else {
 					break;
@@ -343,7 +347,7 @@ namespace OraCool
 			fNew.Text = "テーブル[" + tTable + "]";
 
 			// 外部キーの付属情報設定
-			if (SelectedNode.ImageIndex == noTreeImgTblFrKey) {
+			if (!NewKey && SelectedNode.ImageIndex == noTreeImgTblFrKey) {
 				// Drops the last character of word 7, which is the closing delimiter after the
 				// referenced table name.
 				fNew.cboFRTbl.Text = pIndName[7].Substring(0, pIndName[7].Length - 1);
