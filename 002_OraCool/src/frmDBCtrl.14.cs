@@ -295,6 +295,8 @@ namespace OraCool
             if (pDyn.status != 0)
             {
                 stsInfo.Text = "権限が足りません";
+                pBind.ClearBind();
+                StopWindow(false);
                 return;
             }
             // 現在の値を取得
@@ -319,6 +321,11 @@ namespace OraCool
                     {
                         stsInfo.Text = "失敗しました";
                     }
+                    sql = "ALTER SEQUENCE " + pLeafObj.Owner + "." + strTarget
+                    + " INCREMENT BY "
+                    + j.ToString();
+                    pDyn.ExecuteSQL(sql);
+                    ExeSqlErr(pDyn);
                 }
                 else
                 {

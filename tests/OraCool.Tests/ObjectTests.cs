@@ -240,7 +240,7 @@ namespace OraCool.Tests
             });
         }
 
-        // With NEXTVAL refused (read as 0), the step is set to the value asked for and left there.
+        // With NEXTVAL refused (read as 0), the second NEXTVAL misses and the step is set back.
         [Fact]
         public void E11_ResetValueReportsTheStandInsError()
         {
@@ -248,7 +248,7 @@ namespace OraCool.Tests
             {
                 ui.On<frmGetData>(d => Answer(d, "100"));
                 Db.Menu(f, Db.Node(f, Sequences, "E11_S"), "mSetVal");
-                Assert.Equal("100", Db.Rows("SELECT increment_by FROM pg_sequences WHERE sequencename = 'e11_s'"));
+                Assert.Equal("1", Db.Rows("SELECT increment_by FROM pg_sequences WHERE sequencename = 'e11_s'"));
                 Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
             });
         }
