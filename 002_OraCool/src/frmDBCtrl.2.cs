@@ -158,6 +158,7 @@ namespace OraCool
                             txtConsole.Text += e2.Message + "\r\n";
                             continue;
                         }
+                        var outTask = proc.StandardOutput.ReadToEndAsync();
                         // Poll every 100 ms so BreakSQL can stop the wait. On a break the process
                         // is left running and the remaining host commands are skipped.
                         while (!proc.HasExited)
@@ -170,10 +171,9 @@ namespace OraCool
                             }
                         }
                         if (blBreak) break;
-                        // Standard output is read only after the process has exited, so a command
-                        // that fills the pipe buffer before exiting can keep this loop waiting
-                        // until the user breaks out.
-                        var deribery = proc.StandardOutput.ReadToEnd();
+                        // Standard output is read while the process runs, so a command that
+                        // fills the pipe buffer does not block before exiting.
+                        var deribery = outTask.Result;
                         proc.WaitForExit();
                         if (deribery != "")
                             txtConsole.Text += deribery;
@@ -200,7 +200,7 @@ namespace OraCool
                             LoadFile(strmon[i].Substring(1));
                             continue;
                         }
-                        Ret += myDyn.ExecuteSQL((strmon[i] + delstr), myBind);
+                        Ret += myDyn.ExecuteSQL((strmon[i].TrimEnd().EndsWith(delstr, StringComparison.OrdinalIgnoreCase) ? strmon[i] : strmon[i] + delstr), myBind);
                         // On the first failing piece the loop stops and that piece is selected in
                         // the editor. If its text can't be found, for example after comment
                         // handling, the whole editor text is selected.
