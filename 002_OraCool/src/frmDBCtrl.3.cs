@@ -485,7 +485,7 @@ namespace OraCool
 						":vRES := DBMS_DEBUG.SET_VALUE(HANDLE, :vEVAL);END;";
 					pBind.ClearBind();
 					pBind.AddStrBind("vOWNER", 0, MySchema, 0);
-					pBind.AddStrBind("vPACK", 0, "NEW_PACKAGE_1", 0);
+					pBind.AddStrBind("vPACK", 0, Convert.ToString(grdDbgVar[5, grdDbgVar.CurrentCell.RowIndex].Value), 0);
 					pBind.AddNumBind("vRES", 0, 0, 0);
 					pBind.AddStrBind("vEVAL", 0, strEval, 0);
 				}
@@ -572,7 +572,7 @@ namespace OraCool
 					pBind.AddStrBind("vVALUE", 0, "", 4000);
 				}
 				pDyn.ExecuteSQL(sqlx, pBind);
-				iRet = pBind.GetNumber(0, 0, ref NullVal);
+				iRet = pBind.GetNumberByName("vRES", 0, ref NullVal);
 				if (iCount == 0) {
 					vRes2 = iRet;
 				}
