@@ -217,7 +217,14 @@ namespace OraCool
 					// Column 1 is the TYPE and column 0 the NAME, giving for example "ALTER
 					// PROCEDURE P1 COMPILE"; a second dynaset is used so the open cursor on pDyn
 					// is not disturbed.
-					pDyn2.ExecuteSQL(string.Format("ALTER {0} {1} COMPILE ", pDyn.GetString(1), pDyn.GetString(0)), null);
+					string sType = pDyn.GetString(1);
+					string sBody = "";
+					if (sType.EndsWith(" BODY")) {
+						// PACKAGE BODY / TYPE BODY は ALTER PACKAGE x COMPILE BODY の形にする
+						sType = sType.Substring(0, sType.Length - 5);
+						sBody = "BODY";
+					}
+					pDyn2.ExecuteSQL(string.Format("ALTER {0} {1} COMPILE {2}", sType, pDyn.GetString(0), sBody), null);
 					pDyn.MoveNext();
 				}
 				StopWindow(false);
