@@ -35,7 +35,7 @@ namespace OraCool
             {
                 llen = txtSQL.SelectionStart;
             }
-            SQLs = strSql.Split(':');
+            SQLs = SplitBinds(strSql);
 
             j = SQLs.GetUpperBound(0) + 1;
             strCtlWrk = new System.Text.StringBuilder();
@@ -144,6 +144,43 @@ namespace OraCool
             txtConsole.Text += strCtlWrk.ToString();
             tabInform.SelectedIndex = 1;
             stsInfo.Text = "完了しました";
+        }
+
+        // Splits at ':' that are outside quoted text and comments.
+        private static string[] SplitBinds(string s)
+        {
+            System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
+            int st = 0, k = 0, p;
+            while (k < s.Length)
+            {
+                char c = s[k];
+                if (c == '\'' || c == '"')
+                {
+                    p = s.IndexOf(c, k + 1);
+                    k = p < 0 ? s.Length : p + 1;
+                }
+                else if (c == '-' && k + 1 < s.Length && s[k + 1] == '-')
+                {
+                    p = s.IndexOf('\n', k);
+                    k = p < 0 ? s.Length : p + 1;
+                }
+                else if (c == '/' && k + 1 < s.Length && s[k + 1] == '*')
+                {
+                    p = s.IndexOf("*/", k + 2);
+                    k = p < 0 ? s.Length : p + 2;
+                }
+                else
+                {
+                    if (c == ':')
+                    {
+                        parts.Add(s.Substring(st, k - st));
+                        st = k + 1;
+                    }
+                    k++;
+                }
+            }
+            parts.Add(s.Substring(st));
+            return parts.ToArray();
         }
 
         private void mnuWindowTaget_Click(Object sender, EventArgs e)
