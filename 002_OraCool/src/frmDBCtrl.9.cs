@@ -516,7 +516,7 @@ namespace OraCool
 					if(wkRange[iGrNo].MinCol == wkRange[iGrNo].MaxCol)
 					{
 						// 単数
-						wkRange[iGrNo].MaxCol += iWk5 - 1;
+						wkRange[iGrNo].MaxCol = Math.Min(wkRange[iGrNo].MaxCol + iWk5 - 1, grdRecord.ColumnCount - 1);
 					}
 					iWk4 = 0;
 					// Stops at whichever runs out first, the range or the pasted fields; old
@@ -533,9 +533,9 @@ namespace OraCool
 					if(DataUpdate(wkRange[iGrNo].RowNo)==true)
 					{
 						iWk4 = 0;
-						// The restore loop runs to MaxCol without the field-count bound, relying
-						// on the range not being wider than the pasted fields.
-						for(iWk3 = wkRange[iGrNo].MinCol;iWk3 <= wkRange[iGrNo].MaxCol;iWk3 ++)
+						// The restore loop uses the same bounds as the copy loop, the range and
+						// the pasted fields.
+						for(iWk3 = wkRange[iGrNo].MinCol;iWk3 <= wkRange[iGrNo].MaxCol && iWk4 < wkArr.Length;iWk3 ++)
 						{
 							grdRecord[iWk3, wkRange[iGrNo].RowNo].Value = ((object[])wkVal)[iWk4];
 							iWk4 ++;
