@@ -243,6 +243,16 @@ namespace OraCool
           return;
         }
         CreateNewTextBox("");
+        if (rchCount == 1)
+        {
+          TextWinds[iMoveTo].TextO.Text = "";
+          TextWinds[iMoveTo].FilePath = ".\\";
+          TextWinds[iMoveTo].Saved = true;
+          TextWinds[iMoveTo].myUndo = new clsFILO(this);
+          TextWinds[iMoveTo].MyTab.Text = TextWinds[iMoveTo].myMenu.Text = TextWinds[iMoveTo].TextName;
+          SelectTextBox(iMoveTo, true);
+          return;
+        }
         CurrentTextNo = iMoveTo;
       }
       iRcnt = rchCount - 1;
