@@ -332,7 +332,7 @@ namespace OraCool
 			//オブジェクトの種類を設定する
 			pBind.AddStrBind("vOBJ", 0, vO1);
 
-			// Stays 0 in mode 0, where the table branch below does not use it.
+			// Set below in every mode to the index of the vOBJNAME bind.
 			int lBIdxTBL = 0;
 
 			switch (IMode) {
@@ -368,6 +368,10 @@ namespace OraCool
 							vSQL = vSQL + "= :vOBJ";
 						}
 					}
+					lBIdxTBL = pBind.AddStrBind("vOBJNAME", 0, "", 255);
+					//マテリアライズドビュー判定用
+					pBind.AddStrBind("vOWNER2", 0, "", 255);
+					//オーナー取得用
 					break;
 				case 1:
 					//③ロールに付与されたオブジェクト
