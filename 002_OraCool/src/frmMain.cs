@@ -145,6 +145,7 @@ namespace OraCool
                     //別プロセスが起動した旨をファイルとして受け取ったら待ち状態を解除
                     while (!File.Exists(holdFile))
                     {
+                        if (StopProcess.HasExited) return;
                         Thread.Sleep(100);
                     }
 
