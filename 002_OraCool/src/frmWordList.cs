@@ -82,7 +82,10 @@ namespace OraCool
                     myFrm.GetRtfColor(i, ref bRed[i], ref bGreen[i], ref bBlue[i]);
                     cboColor.Items.Add(i.ToString());
                 }
-                cboColor.SelectedIndex = 0;
+                if (j > 0)
+                {
+                    cboColor.SelectedIndex = 0;
+                }
                 /*デリミタ指定*/
                 Delimiters = myFrm.Delimiters;
             }
@@ -229,7 +232,7 @@ namespace OraCool
         {
             int r = grdWordList.CurrentCell.RowIndex;
             // Row 0 cannot move up, and r must stay inside the row count.
-            if (r > 0 && grdWordList.RowCount > 1 && r < grdWordList.RowCount)
+            if (r > 0 && grdWordList.RowCount > 1 && r < grdWordList.RowCount && !grdWordList.Rows[r].IsNewRow)
             {
                 // Moving up inserts a blank row above the row before; that shifts the current row
                 // to r+1, which is why values are copied from r+1 and then that row is removed.
@@ -347,7 +350,8 @@ namespace OraCool
                     byte bR, bG, bB;
                     // Each part must parse as a byte, so values run from 0 to 255; anything else
                     // shows a warning and leaves the palette unchanged.
-                    if (!byte.TryParse(aTmp[0].Substring(3), out bR) ||
+                    if (aTmp.Length < 3 || aTmp[0].Length < 3 || aTmp[1].Length < 5 || aTmp[2].Length < 4 ||
+                        !byte.TryParse(aTmp[0].Substring(3), out bR) ||
                         !byte.TryParse(aTmp[1].Substring(5), out bG) ||
                         !byte.TryParse(aTmp[2].Substring(4), out bB))
                     {
