@@ -112,7 +112,8 @@ namespace OraCool
 						// exactly one character.
 						myDataSet[iDatCount].Length += 1;
 						iDatCount++;
-						// A merged keystroke leaves iRedoCount and the menu untouched.
+						// A merged keystroke also ends what can be redone; the menu is left untouched.
+						iRedoCount = iDatCount;
 						return false;
 					}
 				}

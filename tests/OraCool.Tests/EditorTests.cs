@@ -170,6 +170,11 @@ namespace OraCool.Tests
                 Assert.Equal("select 日本A FROM ", t.Text);
                 for (int i = 0; i < 4; i++) Ui.Click(f, "mnuEditUndo");
                 Assert.Equal("select a from 日本", t.Text);
+                // Typing on after the undone edits joins the last typing and leaves nothing to redo.
+                t.Select(16, 0);
+                Type(t, "x");
+                Ui.Click(f, "mnuEditRedo");
+                Assert.Equal("select a from 日本x", t.Text);
             }
         }
 
