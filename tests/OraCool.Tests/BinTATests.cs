@@ -141,6 +141,10 @@ namespace OraCool.Tests
                 Ui.Click(bin, "mnuMainEditPaste");
                 Assert.Equal(new byte[] { 0x33, 0x22, 0xC3 }, Data(bin).Take(3).ToArray());
                 Assert.Equal(10, bin.Datalength);
+                // A digit on the gap after the last byte changes nothing.
+                txt.SelectionStart = txt.Text.IndexOf("A5-30") + 5;
+                Key(bin, Keys.D1);
+                Assert.Equal(new byte[] { 0xA5, 0x30 }, Data(bin).Skip(8).ToArray());
             }
         }
 
@@ -171,6 +175,21 @@ namespace OraCool.Tests
                 Ui.Call(bin, "lstDolist_Click", list, EventArgs.Empty);
                 Assert.Equal(0x40, Data(bin)[0]);
                 Assert.Equal("全て戻しました", Ui.Status(bin));
+                Ui.Click(bin, "cDolistPlot");
+
+                // Editing the top entry's byte after an undo leaves nothing to redo.
+                var txt = Ui.Get<RichTextBox>(bin, "txtBinMain");
+                txt.SelectionStart = 12;
+                Key(bin, Keys.C);
+                Key(bin, Keys.D);
+                txt.SelectionStart = 9;
+                Key(bin, Keys.E);
+                Ui.Click(bin, "mnuMainUndo");
+                txt.SelectionStart = 12;
+                Key(bin, Keys.F);
+                Ui.Call(bin, "mnuMainEdit_Opening", Ui.Get<ToolStripMenuItem>(bin, "mnuMainEdit"), EventArgs.Empty);
+                Ui.Click(bin, "mnuMainRedo");
+                Assert.Equal(new byte[] { 0x40, 0xFD, 0x42 }, Data(bin));
             }
         }
 
@@ -266,13 +285,17 @@ namespace OraCool.Tests
                 {
                     Ui.Click(bin, "mnuMainDiffTop");
                     Assert.StartsWith("ADDR(0010)から1Byteの違いを検出", Ui.Status(bin));
+                    // The dialog offers the current compare address in hex.
+                    string at = Ui.Get<int>(bin, "itBinSt").ToString("X"), offered = null;
                     using (var ui = new Ui().On<Form>(Dlg("frmCompAddr", f =>
                     {
+                        offered = Ui.Get<TextBox>(f, "txtAddr").Text;
                         Ui.Get<TextBox>(f, "txtAddr").Text = "11";
                         Ui.Get<TextBox>(f, "txtDiffAddr").Text = "11";
                         Ui.Click(f, "btnOK");
                     })))
                         Ui.Click(bin, "mnuMainDiffPos");
+                    Assert.Equal(at, offered);
                     Assert.Equal("違いが見つかりません", Ui.Status(bin));
                 }
                 finally { diff.Dispose(); }

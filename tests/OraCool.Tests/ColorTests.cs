@@ -56,6 +56,9 @@ namespace OraCool.Tests
                         grid[0, r].Value = "T3WORD";
                         grid[1, r].Value = "1";
                         grid[2, r].Value = "単語";
+                        // ↑ on the new-entry row moves nothing.
+                        grid.CurrentCell = grid[0, r + 1];
+                        Ui.Click(w, "btnUp");
                         Ui.Click(w, "btnOK");
                     });
                     EditorTests.Files(ui, f, set, set);

@@ -233,7 +233,8 @@ namespace OraCool.Tests
                 g.CurrentCell = g[1, 0];
                 Ui.Click(f, "mnuDynGridClipClip");
                 Assert.Equal("a", Clipboard.GetText());
-                Clipboard.SetText("p");
+                // Fields past the last column are dropped.
+                Clipboard.SetText("p\tn\t\t\t");
                 g.CurrentCell = g[1, 1];
                 Ui.Click(f, "mnuDynGridPaste");
                 Assert.Equal("データを変更しました", Ui.Status(f));
@@ -254,6 +255,7 @@ namespace OraCool.Tests
                 On<frmDBCtrl>(ui, d =>
                 {
                     shown = Db.Editor(d).Text;
+                    Ui.Click(d, "mnuWindowClose");   // its only tab: emptied, not closed
                     Ui.Click(d, "mnuTreeAllSel");
                     Ui.Click(d, "mnuTreePaste");
                     d.BeginInvoke((Action)d.Close);
@@ -339,8 +341,10 @@ namespace OraCool.Tests
                 Action<frmBindEdit> edit = d => { d.txtBindName.Text = "vID"; d.cboValueType.SelectedIndex = 0; d.txtValue.Text = "2"; };
                 var gb = UseBinds(ui, f, () => edit);
                 Ui.Click(f, "btnAdd");
-                edit = d => { d.txtBindName.Text = "vOUT"; d.cboValueType.SelectedIndex = 1; d.rbTO_USER.Checked = true; };
+                string width = null;
+                edit = d => { d.txtBindName.Text = "vOUT"; d.cboValueType.SelectedIndex = 1; d.rbTO_USER.Checked = true; width = d.txtWidth.Text; };
                 Ui.Click(f, "btnAdd");
+                Assert.Equal("10", width);
                 Run(f, "SELECT NAME FROM E4_T WHERE ID = :vID");
                 Assert.Equal(1, Grid(f).RowCount);
                 Assert.Equal("b", Grid(f)[0, 0].Value);
@@ -397,6 +401,10 @@ namespace OraCool.Tests
                 var sent = Db.Refused(() => Ui.Click(f, "btnExplainStd"));
                 Assert.Contains("STATEMENT:  EXPLAIN PLAN FOR SELECT * FROM E5_T WHERE ID =  2 AND NAME =  'O''B'\n", sent);
                 Assert.Equal("エラー詳細はコンソールに出力しました", Ui.Status(f));
+                // A colon inside a quoted literal is no bind.
+                Db.Editor(f).Text = "SELECT TO_CHAR(NOW(), 'HH24:MI') FROM E5_T";
+                sent = Db.Refused(() => Ui.Click(f, "btnExplainStd"));
+                Assert.Contains("STATEMENT:  EXPLAIN PLAN FOR SELECT TO_CHAR(NOW(), 'HH24:MI') FROM E5_T\n", sent);
             });
         }
     }
