@@ -75,9 +75,9 @@ namespace OraCool
 					ExecuteSQL(pDyn, "DROP INDEX " + myIndName);
 				if ((pc == 0) && (pDyn.status != SqlStatus.SUCCESS)) {
 					pDyn.GetLastErr(ref strFunctionErr);
-					// Only messages longer than noTreeImgSynoTop characters go to the console tab;
+					// Only messages longer than 30 characters go to the console tab;
 					// shorter ones fit in the status bar.
-					if (strFunctionErr.Length > noTreeImgSynoTop) {
+					if (strFunctionErr.Length > 30) {
 						txtConsole.Text += strFunctionErr + "\r\n";
 						stsInfo.Text = "エラー詳細はコンソールに出力しました";
 						tabInform.SelectedIndex = 1;
@@ -235,7 +235,7 @@ namespace OraCool
 					// OCIエラー内容取得
 					pDyn.GetLastErr(ref resultStr);
 
-					if (resultStr.Length > noTreeImgSynoTop) {
+					if (resultStr.Length > 30) {
 						txtConsole.Text += resultStr;
 						stsInfo.Text = "エラー詳細はコンソールに出力しました";
 						tabInform.SelectedIndex = 1;
@@ -396,7 +396,7 @@ namespace OraCool
 
 					pDyn.GetLastErr(ref resultStr);
 
-					if (resultStr.Length > noTreeImgSynoTop) {
+					if (resultStr.Length > 30) {
 						txtConsole.Text += resultStr;
 						stsInfo.Text = "エラー詳細はコンソールに出力しました";
 						tabInform.SelectedIndex = 1;
@@ -456,7 +456,7 @@ namespace OraCool
 			if (pDyn.status != SqlStatus.SUCCESS) {
 				// OCIエラー内容取得
 				pDyn.GetLastErr(ref strFunctionErr);
-				if (strFunctionErr.Length > noTreeImgSynoTop) {
+				if (strFunctionErr.Length > 30) {
 					txtConsole.Text += strFunctionErr + "\r\n";
 					stsInfo.Text = "エラー詳細はコンソールに出力しました";
 				} else {

@@ -283,7 +283,7 @@ namespace OraCool
             if (ErrF)
             {
                 tDyn.GetLastErr(ref errors);
-                if (errors.Length > noTreeImgSynoTop)
+                if (errors.Length > 30)
                 {
                     txtConsole.Text += errors.Replace("\n", "\r\n");
                     stsInfo.Text = "エラー詳細はコンソールに出力しました";

@@ -597,7 +597,7 @@ namespace OraCool
 				case 4:
 				case 18: grdDbgVar[3, iRowNo].Value = "その変数の型は対応していません"; grdDbgVar[4, iRowNo].Value = true; break;
 				case 0:
-				case noTreeImgSynoPri:
+				case 32:
 					grdDbgVar[3, iRowNo].Value = pBind.GetStringByName("vVALUE", 0);
 					grdDbgVar[4, iRowNo].Value = false;
 					break;

@@ -431,7 +431,7 @@ namespace OraCool
                     bindElementCountByName = this.myBind.GetBindValueWidthByName(bindName);
                     // Long CLOB text is cut to its first 20 characters followed by "...". The cell
                     // stays read-only and is not edited here.
-                    if (text.Length > noTreeImgMateViewTop)
+                    if (text.Length > 20)
                     {
                         this.grdBindList[4, i].Value = text.Substring(0, 20) + "...";
                     }

@@ -17,13 +17,13 @@ namespace OraCool
             System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode(LeafNMTABALE, 0, 0, new System.Windows.Forms.TreeNode[] {
             treeNode1});
             System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("...");
-            System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode(LeafNMDTABALE, noTreeImgDollarTblTop, noTreeImgDollarTblTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode(LeafNMDTABALE, 22, 22, new System.Windows.Forms.TreeNode[] {
             treeNode3});
             System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("...");
             System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode(LeafNMVIEW, 1, 1, new System.Windows.Forms.TreeNode[] {
             treeNode5});
             System.Windows.Forms.TreeNode treeNode7 = new System.Windows.Forms.TreeNode("...");
-            System.Windows.Forms.TreeNode treeNode8 = new System.Windows.Forms.TreeNode(LeafNMMTVIEW, noTreeImgMateViewTop, noTreeImgMateViewTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode8 = new System.Windows.Forms.TreeNode(LeafNMMTVIEW, 20, 20, new System.Windows.Forms.TreeNode[] {
             treeNode7});
             System.Windows.Forms.TreeNode treeNode9 = new System.Windows.Forms.TreeNode("...");
             System.Windows.Forms.TreeNode treeNode10 = new System.Windows.Forms.TreeNode(LeafNMPROCEDURE, 3, 3, new System.Windows.Forms.TreeNode[] {
@@ -39,35 +39,35 @@ namespace OraCool
             treeNode12,
             treeNode14});
             System.Windows.Forms.TreeNode treeNode16 = new System.Windows.Forms.TreeNode("...");
-            System.Windows.Forms.TreeNode treeNode17 = new System.Windows.Forms.TreeNode(LeafNMSEQUENCE, noTreeImgSeqTop, noTreeImgSeqTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode17 = new System.Windows.Forms.TreeNode(LeafNMSEQUENCE, 27, 27, new System.Windows.Forms.TreeNode[] {
             treeNode16});
             System.Windows.Forms.TreeNode treeNode18 = new System.Windows.Forms.TreeNode("...");
-            System.Windows.Forms.TreeNode treeNode19 = new System.Windows.Forms.TreeNode("パブリックシノニム", noTreeImgSynoPub, noTreeImgSynoPub, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode19 = new System.Windows.Forms.TreeNode("パブリックシノニム", 31, 31, new System.Windows.Forms.TreeNode[] {
             treeNode18});
             System.Windows.Forms.TreeNode treeNode20 = new System.Windows.Forms.TreeNode("...");
-            System.Windows.Forms.TreeNode treeNode21 = new System.Windows.Forms.TreeNode("プライベートシノニム", noTreeImgSynoPri, noTreeImgSynoPri, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode21 = new System.Windows.Forms.TreeNode("プライベートシノニム", 32, 32, new System.Windows.Forms.TreeNode[] {
             treeNode20});
             System.Windows.Forms.TreeNode treeNode22 = new System.Windows.Forms.TreeNode("...");
-            System.Windows.Forms.TreeNode treeNode23 = new System.Windows.Forms.TreeNode("全てのパブリックシノニム", noTreeImgSynoAll, noTreeImgSynoAll, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode23 = new System.Windows.Forms.TreeNode("全てのパブリックシノニム", 33, 33, new System.Windows.Forms.TreeNode[] {
             treeNode22});
-            System.Windows.Forms.TreeNode treeNode24 = new System.Windows.Forms.TreeNode("シノニム", noTreeImgSynoTop, noTreeImgSynoTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode24 = new System.Windows.Forms.TreeNode("シノニム", 30, 30, new System.Windows.Forms.TreeNode[] {
             treeNode19,
             treeNode21,
             treeNode23});
-            System.Windows.Forms.TreeNode treeNode25 = new System.Windows.Forms.TreeNode("...", noTreeImgUserDicList, 16);
-            System.Windows.Forms.TreeNode treeNode26 = new System.Windows.Forms.TreeNode("USERディクショナリ", noTreeImgUserDicTop, noTreeImgUserDicTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode25 = new System.Windows.Forms.TreeNode("...", 18, 16);
+            System.Windows.Forms.TreeNode treeNode26 = new System.Windows.Forms.TreeNode("USERディクショナリ", 17, 17, new System.Windows.Forms.TreeNode[] {
             treeNode25});
             System.Windows.Forms.TreeNode treeNode27 = new System.Windows.Forms.TreeNode("ノード1");
-            System.Windows.Forms.TreeNode treeNode28 = new System.Windows.Forms.TreeNode("ALLディクショナリ", noTreeImgAllDicTop, noTreeImgAllDicTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode28 = new System.Windows.Forms.TreeNode("ALLディクショナリ", 34, 34, new System.Windows.Forms.TreeNode[] {
             treeNode27});
             System.Windows.Forms.TreeNode treeNode29 = new System.Windows.Forms.TreeNode("ノード1");
-            System.Windows.Forms.TreeNode treeNode30 = new System.Windows.Forms.TreeNode(LeafNMROLE, noTreeImgRoleTop, noTreeImgRoleTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode30 = new System.Windows.Forms.TreeNode(LeafNMROLE, 36, 36, new System.Windows.Forms.TreeNode[] {
             treeNode29});
             System.Windows.Forms.TreeNode treeNode31 = new System.Windows.Forms.TreeNode("ノード1");
-            System.Windows.Forms.TreeNode treeNode32 = new System.Windows.Forms.TreeNode(LeafNMSYSPERMISSION, noTreeImgPrivsTop, noTreeImgPrivsTop, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode32 = new System.Windows.Forms.TreeNode(LeafNMSYSPERMISSION, 38, 38, new System.Windows.Forms.TreeNode[] {
             treeNode31});
             System.Windows.Forms.TreeNode treeNode33 = new System.Windows.Forms.TreeNode("ノード1");
-            System.Windows.Forms.TreeNode treeNode34 = new System.Windows.Forms.TreeNode(LeafNMOBJPERMISSION, noTreeImgPrivs, noTreeImgPrivs, new System.Windows.Forms.TreeNode[] {
+            System.Windows.Forms.TreeNode treeNode34 = new System.Windows.Forms.TreeNode(LeafNMOBJPERMISSION, 41, 41, new System.Windows.Forms.TreeNode[] {
             treeNode33});
             this.statusBar = new System.Windows.Forms.StatusStrip();
             this.stsPosInfo = new System.Windows.Forms.ToolStripStatusLabel();
@@ -398,21 +398,21 @@ namespace OraCool
             this.statusBar.Location = new System.Drawing.Point(0, 509);
             this.statusBar.Name = "statusBar";
             this.statusBar.ShowItemToolTips = true;
-            this.statusBar.Size = new System.Drawing.Size(716, noTreeImgDollarTblTop);
-            this.statusBar.TabIndex = noTreeImgTblUNKey;
+            this.statusBar.Size = new System.Drawing.Size(716, 22);
+            this.statusBar.TabIndex = 12;
             this.statusBar.Text = "statusStrip1";
             // 
             // stsPosInfo
             // 
             this.stsPosInfo.AutoSize = false;
             this.stsPosInfo.Name = "stsPosInfo";
-            this.stsPosInfo.Size = new System.Drawing.Size(100, noTreeImgUserDicTop);
+            this.stsPosInfo.Size = new System.Drawing.Size(100, 17);
             // 
             // stsBtnClr
             // 
             this.stsBtnClr.Image = ((System.Drawing.Image)(resources.GetObject("stsBtnClr.Image")));
             this.stsBtnClr.Name = "stsBtnClr";
-            this.stsBtnClr.Size = new System.Drawing.Size(noTreeImgSynoPri, noTreeImgMateViewTop);
+            this.stsBtnClr.Size = new System.Drawing.Size(32, 20);
             this.stsBtnClr.ToolTipText = "コンソールのクリア";
             this.stsBtnClr.ButtonClick += new System.EventHandler(this.stsBtn3_ButtonClick);
             // 
@@ -420,7 +420,7 @@ namespace OraCool
             // 
             this.stsBtnStopFind.Image = ((System.Drawing.Image)(resources.GetObject("stsBtnStopFind.Image")));
             this.stsBtnStopFind.Name = "stsBtnStopFind";
-            this.stsBtnStopFind.Size = new System.Drawing.Size(noTreeImgSynoPri, noTreeImgMateViewTop);
+            this.stsBtnStopFind.Size = new System.Drawing.Size(32, 20);
             this.stsBtnStopFind.ToolTipText = "辞書検索を停止する";
             this.stsBtnStopFind.Visible = false;
             this.stsBtnStopFind.ButtonClick += new System.EventHandler(this.stsBtnStopFind_ButtonClick);
@@ -436,7 +436,7 @@ namespace OraCool
             this.stsBtnCmt.Image = ((System.Drawing.Image)(resources.GetObject("stsBtnCmt.Image")));
             this.stsBtnCmt.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.stsBtnCmt.Name = "stsBtnCmt";
-            this.stsBtnCmt.Size = new System.Drawing.Size(noTreeImgSynoPri, noTreeImgMateViewTop);
+            this.stsBtnCmt.Size = new System.Drawing.Size(32, 20);
             this.stsBtnCmt.ToolTipText = "コミット";
             this.stsBtnCmt.ButtonClick += new System.EventHandler(this.stsBtn1_ButtonClick);
             // 
@@ -446,7 +446,7 @@ namespace OraCool
             this.stsBtnRlb.Image = ((System.Drawing.Image)(resources.GetObject("stsBtnRlb.Image")));
             this.stsBtnRlb.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.stsBtnRlb.Name = "stsBtnRlb";
-            this.stsBtnRlb.Size = new System.Drawing.Size(noTreeImgSynoPri, noTreeImgMateViewTop);
+            this.stsBtnRlb.Size = new System.Drawing.Size(32, 20);
             this.stsBtnRlb.Text = "toolStripSplitButton1";
             this.stsBtnRlb.ToolTipText = "ロールバック";
             this.stsBtnRlb.ButtonClick += new System.EventHandler(this.stsBtn2_ButtonClick);
@@ -460,7 +460,7 @@ namespace OraCool
             this.btnExplain.Image = ((System.Drawing.Image)(resources.GetObject("btnExplain.Image")));
             this.btnExplain.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnExplain.Name = "btnExplain";
-            this.btnExplain.Size = new System.Drawing.Size(noTreeImgSeqObjBad, noTreeImgMateViewTop);
+            this.btnExplain.Size = new System.Drawing.Size(29, 20);
             this.btnExplain.ToolTipText = "実行計画";
             // 
             // btnExplainAll
@@ -468,7 +468,7 @@ namespace OraCool
             this.btnExplainAll.AutoToolTip = true;
             this.btnExplainAll.Image = ((System.Drawing.Image)(resources.GetObject("btnExplainAll.Image")));
             this.btnExplainAll.Name = "btnExplainAll";
-            this.btnExplainAll.Size = new System.Drawing.Size(142, noTreeImgDollarTblTop);
+            this.btnExplainAll.Size = new System.Drawing.Size(142, 22);
             this.btnExplainAll.Text = "実行計画詳細";
             this.btnExplainAll.ToolTipText = "10g以降";
             this.btnExplainAll.Click += new System.EventHandler(this.btnExplainAll_Click);
@@ -477,14 +477,14 @@ namespace OraCool
             // 
             this.btnExplainStd.Image = ((System.Drawing.Image)(resources.GetObject("btnExplainStd.Image")));
             this.btnExplainStd.Name = "btnExplainStd";
-            this.btnExplainStd.Size = new System.Drawing.Size(142, noTreeImgDollarTblTop);
+            this.btnExplainStd.Size = new System.Drawing.Size(142, 22);
             this.btnExplainStd.Text = "実行計画標準";
             this.btnExplainStd.Click += new System.EventHandler(this.btnExplainAll_Click);
             // 
             // stsInfo
             // 
             this.stsInfo.Name = "stsInfo";
-            this.stsInfo.Size = new System.Drawing.Size(0, noTreeImgUserDicTop);
+            this.stsInfo.Size = new System.Drawing.Size(0, 17);
             this.stsInfo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.stsInfo.TextChanged += new System.EventHandler(this.stsInfo_TextChanged);
             // 
@@ -494,8 +494,8 @@ namespace OraCool
             this.btnExec.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnExec.Location = new System.Drawing.Point(475, 248);
             this.btnExec.Name = "btnExec";
-            this.btnExec.Size = new System.Drawing.Size(75, noTreeImgSQLData);
-            this.btnExec.TabIndex = noTreeImgTblIndBtree;
+            this.btnExec.Size = new System.Drawing.Size(75, 23);
+            this.btnExec.TabIndex = 13;
             this.btnExec.Text = "実行 (F10)";
             this.btnExec.UseVisualStyleBackColor = false;
             this.btnExec.Click += new System.EventHandler(this.btnExec_Click);
@@ -510,18 +510,18 @@ namespace OraCool
             this.tabInform.Controls.Add(this.tabPage4);
             this.tabInform.Controls.Add(this.tabPage5);
             this.tabInform.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.tabInform.Location = new System.Drawing.Point(noTreeImgTblUNKey, 274);
+            this.tabInform.Location = new System.Drawing.Point(12, 274);
             this.tabInform.Name = "tabInform";
             this.tabInform.SelectedIndex = 0;
             this.tabInform.Size = new System.Drawing.Size(698, 232);
-            this.tabInform.TabIndex = noTreeImgTblIndBitmap;
+            this.tabInform.TabIndex = 14;
             this.tabInform.Selected += new System.Windows.Forms.TabControlEventHandler(this.tabInform_Selected);
             this.tabInform.SelectedIndexChanged += new System.EventHandler(this.tabInform_SelectedIndexChanged);
             // 
             // tabPage1
             // 
             this.tabPage1.Controls.Add(this.grdRecord);
-            this.tabPage1.Location = new System.Drawing.Point(4, noTreeImgInfomation);
+            this.tabPage1.Location = new System.Drawing.Point(4, 21);
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage1.Size = new System.Drawing.Size(690, 207);
@@ -546,10 +546,10 @@ namespace OraCool
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.grdRecord.RowHeadersDefaultCellStyle = dataGridViewCellStyle1;
-            this.grdRecord.RowHeadersWidth = noTreeImgPackData;
-            this.grdRecord.RowTemplate.Height = noTreeImgInfomation;
+            this.grdRecord.RowHeadersWidth = 25;
+            this.grdRecord.RowTemplate.Height = 21;
             this.grdRecord.Size = new System.Drawing.Size(684, 201);
-            this.grdRecord.TabIndex = noTreeImgTblUNKey;
+            this.grdRecord.TabIndex = 12;
             this.grdRecord.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.grdRecord_CellBeginEdit);
             this.grdRecord.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdRecord_CellLeave);
             this.grdRecord.Enter += new System.EventHandler(this.grdRecord_Enter);
@@ -577,14 +577,14 @@ namespace OraCool
             this.mnuDynGridText,
             this.mnuDynGridClipClip});
             this.mnuDynGridClip.Name = "mnuDynGridClip";
-            this.mnuDynGridClip.Size = new System.Drawing.Size(150, noTreeImgDollarTblTop);
+            this.mnuDynGridClip.Size = new System.Drawing.Size(150, 22);
             this.mnuDynGridClip.Text = "送る";
             // 
             // mnuDynGridText
             // 
             this.mnuDynGridText.Name = "mnuDynGridText";
             this.mnuDynGridText.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
-            this.mnuDynGridText.Size = new System.Drawing.Size(168, noTreeImgDollarTblTop);
+            this.mnuDynGridText.Size = new System.Drawing.Size(168, 22);
             this.mnuDynGridText.Text = "編集エリア";
             this.mnuDynGridText.Click += new System.EventHandler(this.mnuDynGridClip_Click);
             // 
@@ -592,7 +592,7 @@ namespace OraCool
             // 
             this.mnuDynGridClipClip.Name = "mnuDynGridClipClip";
             this.mnuDynGridClipClip.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
-            this.mnuDynGridClipClip.Size = new System.Drawing.Size(168, noTreeImgDollarTblTop);
+            this.mnuDynGridClipClip.Size = new System.Drawing.Size(168, 22);
             this.mnuDynGridClipClip.Text = "クリップボード";
             this.mnuDynGridClipClip.Click += new System.EventHandler(this.mnuDynGridClip_Click);
             // 
@@ -600,7 +600,7 @@ namespace OraCool
             // 
             this.mnuDynGridPaste.Name = "mnuDynGridPaste";
             this.mnuDynGridPaste.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
-            this.mnuDynGridPaste.Size = new System.Drawing.Size(150, noTreeImgDollarTblTop);
+            this.mnuDynGridPaste.Size = new System.Drawing.Size(150, 22);
             this.mnuDynGridPaste.Text = "貼り付け";
             this.mnuDynGridPaste.Click += new System.EventHandler(this.mnuDynGridPaste_Click);
             // 
@@ -608,14 +608,14 @@ namespace OraCool
             // 
             this.mnuDGRefresh.Name = "mnuDGRefresh";
             this.mnuDGRefresh.ShortcutKeys = System.Windows.Forms.Keys.F5;
-            this.mnuDGRefresh.Size = new System.Drawing.Size(150, noTreeImgDollarTblTop);
+            this.mnuDGRefresh.Size = new System.Drawing.Size(150, 22);
             this.mnuDGRefresh.Text = "再読込";
             this.mnuDGRefresh.Click += new System.EventHandler(this.mnuDGRefresh_Click);
             // 
             // tabPage2
             // 
             this.tabPage2.Controls.Add(this.txtConsole);
-            this.tabPage2.Location = new System.Drawing.Point(4, noTreeImgInfomation);
+            this.tabPage2.Location = new System.Drawing.Point(4, 21);
             this.tabPage2.Name = "tabPage2";
             this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage2.Size = new System.Drawing.Size(690, 207);
@@ -641,7 +641,7 @@ namespace OraCool
             this.tabPage3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.tabPage3.Controls.Add(this.grdBindList);
             this.tabPage3.Controls.Add(this.fraBind);
-            this.tabPage3.Location = new System.Drawing.Point(4, noTreeImgInfomation);
+            this.tabPage3.Location = new System.Drawing.Point(4, 21);
             this.tabPage3.Name = "tabPage3";
             this.tabPage3.Size = new System.Drawing.Size(690, 207);
             this.tabPage3.TabIndex = 2;
@@ -663,7 +663,7 @@ namespace OraCool
             this.ColBindVal});
             this.grdBindList.Location = new System.Drawing.Point(0, 0);
             this.grdBindList.Name = "grdBindList";
-            this.grdBindList.RowTemplate.Height = noTreeImgInfomation;
+            this.grdBindList.RowTemplate.Height = 21;
             this.grdBindList.Size = new System.Drawing.Size(690, 179);
             this.grdBindList.TabIndex = 1;
             this.grdBindList.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdBindList_CellEndEdit);
@@ -711,7 +711,7 @@ namespace OraCool
             this.fraBind.Enabled = false;
             this.fraBind.Location = new System.Drawing.Point(0, 165);
             this.fraBind.Name = "fraBind";
-            this.fraBind.Size = new System.Drawing.Size(690, noTreeImgPrivsOwner);
+            this.fraBind.Size = new System.Drawing.Size(690, 42);
             this.fraBind.TabIndex = 2;
             this.fraBind.TabStop = false;
             // 
@@ -720,8 +720,8 @@ namespace OraCool
             this.btnBindEdit.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnBindEdit.Location = new System.Drawing.Point(210, 16);
             this.btnBindEdit.Name = "btnBindEdit";
-            this.btnBindEdit.Size = new System.Drawing.Size(58, noTreeImgDollarTblTop);
-            this.btnBindEdit.TabIndex = noTreeImgUserDicList;
+            this.btnBindEdit.Size = new System.Drawing.Size(58, 22);
+            this.btnBindEdit.TabIndex = 18;
             this.btnBindEdit.Text = "編集";
             this.btnBindEdit.UseVisualStyleBackColor = false;
             this.btnBindEdit.Click += new System.EventHandler(this.btnBindEdit_Click);
@@ -729,10 +729,10 @@ namespace OraCool
             // btnAutoAdd
             // 
             this.btnAutoAdd.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.btnAutoAdd.Location = new System.Drawing.Point(noTreeImgSeqObjBad, 16);
+            this.btnAutoAdd.Location = new System.Drawing.Point(29, 16);
             this.btnAutoAdd.Name = "btnAutoAdd";
-            this.btnAutoAdd.Size = new System.Drawing.Size(62, noTreeImgDollarTblTop);
-            this.btnAutoAdd.TabIndex = noTreeImgUserDicTop;
+            this.btnAutoAdd.Size = new System.Drawing.Size(62, 22);
+            this.btnAutoAdd.TabIndex = 17;
             this.btnAutoAdd.Text = "自動追加";
             this.btnAutoAdd.UseVisualStyleBackColor = false;
             this.btnAutoAdd.Click += new System.EventHandler(this.btnAutoAdd_Click);
@@ -742,7 +742,7 @@ namespace OraCool
             this.btnClear.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnClear.Location = new System.Drawing.Point(562, 16);
             this.btnClear.Name = "btnClear";
-            this.btnClear.Size = new System.Drawing.Size(97, noTreeImgDollarTblTop);
+            this.btnClear.Size = new System.Drawing.Size(97, 22);
             this.btnClear.TabIndex = 16;
             this.btnClear.Text = "バインドクリア";
             this.btnClear.UseVisualStyleBackColor = false;
@@ -753,8 +753,8 @@ namespace OraCool
             this.btnEdit.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnEdit.Location = new System.Drawing.Point(449, 16);
             this.btnEdit.Name = "btnEdit";
-            this.btnEdit.Size = new System.Drawing.Size(72, noTreeImgDollarTblTop);
-            this.btnEdit.TabIndex = noTreeImgTblIndUnique;
+            this.btnEdit.Size = new System.Drawing.Size(72, 22);
+            this.btnEdit.TabIndex = 15;
             this.btnEdit.Text = "配列編集";
             this.btnEdit.UseVisualStyleBackColor = false;
             this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
@@ -764,8 +764,8 @@ namespace OraCool
             this.btnDelete.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnDelete.Location = new System.Drawing.Point(290, 16);
             this.btnDelete.Name = "btnDelete";
-            this.btnDelete.Size = new System.Drawing.Size(58, noTreeImgDollarTblTop);
-            this.btnDelete.TabIndex = noTreeImgTblIndBitmap;
+            this.btnDelete.Size = new System.Drawing.Size(58, 22);
+            this.btnDelete.TabIndex = 14;
             this.btnDelete.Text = "削除";
             this.btnDelete.UseVisualStyleBackColor = false;
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
@@ -775,8 +775,8 @@ namespace OraCool
             this.btnAdd.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnAdd.Location = new System.Drawing.Point(125, 16);
             this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Size = new System.Drawing.Size(58, noTreeImgDollarTblTop);
-            this.btnAdd.TabIndex = noTreeImgTblIndBtree;
+            this.btnAdd.Size = new System.Drawing.Size(58, 22);
+            this.btnAdd.TabIndex = 13;
             this.btnAdd.Text = "追加";
             this.btnAdd.UseVisualStyleBackColor = false;
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
@@ -784,7 +784,7 @@ namespace OraCool
             // tabPage4
             // 
             this.tabPage4.Controls.Add(this.treeTable);
-            this.tabPage4.Location = new System.Drawing.Point(4, noTreeImgInfomation);
+            this.tabPage4.Location = new System.Drawing.Point(4, 21);
             this.tabPage4.Name = "tabPage4";
             this.tabPage4.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage4.Size = new System.Drawing.Size(690, 207);
@@ -808,9 +808,9 @@ namespace OraCool
             treeNode2.Text = LeafNMTABALE;
             treeNode3.Name = "nodeDum15";
             treeNode3.Text = "...";
-            treeNode4.ImageIndex = noTreeImgDollarTblTop;
+            treeNode4.ImageIndex = 22;
             treeNode4.Name = "ノード0";
-            treeNode4.SelectedImageIndex = noTreeImgDollarTblTop;
+            treeNode4.SelectedImageIndex = 22;
             treeNode4.Text = LeafNMDTABALE;
             treeNode5.Name = "nodeDum2";
             treeNode5.Text = "...";
@@ -820,9 +820,9 @@ namespace OraCool
             treeNode6.Text = LeafNMVIEW;
             treeNode7.Name = "nodedum13";
             treeNode7.Text = "...";
-            treeNode8.ImageIndex = noTreeImgMateViewTop;
+            treeNode8.ImageIndex = 20;
             treeNode8.Name = "nodeRootMateView";
-            treeNode8.SelectedImageIndex = noTreeImgMateViewTop;
+            treeNode8.SelectedImageIndex = 20;
             treeNode8.Text = LeafNMMTVIEW;
             treeNode9.Name = "nodedum9";
             treeNode9.Text = "...";
@@ -848,63 +848,63 @@ namespace OraCool
             treeNode15.Text = LeafNMPLSQL;
             treeNode16.Name = "nodeDum7";
             treeNode16.Text = "...";
-            treeNode17.ImageIndex = noTreeImgSeqTop;
+            treeNode17.ImageIndex = 27;
             treeNode17.Name = "ノード0";
-            treeNode17.SelectedImageIndex = noTreeImgSeqTop;
+            treeNode17.SelectedImageIndex = 27;
             treeNode17.Text = LeafNMSEQUENCE;
             treeNode18.Name = "ノード3";
             treeNode18.Text = "...";
-            treeNode19.ImageIndex = noTreeImgSynoPub;
+            treeNode19.ImageIndex = 31;
             treeNode19.Name = "nodeRootPub";
-            treeNode19.SelectedImageIndex = noTreeImgSynoPub;
+            treeNode19.SelectedImageIndex = 31;
             treeNode19.Text = "パブリックシノニム";
             treeNode20.Name = "ノード4";
             treeNode20.Text = "...";
-            treeNode21.ImageIndex = noTreeImgSynoPri;
+            treeNode21.ImageIndex = 32;
             treeNode21.Name = "nodeRootPri";
-            treeNode21.SelectedImageIndex = noTreeImgSynoPri;
+            treeNode21.SelectedImageIndex = 32;
             treeNode21.Text = "プライベートシノニム";
             treeNode22.Name = "ノード6";
             treeNode22.Text = "...";
-            treeNode23.ImageIndex = noTreeImgSynoAll;
+            treeNode23.ImageIndex = 33;
             treeNode23.Name = "ノード5";
-            treeNode23.SelectedImageIndex = noTreeImgSynoAll;
+            treeNode23.SelectedImageIndex = 33;
             treeNode23.Text = "全てのパブリックシノニム";
-            treeNode24.ImageIndex = noTreeImgSynoTop;
+            treeNode24.ImageIndex = 30;
             treeNode24.Name = "nodeRootSyno";
-            treeNode24.SelectedImageIndex = noTreeImgSynoTop;
+            treeNode24.SelectedImageIndex = 30;
             treeNode24.Text = "シノニム";
-            treeNode25.ImageIndex = noTreeImgUserDicList;
+            treeNode25.ImageIndex = 18;
             treeNode25.Name = "nodedum12";
             treeNode25.SelectedImageIndex = 16;
             treeNode25.Text = "...";
-            treeNode26.ImageIndex = noTreeImgUserDicTop;
+            treeNode26.ImageIndex = 17;
             treeNode26.Name = "nodeRootUserDic";
-            treeNode26.SelectedImageIndex = noTreeImgUserDicTop;
+            treeNode26.SelectedImageIndex = 17;
             treeNode26.Text = "USERディクショナリ";
             treeNode27.Name = "ノード1";
             treeNode27.Text = "ノード1";
-            treeNode28.ImageIndex = noTreeImgAllDicTop;
+            treeNode28.ImageIndex = 34;
             treeNode28.Name = "nodeRootAllDic";
-            treeNode28.SelectedImageIndex = noTreeImgAllDicTop;
+            treeNode28.SelectedImageIndex = 34;
             treeNode28.Text = "ALLディクショナリ";
             treeNode29.Name = "ノード1";
             treeNode29.Text = "ノード1";
-            treeNode30.ImageIndex = noTreeImgRoleTop;
+            treeNode30.ImageIndex = 36;
             treeNode30.Name = "nodeRootRole";
-            treeNode30.SelectedImageIndex = noTreeImgRoleTop;
+            treeNode30.SelectedImageIndex = 36;
             treeNode30.Text = LeafNMROLE;
             treeNode31.Name = "ノード1";
             treeNode31.Text = "ノード1";
-            treeNode32.ImageIndex = noTreeImgPrivsTop;
+            treeNode32.ImageIndex = 38;
             treeNode32.Name = "nodeRootRight";
-            treeNode32.SelectedImageIndex = noTreeImgPrivsTop;
+            treeNode32.SelectedImageIndex = 38;
             treeNode32.Text = LeafNMSYSPERMISSION;
             treeNode33.Name = "ノード1";
             treeNode33.Text = "ノード1";
-            treeNode34.ImageIndex = noTreeImgPrivs;
+            treeNode34.ImageIndex = 41;
             treeNode34.Name = "nodeRootObj";
-            treeNode34.SelectedImageIndex = noTreeImgPrivs;
+            treeNode34.SelectedImageIndex = 41;
             treeNode34.Text = LeafNMOBJPERMISSION;
             this.treeTable.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
             treeNode2,
@@ -942,38 +942,38 @@ namespace OraCool
             this.imgTree.Images.SetKeyName(8, "Data_Schema.bmp");
             this.imgTree.Images.SetKeyName(9, "eventlogSuccessAudit.ico");
             this.imgTree.Images.SetKeyName(10, "eventlogSuccessAudit.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgTblFrKey, "eventlogSuccessAudit.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgTblUNKey, "question.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgTblIndBtree, "SearchIndex.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgTblIndBitmap, "SearchIndex.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgTblIndUnique, "SearchIndex.bmp");
+            this.imgTree.Images.SetKeyName(11, "eventlogSuccessAudit.ico");
+            this.imgTree.Images.SetKeyName(12, "question.bmp");
+            this.imgTree.Images.SetKeyName(13, "SearchIndex.bmp");
+            this.imgTree.Images.SetKeyName(14, "SearchIndex.bmp");
+            this.imgTree.Images.SetKeyName(15, "SearchIndex.bmp");
             this.imgTree.Images.SetKeyName(16, "ColumnComment.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgUserDicTop, "user_dictionary.BMP");
-            this.imgTree.Images.SetKeyName(noTreeImgUserDicList, "DictinaryBooks.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgUserDicPage, "dictionary_sheet.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgMateViewTop, "FOLDER05.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgInfomation, "MSGBOX04.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgDollarTblTop, "FILES01A.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgSQLData, "PLSQL.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgSQLDataBad, "PLSQLBad.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgPackData, "FILES10.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgPackDataBad, "SQLPackageBad.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgSeqTop, "Sequence.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgSeqObj, "GRAPH10.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgSeqObjBad, "SequenceBad.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgSynoTop, "Synonym.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgSynoPub, "SynonimPub.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgSynoPri, "SynonimPri.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgSynoAll, "SynonimAll.ico");
-            this.imgTree.Images.SetKeyName(noTreeImgAllDicTop, "AllDictionary.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgAllDicList, "AllDictinaryBooks.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgRoleTop, "Role.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgRoleChild, "RoleChild.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgPrivsTop, "Privs.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgPrivsChild, "PrivsChild.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgBadKey, "BadIndCons.bmp");
-            this.imgTree.Images.SetKeyName(noTreeImgPrivs, "HANDSHAK.ICO");
-            this.imgTree.Images.SetKeyName(noTreeImgPrivsOwner, "PrivsOwner.ICO");
+            this.imgTree.Images.SetKeyName(17, "user_dictionary.BMP");
+            this.imgTree.Images.SetKeyName(18, "DictinaryBooks.bmp");
+            this.imgTree.Images.SetKeyName(19, "dictionary_sheet.bmp");
+            this.imgTree.Images.SetKeyName(20, "FOLDER05.ICO");
+            this.imgTree.Images.SetKeyName(21, "MSGBOX04.ICO");
+            this.imgTree.Images.SetKeyName(22, "FILES01A.ICO");
+            this.imgTree.Images.SetKeyName(23, "PLSQL.ICO");
+            this.imgTree.Images.SetKeyName(24, "PLSQLBad.ICO");
+            this.imgTree.Images.SetKeyName(25, "FILES10.ICO");
+            this.imgTree.Images.SetKeyName(26, "SQLPackageBad.ico");
+            this.imgTree.Images.SetKeyName(27, "Sequence.ICO");
+            this.imgTree.Images.SetKeyName(28, "GRAPH10.ICO");
+            this.imgTree.Images.SetKeyName(29, "SequenceBad.ico");
+            this.imgTree.Images.SetKeyName(30, "Synonym.ico");
+            this.imgTree.Images.SetKeyName(31, "SynonimPub.ico");
+            this.imgTree.Images.SetKeyName(32, "SynonimPri.ico");
+            this.imgTree.Images.SetKeyName(33, "SynonimAll.ico");
+            this.imgTree.Images.SetKeyName(34, "AllDictionary.bmp");
+            this.imgTree.Images.SetKeyName(35, "AllDictinaryBooks.bmp");
+            this.imgTree.Images.SetKeyName(36, "Role.ICO");
+            this.imgTree.Images.SetKeyName(37, "RoleChild.ICO");
+            this.imgTree.Images.SetKeyName(38, "Privs.ICO");
+            this.imgTree.Images.SetKeyName(39, "PrivsChild.ICO");
+            this.imgTree.Images.SetKeyName(40, "BadIndCons.bmp");
+            this.imgTree.Images.SetKeyName(41, "HANDSHAK.ICO");
+            this.imgTree.Images.SetKeyName(42, "PrivsOwner.ICO");
             // 
             // tabPage5
             // 
@@ -983,7 +983,7 @@ namespace OraCool
             this.tabPage5.Controls.Add(this.label5);
             this.tabPage5.Controls.Add(this.txtDbgOut);
             this.tabPage5.Controls.Add(this.toolStrip2);
-            this.tabPage5.Location = new System.Drawing.Point(4, noTreeImgInfomation);
+            this.tabPage5.Location = new System.Drawing.Point(4, 21);
             this.tabPage5.Name = "tabPage5";
             this.tabPage5.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage5.Size = new System.Drawing.Size(690, 207);
@@ -997,15 +997,15 @@ namespace OraCool
             this.pnlFunc.Controls.Add(this.txtDbgRes);
             this.pnlFunc.Location = new System.Drawing.Point(3, 165);
             this.pnlFunc.Name = "pnlFunc";
-            this.pnlFunc.Size = new System.Drawing.Size(185, noTreeImgRoleTop);
+            this.pnlFunc.Size = new System.Drawing.Size(185, 36);
             this.pnlFunc.TabIndex = 4;
             // 
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(noTreeImgTblIndUnique, noTreeImgTblFrKey);
+            this.label4.Location = new System.Drawing.Point(15, 11);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(53, noTreeImgTblUNKey);
+            this.label4.Size = new System.Drawing.Size(53, 12);
             this.label4.TabIndex = 5;
             this.label4.Text = "実行結果";
             // 
@@ -1013,7 +1013,7 @@ namespace OraCool
             // 
             this.txtDbgRes.Location = new System.Drawing.Point(74, 8);
             this.txtDbgRes.Name = "txtDbgRes";
-            this.txtDbgRes.Size = new System.Drawing.Size(100, noTreeImgUserDicPage);
+            this.txtDbgRes.Size = new System.Drawing.Size(100, 19);
             this.txtDbgRes.TabIndex = 4;
             // 
             // grdDbgVar
@@ -1028,9 +1028,9 @@ namespace OraCool
             this.c3,
             this.c5,
             this.cdb1});
-            this.grdDbgVar.Location = new System.Drawing.Point(194, noTreeImgSynoPub);
+            this.grdDbgVar.Location = new System.Drawing.Point(194, 31);
             this.grdDbgVar.Name = "grdDbgVar";
-            this.grdDbgVar.RowTemplate.Height = noTreeImgInfomation;
+            this.grdDbgVar.RowTemplate.Height = 21;
             this.grdDbgVar.Size = new System.Drawing.Size(493, 173);
             this.grdDbgVar.TabIndex = 7;
             this.grdDbgVar.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdDbgVar_CellEndEdit);
@@ -1082,9 +1082,9 @@ namespace OraCool
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(9, noTreeImgAllDicList);
+            this.label5.Location = new System.Drawing.Point(9, 35);
             this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(71, noTreeImgTblUNKey);
+            this.label5.Size = new System.Drawing.Size(71, 12);
             this.label5.TabIndex = 6;
             this.label5.Text = "DBMS_OUTPUT";
             // 
@@ -1125,26 +1125,26 @@ namespace OraCool
             this.dbgFinished});
             this.toolStrip2.Location = new System.Drawing.Point(3, 3);
             this.toolStrip2.Name = "toolStrip2";
-            this.toolStrip2.Size = new System.Drawing.Size(684, noTreeImgPackData);
+            this.toolStrip2.Size = new System.Drawing.Size(684, 25);
             this.toolStrip2.TabIndex = 0;
             this.toolStrip2.Text = "toolStrip2";
             // 
             // txtDbgPrg
             // 
             this.txtDbgPrg.Name = "txtDbgPrg";
-            this.txtDbgPrg.Size = new System.Drawing.Size(150, noTreeImgPackData);
+            this.txtDbgPrg.Size = new System.Drawing.Size(150, 25);
             // 
             // lblDbgStat
             // 
             this.lblDbgStat.AutoSize = false;
             this.lblDbgStat.Name = "lblDbgStat";
-            this.lblDbgStat.Size = new System.Drawing.Size(noTreeImgPrivs, noTreeImgDollarTblTop);
+            this.lblDbgStat.Size = new System.Drawing.Size(41, 22);
             this.lblDbgStat.Text = "待機中";
             // 
             // toolStripSeparator27
             // 
             this.toolStripSeparator27.Name = "toolStripSeparator27";
-            this.toolStripSeparator27.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.toolStripSeparator27.Size = new System.Drawing.Size(6, 25);
             // 
             // dbgGo
             // 
@@ -1152,7 +1152,7 @@ namespace OraCool
             this.dbgGo.Image = ((System.Drawing.Image)(resources.GetObject("dbgGo.Image")));
             this.dbgGo.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgGo.Name = "dbgGo";
-            this.dbgGo.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgGo.Size = new System.Drawing.Size(23, 22);
             this.dbgGo.ToolTipText = "ブレークポイントまで実行";
             this.dbgGo.Click += new System.EventHandler(this.dbgGo_Click);
             // 
@@ -1162,7 +1162,7 @@ namespace OraCool
             this.dbgStepIn.Image = ((System.Drawing.Image)(resources.GetObject("dbgStepIn.Image")));
             this.dbgStepIn.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgStepIn.Name = "dbgStepIn";
-            this.dbgStepIn.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgStepIn.Size = new System.Drawing.Size(23, 22);
             this.dbgStepIn.ToolTipText = "ステップイン";
             this.dbgStepIn.Click += new System.EventHandler(this.dbgStepIn_Click);
             // 
@@ -1172,7 +1172,7 @@ namespace OraCool
             this.dbgStepOver.Image = ((System.Drawing.Image)(resources.GetObject("dbgStepOver.Image")));
             this.dbgStepOver.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgStepOver.Name = "dbgStepOver";
-            this.dbgStepOver.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgStepOver.Size = new System.Drawing.Size(23, 22);
             this.dbgStepOver.ToolTipText = "ステップオーバー";
             this.dbgStepOver.Click += new System.EventHandler(this.dbgStepOver_Click);
             // 
@@ -1182,14 +1182,14 @@ namespace OraCool
             this.dbgStepOut.Image = ((System.Drawing.Image)(resources.GetObject("dbgStepOut.Image")));
             this.dbgStepOut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgStepOut.Name = "dbgStepOut";
-            this.dbgStepOut.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgStepOut.Size = new System.Drawing.Size(23, 22);
             this.dbgStepOut.Text = "ステップアウト";
             this.dbgStepOut.Click += new System.EventHandler(this.dbgStepOut_Click);
             // 
             // tr26
             // 
             this.tr26.Name = "tr26";
-            this.tr26.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.tr26.Size = new System.Drawing.Size(6, 25);
             // 
             // dbgEnd
             // 
@@ -1197,14 +1197,14 @@ namespace OraCool
             this.dbgEnd.Image = ((System.Drawing.Image)(resources.GetObject("dbgEnd.Image")));
             this.dbgEnd.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgEnd.Name = "dbgEnd";
-            this.dbgEnd.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgEnd.Size = new System.Drawing.Size(23, 22);
             this.dbgEnd.ToolTipText = "ターゲットセッション中断";
             this.dbgEnd.Click += new System.EventHandler(this.dbgEnd_Click);
             // 
             // t26
             // 
             this.t26.Name = "t26";
-            this.t26.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.t26.Size = new System.Drawing.Size(6, 25);
             // 
             // dbgVarGet
             // 
@@ -1212,14 +1212,14 @@ namespace OraCool
             this.dbgVarGet.Image = ((System.Drawing.Image)(resources.GetObject("dbgVarGet.Image")));
             this.dbgVarGet.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgVarGet.Name = "dbgVarGet";
-            this.dbgVarGet.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgVarGet.Size = new System.Drawing.Size(23, 22);
             this.dbgVarGet.ToolTipText = "ウォッチ変数の追加";
             this.dbgVarGet.Click += new System.EventHandler(this.dbgVarGet_Click);
             // 
             // t28
             // 
             this.t28.Name = "t28";
-            this.t28.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.t28.Size = new System.Drawing.Size(6, 25);
             // 
             // dbgSetBreak
             // 
@@ -1227,7 +1227,7 @@ namespace OraCool
             this.dbgSetBreak.Image = ((System.Drawing.Image)(resources.GetObject("dbgSetBreak.Image")));
             this.dbgSetBreak.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgSetBreak.Name = "dbgSetBreak";
-            this.dbgSetBreak.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgSetBreak.Size = new System.Drawing.Size(23, 22);
             this.dbgSetBreak.Text = "toolStripButton1";
             this.dbgSetBreak.ToolTipText = "ブレークポイントの設定/解除";
             this.dbgSetBreak.Click += new System.EventHandler(this.dbgSetBreak_Click);
@@ -1235,18 +1235,18 @@ namespace OraCool
             // t29
             // 
             this.t29.Name = "t29";
-            this.t29.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.t29.Size = new System.Drawing.Size(6, 25);
             // 
             // lblDbgTar
             // 
             this.lblDbgTar.AutoSize = false;
             this.lblDbgTar.Name = "lblDbgTar";
-            this.lblDbgTar.Size = new System.Drawing.Size(84, noTreeImgDollarTblTop);
+            this.lblDbgTar.Size = new System.Drawing.Size(84, 22);
             // 
             // toolStripSeparator31
             // 
             this.toolStripSeparator31.Name = "toolStripSeparator31";
-            this.toolStripSeparator31.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.toolStripSeparator31.Size = new System.Drawing.Size(6, 25);
             // 
             // dbgCommit
             // 
@@ -1254,14 +1254,14 @@ namespace OraCool
             this.dbgCommit.Image = ((System.Drawing.Image)(resources.GetObject("dbgCommit.Image")));
             this.dbgCommit.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgCommit.Name = "dbgCommit";
-            this.dbgCommit.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgCommit.Size = new System.Drawing.Size(23, 22);
             this.dbgCommit.ToolTipText = "ターゲットセッションのコミット";
             this.dbgCommit.Click += new System.EventHandler(this.dbgCommit_Click);
             // 
             // tr32
             // 
             this.tr32.Name = "tr32";
-            this.tr32.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.tr32.Size = new System.Drawing.Size(6, 25);
             // 
             // dbgRolback
             // 
@@ -1269,14 +1269,14 @@ namespace OraCool
             this.dbgRolback.Image = global::OraCool.Properties.Resources.Edit_Undo;
             this.dbgRolback.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgRolback.Name = "dbgRolback";
-            this.dbgRolback.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgRolback.Size = new System.Drawing.Size(23, 22);
             this.dbgRolback.ToolTipText = "ターゲットセッションのロールバック";
             this.dbgRolback.Click += new System.EventHandler(this.dbgCommit_Click);
             // 
             // to30
             // 
             this.to30.Name = "to30";
-            this.to30.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.to30.Size = new System.Drawing.Size(6, 25);
             // 
             // dbgFinished
             // 
@@ -1284,7 +1284,7 @@ namespace OraCool
             this.dbgFinished.Image = ((System.Drawing.Image)(resources.GetObject("dbgFinished.Image")));
             this.dbgFinished.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.dbgFinished.Name = "dbgFinished";
-            this.dbgFinished.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.dbgFinished.Size = new System.Drawing.Size(23, 22);
             this.dbgFinished.ToolTipText = "デバッグ情報をクリアしてターゲットセッションを終了";
             this.dbgFinished.Click += new System.EventHandler(this.dbgFinished_Click);
             // 
@@ -1294,8 +1294,8 @@ namespace OraCool
             this.btnShowErr.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnShowErr.Location = new System.Drawing.Point(635, 248);
             this.btnShowErr.Name = "btnShowErr";
-            this.btnShowErr.Size = new System.Drawing.Size(75, noTreeImgSQLData);
-            this.btnShowErr.TabIndex = noTreeImgTblIndUnique;
+            this.btnShowErr.Size = new System.Drawing.Size(75, 23);
+            this.btnShowErr.TabIndex = 15;
             this.btnShowErr.Text = "エラー表示";
             this.btnShowErr.UseVisualStyleBackColor = false;
             this.btnShowErr.Click += new System.EventHandler(this.btnShowErr_click);
@@ -1321,8 +1321,8 @@ namespace OraCool
             this.cboBind.FormattingEnabled = true;
             this.cboBind.Location = new System.Drawing.Point(205, 250);
             this.cboBind.Name = "cboBind";
-            this.cboBind.Size = new System.Drawing.Size(96, noTreeImgMateViewTop);
-            this.cboBind.TabIndex = noTreeImgUserDicTop;
+            this.cboBind.Size = new System.Drawing.Size(96, 20);
+            this.cboBind.TabIndex = 17;
             this.cboBind.SelectedIndexChanged += new System.EventHandler(this.cboBind_SelectionChange);
             // 
             // mnuMainForm
@@ -1338,8 +1338,8 @@ namespace OraCool
             this.mnuMainCustom});
             this.mnuMainForm.Location = new System.Drawing.Point(0, 0);
             this.mnuMainForm.Name = "mnuMainForm";
-            this.mnuMainForm.Size = new System.Drawing.Size(716, noTreeImgSQLDataBad);
-            this.mnuMainForm.TabIndex = noTreeImgUserDicList;
+            this.mnuMainForm.Size = new System.Drawing.Size(716, 24);
+            this.mnuMainForm.TabIndex = 18;
             this.mnuMainForm.Text = "menuStrip1";
             // 
             // mnuMainFile
@@ -1357,14 +1357,14 @@ namespace OraCool
             this.mFpro,
             this.mFinf});
             this.mnuMainFile.Name = "mnuMainFile";
-            this.mnuMainFile.Size = new System.Drawing.Size(66, noTreeImgMateViewTop);
+            this.mnuMainFile.Size = new System.Drawing.Size(66, 20);
             this.mnuMainFile.Text = "ファイル(&F)";
             // 
             // mnuMainNew
             // 
             this.mnuMainNew.Name = "mnuMainNew";
             this.mnuMainNew.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
-            this.mnuMainNew.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mnuMainNew.Size = new System.Drawing.Size(241, 22);
             this.mnuMainNew.Text = "新規作成(&N)";
             this.mnuMainNew.Click += new System.EventHandler(this.mnuMainNew_Click);
             // 
@@ -1372,7 +1372,7 @@ namespace OraCool
             // 
             this.mnuMainOpen.Name = "mnuMainOpen";
             this.mnuMainOpen.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
-            this.mnuMainOpen.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mnuMainOpen.Size = new System.Drawing.Size(241, 22);
             this.mnuMainOpen.Text = "開く(&O)";
             this.mnuMainOpen.Click += new System.EventHandler(this.mnuMainOpen_Click);
             // 
@@ -1380,7 +1380,7 @@ namespace OraCool
             // 
             this.mnuMainSave.Name = "mnuMainSave";
             this.mnuMainSave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
-            this.mnuMainSave.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mnuMainSave.Size = new System.Drawing.Size(241, 22);
             this.mnuMainSave.Text = "上書き保存(&S)";
             this.mnuMainSave.Click += new System.EventHandler(this.mnuMainSave_Click);
             // 
@@ -1389,14 +1389,14 @@ namespace OraCool
             this.mnuMainSaveAs.Name = "mnuMainSaveAs";
             this.mnuMainSaveAs.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control) 
             | System.Windows.Forms.Keys.S)));
-            this.mnuMainSaveAs.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mnuMainSaveAs.Size = new System.Drawing.Size(241, 22);
             this.mnuMainSaveAs.Text = "名前を付けて保存(&A)";
             this.mnuMainSaveAs.Click += new System.EventHandler(this.mnuMainSaveAs_Click);
             // 
             // mnuMainSaveAll
             // 
             this.mnuMainSaveAll.Name = "mnuMainSaveAll";
-            this.mnuMainSaveAll.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mnuMainSaveAll.Size = new System.Drawing.Size(241, 22);
             this.mnuMainSaveAll.Text = "すべて上書き保存(&Z)";
             this.mnuMainSaveAll.Click += new System.EventHandler(this.mnuMainSaveAll_Click);
             // 
@@ -1405,7 +1405,7 @@ namespace OraCool
             this.mnuMainExit.Name = "mnuMainExit";
             this.mnuMainExit.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.F4)));
-            this.mnuMainExit.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mnuMainExit.Size = new System.Drawing.Size(241, 22);
             this.mnuMainExit.Text = "終了(&X)";
             this.mnuMainExit.Click += new System.EventHandler(this.mnuMainExit_Click);
             // 
@@ -1418,7 +1418,7 @@ namespace OraCool
             // 
             this.mFDef.Name = "mFDef";
             this.mFDef.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.D)));
-            this.mFDef.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mFDef.Size = new System.Drawing.Size(241, 22);
             this.mFDef.Text = "読込デフォルト変更(&D)";
             this.mFDef.Click += new System.EventHandler(this.mFDef_Click);
             // 
@@ -1431,7 +1431,7 @@ namespace OraCool
             // 
             this.mFpro.Name = "mFpro";
             this.mFpro.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.I)));
-            this.mFpro.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mFpro.Size = new System.Drawing.Size(241, 22);
             this.mFpro.Text = "ファイル情報(&I)";
             this.mFpro.Click += new System.EventHandler(this.mFpro_Click);
             // 
@@ -1439,7 +1439,7 @@ namespace OraCool
             // 
             this.mFinf.Name = "mFinf";
             this.mFinf.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.L)));
-            this.mFinf.Size = new System.Drawing.Size(241, noTreeImgDollarTblTop);
+            this.mFinf.Size = new System.Drawing.Size(241, 22);
             this.mFinf.Text = "保存情報変更(&C)";
             this.mFinf.Click += new System.EventHandler(this.mFinf_Click);
             // 
@@ -1456,7 +1456,7 @@ namespace OraCool
             this.toolStripSeparator18,
             this.mnuEditReform});
             this.mnuEdit.Name = "mnuEdit";
-            this.mnuEdit.Size = new System.Drawing.Size(56, noTreeImgMateViewTop);
+            this.mnuEdit.Size = new System.Drawing.Size(56, 20);
             this.mnuEdit.Text = "編集(&E)";
             this.mnuEdit.DropDownOpening += new System.EventHandler(this.mnuEdit_DropDownOpening);
             // 
@@ -1464,7 +1464,7 @@ namespace OraCool
             // 
             this.mnuEditUndo.Name = "mnuEditUndo";
             this.mnuEditUndo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
-            this.mnuEditUndo.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuEditUndo.Size = new System.Drawing.Size(177, 22);
             this.mnuEditUndo.Text = "元に戻す(&U)";
             this.mnuEditUndo.Click += new System.EventHandler(this.mnuTreeUndo_Click);
             // 
@@ -1472,7 +1472,7 @@ namespace OraCool
             // 
             this.mnuEditRedo.Name = "mnuEditRedo";
             this.mnuEditRedo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
-            this.mnuEditRedo.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuEditRedo.Size = new System.Drawing.Size(177, 22);
             this.mnuEditRedo.Text = "やり直し(&Y)";
             this.mnuEditRedo.Click += new System.EventHandler(this.mnuTreeRedo_Click);
             // 
@@ -1485,7 +1485,7 @@ namespace OraCool
             // 
             this.mnuEditCut.Name = "mnuEditCut";
             this.mnuEditCut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
-            this.mnuEditCut.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuEditCut.Size = new System.Drawing.Size(177, 22);
             this.mnuEditCut.Text = "切り取り(&T)";
             this.mnuEditCut.Click += new System.EventHandler(this.mnuTreeCut_Click);
             // 
@@ -1493,7 +1493,7 @@ namespace OraCool
             // 
             this.mnuEditCopy.Name = "mnuEditCopy";
             this.mnuEditCopy.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
-            this.mnuEditCopy.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuEditCopy.Size = new System.Drawing.Size(177, 22);
             this.mnuEditCopy.Text = "コピー(&C)";
             this.mnuEditCopy.Click += new System.EventHandler(this.mnuTreeCopy_Click);
             // 
@@ -1501,7 +1501,7 @@ namespace OraCool
             // 
             this.mnuEditPaste.Name = "mnuEditPaste";
             this.mnuEditPaste.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
-            this.mnuEditPaste.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuEditPaste.Size = new System.Drawing.Size(177, 22);
             this.mnuEditPaste.Text = "貼り付け(&P)";
             this.mnuEditPaste.Click += new System.EventHandler(this.mnuTreePaste_Click);
             // 
@@ -1509,7 +1509,7 @@ namespace OraCool
             // 
             this.mnuEditAllSel.Name = "mnuEditAllSel";
             this.mnuEditAllSel.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
-            this.mnuEditAllSel.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuEditAllSel.Size = new System.Drawing.Size(177, 22);
             this.mnuEditAllSel.Text = "すべて選択(&A)";
             this.mnuEditAllSel.Click += new System.EventHandler(this.mnuTreeAllSel_Click);
             // 
@@ -1522,7 +1522,7 @@ namespace OraCool
             // 
             this.mnuEditReform.Name = "mnuEditReform";
             this.mnuEditReform.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
-            this.mnuEditReform.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuEditReform.Size = new System.Drawing.Size(177, 22);
             this.mnuEditReform.Text = "整形";
             this.mnuEditReform.Click += new System.EventHandler(this.mnuTreeForming_Click);
             // 
@@ -1535,14 +1535,14 @@ namespace OraCool
             this.mReplace,
             this.mJump});
             this.mFind.Name = "mFind";
-            this.mFind.Size = new System.Drawing.Size(56, noTreeImgMateViewTop);
+            this.mFind.Size = new System.Drawing.Size(56, 20);
             this.mFind.Text = "検索(&S)";
             // 
             // mFindNow
             // 
             this.mFindNow.Name = "mFindNow";
             this.mFindNow.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
-            this.mFindNow.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mFindNow.Size = new System.Drawing.Size(178, 22);
             this.mFindNow.Text = "検索(&S)";
             this.mFindNow.Click += new System.EventHandler(this.mFindNow_Click);
             // 
@@ -1550,7 +1550,7 @@ namespace OraCool
             // 
             this.mFindNext.Name = "mFindNext";
             this.mFindNext.ShortcutKeys = System.Windows.Forms.Keys.F3;
-            this.mFindNext.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mFindNext.Size = new System.Drawing.Size(178, 22);
             this.mFindNext.Text = "次を検索(&N)";
             this.mFindNext.Click += new System.EventHandler(this.mFindNext_Click);
             // 
@@ -1558,7 +1558,7 @@ namespace OraCool
             // 
             this.mFindPrev.Name = "mFindPrev";
             this.mFindPrev.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.F3)));
-            this.mFindPrev.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mFindPrev.Size = new System.Drawing.Size(178, 22);
             this.mFindPrev.Text = "前を検索(&P)";
             this.mFindPrev.Click += new System.EventHandler(this.mFindPrev_Click);
             // 
@@ -1566,7 +1566,7 @@ namespace OraCool
             // 
             this.mReplace.Name = "mReplace";
             this.mReplace.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
-            this.mReplace.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mReplace.Size = new System.Drawing.Size(178, 22);
             this.mReplace.Text = "置換(&R)";
             this.mReplace.Click += new System.EventHandler(this.mReplace_Click);
             // 
@@ -1577,14 +1577,14 @@ namespace OraCool
             this.mJpInd,
             this.mJpBtm});
             this.mJump.Name = "mJump";
-            this.mJump.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mJump.Size = new System.Drawing.Size(178, 22);
             this.mJump.Text = "ジャンプ(&J)";
             // 
             // mJpTop
             // 
             this.mJpTop.Name = "mJpTop";
             this.mJpTop.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T)));
-            this.mJpTop.Size = new System.Drawing.Size(204, noTreeImgDollarTblTop);
+            this.mJpTop.Size = new System.Drawing.Size(204, 22);
             this.mJpTop.Text = "先頭へジャンプ(&T)";
             this.mJpTop.Click += new System.EventHandler(this.mJump_Click);
             // 
@@ -1592,7 +1592,7 @@ namespace OraCool
             // 
             this.mJpInd.Name = "mJpInd";
             this.mJpInd.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.J)));
-            this.mJpInd.Size = new System.Drawing.Size(204, noTreeImgDollarTblTop);
+            this.mJpInd.Size = new System.Drawing.Size(204, 22);
             this.mJpInd.Text = "指定行へジャンプ(&J)";
             this.mJpInd.Click += new System.EventHandler(this.mJump_Click);
             // 
@@ -1600,7 +1600,7 @@ namespace OraCool
             // 
             this.mJpBtm.Name = "mJpBtm";
             this.mJpBtm.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.B)));
-            this.mJpBtm.Size = new System.Drawing.Size(204, noTreeImgDollarTblTop);
+            this.mJpBtm.Size = new System.Drawing.Size(204, 22);
             this.mJpBtm.Text = "最後へジャンプ(&B)";
             this.mJpBtm.Click += new System.EventHandler(this.mJump_Click);
             // 
@@ -1609,14 +1609,14 @@ namespace OraCool
             this.mnuAdm.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuAdmObj});
             this.mnuAdm.Name = "mnuAdm";
-            this.mnuAdm.Size = new System.Drawing.Size(57, noTreeImgMateViewTop);
+            this.mnuAdm.Size = new System.Drawing.Size(57, 20);
             this.mnuAdm.Text = "管理(&A)";
             // 
             // mnuAdmObj
             // 
             this.mnuAdmObj.Name = "mnuAdmObj";
             this.mnuAdmObj.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.O)));
-            this.mnuAdmObj.Size = new System.Drawing.Size(219, noTreeImgDollarTblTop);
+            this.mnuAdmObj.Size = new System.Drawing.Size(219, 22);
             this.mnuAdmObj.Text = "オブジェクト権限与奪(&O)";
             this.mnuAdmObj.Click += new System.EventHandler(this.mnuObjPerm_Click);
             // 
@@ -1628,7 +1628,7 @@ namespace OraCool
             this.mPTop,
             this.mA});
             this.mnuMainSetting.Name = "mnuMainSetting";
-            this.mnuMainSetting.Size = new System.Drawing.Size(57, noTreeImgMateViewTop);
+            this.mnuMainSetting.Size = new System.Drawing.Size(57, 20);
             this.mnuMainSetting.Text = "設定(&O)";
             // 
             // mnuMainSettingDateForm
@@ -1637,7 +1637,7 @@ namespace OraCool
             this.mnuSettingDateFormat,
             this.mnuMainSettingDateFormSet});
             this.mnuMainSettingDateForm.Name = "mnuMainSettingDateForm";
-            this.mnuMainSettingDateForm.Size = new System.Drawing.Size(163, noTreeImgDollarTblTop);
+            this.mnuMainSettingDateForm.Size = new System.Drawing.Size(163, 22);
             this.mnuMainSettingDateForm.Text = "日付書式";
             // 
             // mnuSettingDateFormat
@@ -1645,12 +1645,12 @@ namespace OraCool
             this.mnuSettingDateFormat.AutoSize = false;
             this.mnuSettingDateFormat.Font = new System.Drawing.Font("ＭＳ ゴシック", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.mnuSettingDateFormat.Name = "mnuSettingDateFormat";
-            this.mnuSettingDateFormat.Size = new System.Drawing.Size(140, noTreeImgUserDicList);
+            this.mnuSettingDateFormat.Size = new System.Drawing.Size(140, 18);
             // 
             // mnuMainSettingDateFormSet
             // 
             this.mnuMainSettingDateFormSet.Name = "mnuMainSettingDateFormSet";
-            this.mnuMainSettingDateFormSet.Size = new System.Drawing.Size(200, noTreeImgDollarTblTop);
+            this.mnuMainSettingDateFormSet.Size = new System.Drawing.Size(200, 22);
             this.mnuMainSettingDateFormSet.Text = "日付書式設定";
             this.mnuMainSettingDateFormSet.Click += new System.EventHandler(this.mnuMainSettingDateFormSet_Click);
             // 
@@ -1659,7 +1659,7 @@ namespace OraCool
             this.mnuMainSettingAutoCommit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuMainSettingAutoEnd});
             this.mnuMainSettingAutoCommit.Name = "mnuMainSettingAutoCommit";
-            this.mnuMainSettingAutoCommit.Size = new System.Drawing.Size(163, noTreeImgDollarTblTop);
+            this.mnuMainSettingAutoCommit.Size = new System.Drawing.Size(163, 22);
             this.mnuMainSettingAutoCommit.Text = "終了時処理";
             // 
             // mnuMainSettingAutoEnd
@@ -1667,7 +1667,7 @@ namespace OraCool
             this.mnuMainSettingAutoEnd.Checked = true;
             this.mnuMainSettingAutoEnd.CheckState = System.Windows.Forms.CheckState.Checked;
             this.mnuMainSettingAutoEnd.Name = "mnuMainSettingAutoEnd";
-            this.mnuMainSettingAutoEnd.Size = new System.Drawing.Size(143, noTreeImgDollarTblTop);
+            this.mnuMainSettingAutoEnd.Size = new System.Drawing.Size(143, 22);
             this.mnuMainSettingAutoEnd.Text = "自動コミットする";
             this.mnuMainSettingAutoEnd.Click += new System.EventHandler(this.mnuMainSettingAutoEnd_Click);
             // 
@@ -1682,7 +1682,7 @@ namespace OraCool
             this.mPRet,
             this.mPCli});
             this.mPTop.Name = "mPTop";
-            this.mPTop.Size = new System.Drawing.Size(163, noTreeImgDollarTblTop);
+            this.mPTop.Size = new System.Drawing.Size(163, 22);
             this.mPTop.Text = "情報タブからの文字";
             // 
             // mPSel
@@ -1690,7 +1690,7 @@ namespace OraCool
             this.mPSel.Checked = global::OraCool.Properties.Settings.Default.aWordSel;
             this.mPSel.CheckOnClick = true;
             this.mPSel.Name = "mPSel";
-            this.mPSel.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mPSel.Size = new System.Drawing.Size(191, 22);
             this.mPSel.Text = "文字を選択する";
             // 
             // mPKmP
@@ -1698,7 +1698,7 @@ namespace OraCool
             this.mPKmP.Checked = global::OraCool.Properties.Settings.Default.aBfCom;
             this.mPKmP.CheckOnClick = true;
             this.mPKmP.Name = "mPKmP";
-            this.mPKmP.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mPKmP.Size = new System.Drawing.Size(191, 22);
             this.mPKmP.Text = "前にカンマを付ける";
             // 
             // mPSn
@@ -1706,7 +1706,7 @@ namespace OraCool
             this.mPSn.Checked = global::OraCool.Properties.Settings.Default.aSgl;
             this.mPSn.CheckOnClick = true;
             this.mPSn.Name = "mPSn";
-            this.mPSn.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mPSn.Size = new System.Drawing.Size(191, 22);
             this.mPSn.Text = "シングルクォートで囲う";
             // 
             // mPDb
@@ -1714,7 +1714,7 @@ namespace OraCool
             this.mPDb.Checked = global::OraCool.Properties.Settings.Default.aDbl;
             this.mPDb.CheckOnClick = true;
             this.mPDb.Name = "mPDb";
-            this.mPDb.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mPDb.Size = new System.Drawing.Size(191, 22);
             this.mPDb.Text = "ダブルクォートで囲う";
             // 
             // mPKm
@@ -1722,7 +1722,7 @@ namespace OraCool
             this.mPKm.Checked = global::OraCool.Properties.Settings.Default.aAfCom;
             this.mPKm.CheckOnClick = true;
             this.mPKm.Name = "mPKm";
-            this.mPKm.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mPKm.Size = new System.Drawing.Size(191, 22);
             this.mPKm.Text = "後ろにカンマを付ける";
             // 
             // mPRet
@@ -1730,7 +1730,7 @@ namespace OraCool
             this.mPRet.Checked = global::OraCool.Properties.Settings.Default.ARet;
             this.mPRet.CheckOnClick = true;
             this.mPRet.Name = "mPRet";
-            this.mPRet.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mPRet.Size = new System.Drawing.Size(191, 22);
             this.mPRet.Text = "改行する";
             // 
             // mPCli
@@ -1738,7 +1738,7 @@ namespace OraCool
             this.mPCli.Checked = global::OraCool.Properties.Settings.Default.AClip;
             this.mPCli.CheckOnClick = true;
             this.mPCli.Name = "mPCli";
-            this.mPCli.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mPCli.Size = new System.Drawing.Size(191, 22);
             this.mPCli.Text = "クリップボードにも適用する";
             // 
             // mA
@@ -1746,14 +1746,14 @@ namespace OraCool
             this.mA.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mFixTxt});
             this.mA.Name = "mA";
-            this.mA.Size = new System.Drawing.Size(163, noTreeImgDollarTblTop);
+            this.mA.Size = new System.Drawing.Size(163, 22);
             this.mA.Text = "アンカー変更";
             // 
             // mFixTxt
             // 
             this.mFixTxt.CheckOnClick = true;
             this.mFixTxt.Name = "mFixTxt";
-            this.mFixTxt.Size = new System.Drawing.Size(139, noTreeImgDollarTblTop);
+            this.mFixTxt.Size = new System.Drawing.Size(139, 22);
             this.mFixTxt.Text = "テキストを固定";
             this.mFixTxt.CheckedChanged += new System.EventHandler(this.mFixTxt_CheckedChanged);
             // 
@@ -1766,42 +1766,42 @@ namespace OraCool
             this.mnuMainSpVG,
             this.mnuMainSpOther});
             this.mnuMainSpActions.Name = "mnuMainSpActions";
-            this.mnuMainSpActions.Size = new System.Drawing.Size(81, noTreeImgMateViewTop);
+            this.mnuMainSpActions.Size = new System.Drawing.Size(81, 20);
             this.mnuMainSpActions.Text = "特殊操作(&Q)";
             this.mnuMainSpActions.Visible = false;
             // 
             // mnuMainSpUser
             // 
             this.mnuMainSpUser.Name = "mnuMainSpUser";
-            this.mnuMainSpUser.Size = new System.Drawing.Size(149, noTreeImgDollarTblTop);
+            this.mnuMainSpUser.Size = new System.Drawing.Size(149, 22);
             this.mnuMainSpUser.Text = "USER辞書検索";
             this.mnuMainSpUser.Click += new System.EventHandler(this.btnSearch_Click);
             // 
             // mnuMainSpAll
             // 
             this.mnuMainSpAll.Name = "mnuMainSpAll";
-            this.mnuMainSpAll.Size = new System.Drawing.Size(149, noTreeImgDollarTblTop);
+            this.mnuMainSpAll.Size = new System.Drawing.Size(149, 22);
             this.mnuMainSpAll.Text = "ALL辞書検索";
             this.mnuMainSpAll.Click += new System.EventHandler(this.btnSearch_Click);
             // 
             // mnuMainSpV
             // 
             this.mnuMainSpV.Name = "mnuMainSpV";
-            this.mnuMainSpV.Size = new System.Drawing.Size(149, noTreeImgDollarTblTop);
+            this.mnuMainSpV.Size = new System.Drawing.Size(149, 22);
             this.mnuMainSpV.Text = "V$辞書検索";
             this.mnuMainSpV.Click += new System.EventHandler(this.btnSearch_Click);
             // 
             // mnuMainSpVG
             // 
             this.mnuMainSpVG.Name = "mnuMainSpVG";
-            this.mnuMainSpVG.Size = new System.Drawing.Size(149, noTreeImgDollarTblTop);
+            this.mnuMainSpVG.Size = new System.Drawing.Size(149, 22);
             this.mnuMainSpVG.Text = "GV$辞書検索";
             this.mnuMainSpVG.Click += new System.EventHandler(this.btnSearch_Click);
             // 
             // mnuMainSpOther
             // 
             this.mnuMainSpOther.Name = "mnuMainSpOther";
-            this.mnuMainSpOther.Size = new System.Drawing.Size(149, noTreeImgDollarTblTop);
+            this.mnuMainSpOther.Size = new System.Drawing.Size(149, 22);
             this.mnuMainSpOther.Text = "その他辞書検索";
             this.mnuMainSpOther.Click += new System.EventHandler(this.btnSearch_Click);
             // 
@@ -1811,14 +1811,14 @@ namespace OraCool
             this.mnuWindowClose,
             this.toolStripSeparator7});
             this.mnuWindow.Name = "mnuWindow";
-            this.mnuWindow.Size = new System.Drawing.Size(79, noTreeImgMateViewTop);
+            this.mnuWindow.Size = new System.Drawing.Size(79, 20);
             this.mnuWindow.Text = "ウインドウ(&W)";
             // 
             // mnuWindowClose
             // 
             this.mnuWindowClose.Name = "mnuWindowClose";
             this.mnuWindowClose.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.F4)));
-            this.mnuWindowClose.Size = new System.Drawing.Size(209, noTreeImgDollarTblTop);
+            this.mnuWindowClose.Size = new System.Drawing.Size(209, 22);
             this.mnuWindowClose.Text = "ウインドウを閉じる(&C)";
             this.mnuWindowClose.Click += new System.EventHandler(this.mnuWindowClose_Click);
             // 
@@ -1838,7 +1838,7 @@ namespace OraCool
             this.mnuMainCustomTabSetting,
             this.mnuCustomFont});
             this.mnuMainCustom.Name = "mnuMainCustom";
-            this.mnuMainCustom.Size = new System.Drawing.Size(87, noTreeImgMateViewTop);
+            this.mnuMainCustom.Size = new System.Drawing.Size(87, 20);
             this.mnuMainCustom.Text = "カスタマイズ(&C)";
             // 
             // mnuMainCustomWordEdit
@@ -1846,7 +1846,7 @@ namespace OraCool
             this.mnuMainCustomWordEdit.Name = "mnuMainCustomWordEdit";
             this.mnuMainCustomWordEdit.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Control) 
             | System.Windows.Forms.Keys.E)));
-            this.mnuMainCustomWordEdit.Size = new System.Drawing.Size(215, noTreeImgDollarTblTop);
+            this.mnuMainCustomWordEdit.Size = new System.Drawing.Size(215, 22);
             this.mnuMainCustomWordEdit.Text = "単語帳の編集(&E)";
             this.mnuMainCustomWordEdit.Click += new System.EventHandler(this.mnuMainCustomWordEdit_Click);
             // 
@@ -1855,7 +1855,7 @@ namespace OraCool
             this.mnuMainCustomWordLoad.Name = "mnuMainCustomWordLoad";
             this.mnuMainCustomWordLoad.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Control) 
             | System.Windows.Forms.Keys.O)));
-            this.mnuMainCustomWordLoad.Size = new System.Drawing.Size(215, noTreeImgDollarTblTop);
+            this.mnuMainCustomWordLoad.Size = new System.Drawing.Size(215, 22);
             this.mnuMainCustomWordLoad.Text = "単語帳の読込(&R)";
             this.mnuMainCustomWordLoad.Click += new System.EventHandler(this.mnuMainCustomWordLoad_Click);
             // 
@@ -1864,7 +1864,7 @@ namespace OraCool
             this.mnuMainCustomWordSave.Name = "mnuMainCustomWordSave";
             this.mnuMainCustomWordSave.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.Control) 
             | System.Windows.Forms.Keys.S)));
-            this.mnuMainCustomWordSave.Size = new System.Drawing.Size(215, noTreeImgDollarTblTop);
+            this.mnuMainCustomWordSave.Size = new System.Drawing.Size(215, 22);
             this.mnuMainCustomWordSave.Text = "単語帳の保存(&S)";
             this.mnuMainCustomWordSave.Click += new System.EventHandler(this.mnuMainCustomWordSave_Click);
             // 
@@ -1872,7 +1872,7 @@ namespace OraCool
             // 
             this.mNoWd.CheckOnClick = true;
             this.mNoWd.Name = "mNoWd";
-            this.mNoWd.Size = new System.Drawing.Size(215, noTreeImgDollarTblTop);
+            this.mNoWd.Size = new System.Drawing.Size(215, 22);
             this.mNoWd.Text = "単語帳を使わない";
             this.mNoWd.Click += new System.EventHandler(this.mNoWd_Click);
             // 
@@ -1887,25 +1887,25 @@ namespace OraCool
             this.mnuMainCustomTabValue,
             this.mnuMainCustomTabChange});
             this.mnuMainCustomTabSetting.Name = "mnuMainCustomTabSetting";
-            this.mnuMainCustomTabSetting.Size = new System.Drawing.Size(215, noTreeImgDollarTblTop);
+            this.mnuMainCustomTabSetting.Size = new System.Drawing.Size(215, 22);
             this.mnuMainCustomTabSetting.Text = "タブ幅変更(&T)";
             // 
             // mnuMainCustomTabValue
             // 
             this.mnuMainCustomTabValue.Name = "mnuMainCustomTabValue";
-            this.mnuMainCustomTabValue.Size = new System.Drawing.Size(100, noTreeImgUserDicPage);
+            this.mnuMainCustomTabValue.Size = new System.Drawing.Size(100, 19);
             // 
             // mnuMainCustomTabChange
             // 
             this.mnuMainCustomTabChange.Name = "mnuMainCustomTabChange";
-            this.mnuMainCustomTabChange.Size = new System.Drawing.Size(160, noTreeImgDollarTblTop);
+            this.mnuMainCustomTabChange.Size = new System.Drawing.Size(160, 22);
             this.mnuMainCustomTabChange.Text = "タブ設定";
             this.mnuMainCustomTabChange.Click += new System.EventHandler(this.mnuMainCustomTabChange_Click);
             // 
             // mnuCustomFont
             // 
             this.mnuCustomFont.Name = "mnuCustomFont";
-            this.mnuCustomFont.Size = new System.Drawing.Size(215, noTreeImgDollarTblTop);
+            this.mnuCustomFont.Size = new System.Drawing.Size(215, 22);
             this.mnuCustomFont.Text = "フォント変更(&F)";
             this.mnuCustomFont.Click += new System.EventHandler(this.mnuCustomFont_Click);
             // 
@@ -1917,18 +1917,18 @@ namespace OraCool
             this.label1.Font = new System.Drawing.Font("HGP創英角ﾎﾟｯﾌﾟ体", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.label1.Location = new System.Drawing.Point(578, 5);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(110, noTreeImgTblIndUnique);
-            this.label1.TabIndex = noTreeImgUserDicPage;
+            this.label1.Size = new System.Drawing.Size(110, 15);
+            this.label1.TabIndex = 19;
             this.label1.Text = "OraCool Editor";
             // 
             // label2
             // 
             this.label2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(604, WM_HSCROLL);
+            this.label2.Location = new System.Drawing.Point(604, 276);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(106, noTreeImgTblUNKey);
-            this.label2.TabIndex = noTreeImgMateViewTop;
+            this.label2.Size = new System.Drawing.Size(106, 12);
+            this.label2.TabIndex = 20;
             this.label2.Text = "Powered by Convoy";
             // 
             // mnuTreeTbl
@@ -1954,7 +1954,7 @@ namespace OraCool
             // mnuTreeTblClip
             // 
             this.mnuTreeTblClip.Name = "mnuTreeTblClip";
-            this.mnuTreeTblClip.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuTreeTblClip.Size = new System.Drawing.Size(192, 22);
             this.mnuTreeTblClip.Text = "テキストエリアに転送";
             this.mnuTreeTblClip.Click += new System.EventHandler(this.mnuTreeColClip_Click);
             // 
@@ -1972,20 +1972,20 @@ namespace OraCool
             this.mnuTreeTblGetDDL,
             this.mnuTreeTblGetCOMMENTS});
             this.mnuTreeTblGet.Name = "mnuTreeTblGet";
-            this.mnuTreeTblGet.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuTreeTblGet.Size = new System.Drawing.Size(192, 22);
             this.mnuTreeTblGet.Text = "データを取得";
             // 
             // mnuTreeTblAllData
             // 
             this.mnuTreeTblAllData.Name = "mnuTreeTblAllData";
-            this.mnuTreeTblAllData.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuTreeTblAllData.Size = new System.Drawing.Size(178, 22);
             this.mnuTreeTblAllData.Text = "全データを取得";
             this.mnuTreeTblAllData.Click += new System.EventHandler(this.mnuTreeTblAllData_Click);
             // 
             // mnuTreeTblCondData
             // 
             this.mnuTreeTblCondData.Name = "mnuTreeTblCondData";
-            this.mnuTreeTblCondData.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuTreeTblCondData.Size = new System.Drawing.Size(178, 22);
             this.mnuTreeTblCondData.Text = "条件付き取得";
             this.mnuTreeTblCondData.Click += new System.EventHandler(this.mnuTreeTblCondData_Click);
             // 
@@ -1997,21 +1997,21 @@ namespace OraCool
             // mnuTreeTblGetDDL
             // 
             this.mnuTreeTblGetDDL.Name = "mnuTreeTblGetDDL";
-            this.mnuTreeTblGetDDL.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuTreeTblGetDDL.Size = new System.Drawing.Size(178, 22);
             this.mnuTreeTblGetDDL.Text = "テーブル構築DDL取得";
             this.mnuTreeTblGetDDL.Click += new System.EventHandler(this.mnuTreeTblGetDDL_Click);
             // 
             // mnuTreeTblGetCOMMENTS
             // 
             this.mnuTreeTblGetCOMMENTS.Name = "mnuTreeTblGetCOMMENTS";
-            this.mnuTreeTblGetCOMMENTS.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuTreeTblGetCOMMENTS.Size = new System.Drawing.Size(178, 22);
             this.mnuTreeTblGetCOMMENTS.Text = "コメントDDL取得";
             this.mnuTreeTblGetCOMMENTS.Click += new System.EventHandler(this.mnuTreeTblGetCOMMENTS_Click);
             // 
             // mnuTreeTblChgName
             // 
             this.mnuTreeTblChgName.Name = "mnuTreeTblChgName";
-            this.mnuTreeTblChgName.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuTreeTblChgName.Size = new System.Drawing.Size(192, 22);
             this.mnuTreeTblChgName.Text = "名前の変更";
             this.mnuTreeTblChgName.Click += new System.EventHandler(this.mnuTreeTblChgName_Click);
             // 
@@ -2023,21 +2023,21 @@ namespace OraCool
             // mnuTreeTblComment
             // 
             this.mnuTreeTblComment.Name = "mnuTreeTblComment";
-            this.mnuTreeTblComment.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuTreeTblComment.Size = new System.Drawing.Size(192, 22);
             this.mnuTreeTblComment.Text = "コメントの編集";
             this.mnuTreeTblComment.Click += new System.EventHandler(this.mnuTreeTblComment_Click);
             // 
             // mnuTreeTblColAdd
             // 
             this.mnuTreeTblColAdd.Name = "mnuTreeTblColAdd";
-            this.mnuTreeTblColAdd.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuTreeTblColAdd.Size = new System.Drawing.Size(192, 22);
             this.mnuTreeTblColAdd.Text = "カラムの追加";
             this.mnuTreeTblColAdd.Click += new System.EventHandler(this.mnuTreeTblColAdd_Click);
             // 
             // mnuTreeTblMateLog
             // 
             this.mnuTreeTblMateLog.Name = "mnuTreeTblMateLog";
-            this.mnuTreeTblMateLog.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuTreeTblMateLog.Size = new System.Drawing.Size(192, 22);
             this.mnuTreeTblMateLog.Text = "マテリアライズドビューログを作成";
             this.mnuTreeTblMateLog.Click += new System.EventHandler(this.mnuTreeTblMateLog_Click);
             // 
@@ -2053,27 +2053,27 @@ namespace OraCool
             this.mnuTreeTblDelTrun,
             this.mnuTreeTblDelDrop});
             this.mnuTreeTblDel.Name = "mnuTreeTblDel";
-            this.mnuTreeTblDel.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuTreeTblDel.Size = new System.Drawing.Size(192, 22);
             this.mnuTreeTblDel.Text = "削除";
             // 
             // mnuTreeTblDelDel
             // 
             this.mnuTreeTblDelDel.Name = "mnuTreeTblDelDel";
-            this.mnuTreeTblDelDel.Size = new System.Drawing.Size(131, noTreeImgDollarTblTop);
+            this.mnuTreeTblDelDel.Size = new System.Drawing.Size(131, 22);
             this.mnuTreeTblDelDel.Text = "DELETE";
             this.mnuTreeTblDelDel.Click += new System.EventHandler(this.mnuTreeTblDel_Click);
             // 
             // mnuTreeTblDelTrun
             // 
             this.mnuTreeTblDelTrun.Name = "mnuTreeTblDelTrun";
-            this.mnuTreeTblDelTrun.Size = new System.Drawing.Size(131, noTreeImgDollarTblTop);
+            this.mnuTreeTblDelTrun.Size = new System.Drawing.Size(131, 22);
             this.mnuTreeTblDelTrun.Text = "TRUNCATE";
             this.mnuTreeTblDelTrun.Click += new System.EventHandler(this.mnuTreeTblDel_Click);
             // 
             // mnuTreeTblDelDrop
             // 
             this.mnuTreeTblDelDrop.Name = "mnuTreeTblDelDrop";
-            this.mnuTreeTblDelDrop.Size = new System.Drawing.Size(131, noTreeImgDollarTblTop);
+            this.mnuTreeTblDelDrop.Size = new System.Drawing.Size(131, 22);
             this.mnuTreeTblDelDrop.Text = "DROP";
             this.mnuTreeTblDelDrop.Click += new System.EventHandler(this.mnuTreeTblDel_Click);
             // 
@@ -2085,7 +2085,7 @@ namespace OraCool
             // mnuObjPerm
             // 
             this.mnuObjPerm.Name = "mnuObjPerm";
-            this.mnuObjPerm.Size = new System.Drawing.Size(192, noTreeImgDollarTblTop);
+            this.mnuObjPerm.Size = new System.Drawing.Size(192, 22);
             this.mnuObjPerm.Text = "権限与奪";
             this.mnuObjPerm.Click += new System.EventHandler(this.mnuObjPerm_Click);
             // 
@@ -2106,7 +2106,7 @@ namespace OraCool
             // mnuTreeColClip
             // 
             this.mnuTreeColClip.Name = "mnuTreeColClip";
-            this.mnuTreeColClip.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeColClip.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeColClip.Text = "テキストエリアに転送";
             this.mnuTreeColClip.Click += new System.EventHandler(this.mnuTreeColClip_Click);
             // 
@@ -2118,7 +2118,7 @@ namespace OraCool
             // mnuTreeColChgName
             // 
             this.mnuTreeColChgName.Name = "mnuTreeColChgName";
-            this.mnuTreeColChgName.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeColChgName.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeColChgName.Text = "名前の変更";
             this.mnuTreeColChgName.Click += new System.EventHandler(this.mnuTreeColChgName_Click);
             // 
@@ -2130,14 +2130,14 @@ namespace OraCool
             // mnuTreeColEditCom
             // 
             this.mnuTreeColEditCom.Name = "mnuTreeColEditCom";
-            this.mnuTreeColEditCom.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeColEditCom.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeColEditCom.Text = "コメントの編集";
             this.mnuTreeColEditCom.Click += new System.EventHandler(this.mnuTreeColEditCom_Click);
             // 
             // mnuTreeColEditCol
             // 
             this.mnuTreeColEditCol.Name = "mnuTreeColEditCol";
-            this.mnuTreeColEditCol.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeColEditCol.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeColEditCol.Text = "カラム定義の変更";
             this.mnuTreeColEditCol.Click += new System.EventHandler(this.mnuTreeColEditCol_Click);
             // 
@@ -2149,7 +2149,7 @@ namespace OraCool
             // mnuTreeColDelCol
             // 
             this.mnuTreeColDelCol.Name = "mnuTreeColDelCol";
-            this.mnuTreeColDelCol.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeColDelCol.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeColDelCol.Text = "カラムの削除";
             this.mnuTreeColDelCol.Click += new System.EventHandler(this.mnuTreeColDelCol_Click);
             // 
@@ -2168,7 +2168,7 @@ namespace OraCool
             // mnuTreeIndClip
             // 
             this.mnuTreeIndClip.Name = "mnuTreeIndClip";
-            this.mnuTreeIndClip.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeIndClip.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeIndClip.Text = "テキストエリアに転送";
             this.mnuTreeIndClip.Click += new System.EventHandler(this.mnuTreeColClip_Click);
             // 
@@ -2180,14 +2180,14 @@ namespace OraCool
             // mnuTreeIndAdd
             // 
             this.mnuTreeIndAdd.Name = "mnuTreeIndAdd";
-            this.mnuTreeIndAdd.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeIndAdd.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeIndAdd.Text = "追加";
             this.mnuTreeIndAdd.Click += new System.EventHandler(this.mnuTreeIndAdd_Click);
             // 
             // mnuTreeIndMod
             // 
             this.mnuTreeIndMod.Name = "mnuTreeIndMod";
-            this.mnuTreeIndMod.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeIndMod.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeIndMod.Text = "変更";
             this.mnuTreeIndMod.Click += new System.EventHandler(this.mnuTreeIndMod_Click);
             // 
@@ -2197,27 +2197,27 @@ namespace OraCool
             this.mnuTreeIndDelNOM,
             this.mnuTreeIndDelCAS});
             this.mnuTreeIndDel.Name = "mnuTreeIndDel";
-            this.mnuTreeIndDel.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeIndDel.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeIndDel.Text = "削除";
             // 
             // mnuTreeIndDelNOM
             // 
             this.mnuTreeIndDelNOM.Name = "mnuTreeIndDelNOM";
-            this.mnuTreeIndDelNOM.Size = new System.Drawing.Size(124, noTreeImgDollarTblTop);
+            this.mnuTreeIndDelNOM.Size = new System.Drawing.Size(124, 22);
             this.mnuTreeIndDelNOM.Text = "NORMAL";
             this.mnuTreeIndDelNOM.Click += new System.EventHandler(this.mnuTreeIndDelNOM_Click);
             // 
             // mnuTreeIndDelCAS
             // 
             this.mnuTreeIndDelCAS.Name = "mnuTreeIndDelCAS";
-            this.mnuTreeIndDelCAS.Size = new System.Drawing.Size(124, noTreeImgDollarTblTop);
+            this.mnuTreeIndDelCAS.Size = new System.Drawing.Size(124, 22);
             this.mnuTreeIndDelCAS.Text = "CASCADE";
             this.mnuTreeIndDelCAS.Click += new System.EventHandler(this.mnuTreeIndDelNOM_Click);
             // 
             // mnuTreeIndGetDDL
             // 
             this.mnuTreeIndGetDDL.Name = "mnuTreeIndGetDDL";
-            this.mnuTreeIndGetDDL.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeIndGetDDL.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeIndGetDDL.Text = "構築DDL取得";
             this.mnuTreeIndGetDDL.Click += new System.EventHandler(this.mnuTreeTblGetDDL_Click);
             // 
@@ -2237,7 +2237,7 @@ namespace OraCool
             // mnuTreeTrgClip
             // 
             this.mnuTreeTrgClip.Name = "mnuTreeTrgClip";
-            this.mnuTreeTrgClip.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeTrgClip.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeTrgClip.Text = "テキストエリアに転送";
             this.mnuTreeTrgClip.Click += new System.EventHandler(this.mnuTreeColClip_Click);
             // 
@@ -2249,21 +2249,21 @@ namespace OraCool
             // mnuTreeTrgEdit
             // 
             this.mnuTreeTrgEdit.Name = "mnuTreeTrgEdit";
-            this.mnuTreeTrgEdit.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeTrgEdit.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeTrgEdit.Text = "編集";
             this.mnuTreeTrgEdit.Click += new System.EventHandler(this.mnuTreeNomEdit_Click);
             // 
             // mnuTreeTrgChangeSTS
             // 
             this.mnuTreeTrgChangeSTS.Name = "mnuTreeTrgChangeSTS";
-            this.mnuTreeTrgChangeSTS.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeTrgChangeSTS.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeTrgChangeSTS.Text = "無効にする";
             this.mnuTreeTrgChangeSTS.Click += new System.EventHandler(this.mnuTreeTrgChangeSTS_Click);
             // 
             // toolStripMenuItem1
             // 
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.toolStripMenuItem1.Size = new System.Drawing.Size(164, 22);
             this.toolStripMenuItem1.Text = "再コンパイル";
             // 
             // toolStripSeparator10
@@ -2274,7 +2274,7 @@ namespace OraCool
             // mnuTreeTrgDel
             // 
             this.mnuTreeTrgDel.Name = "mnuTreeTrgDel";
-            this.mnuTreeTrgDel.Size = new System.Drawing.Size(164, noTreeImgDollarTblTop);
+            this.mnuTreeTrgDel.Size = new System.Drawing.Size(164, 22);
             this.mnuTreeTrgDel.Text = "削除";
             this.mnuTreeTrgDel.Click += new System.EventHandler(this.mnuTreeTrgDel_Click);
             // 
@@ -2290,21 +2290,21 @@ namespace OraCool
             // mnuTreeTrgAddNew
             // 
             this.mnuTreeTrgAddNew.Name = "mnuTreeTrgAddNew";
-            this.mnuTreeTrgAddNew.Size = new System.Drawing.Size(151, noTreeImgDollarTblTop);
+            this.mnuTreeTrgAddNew.Size = new System.Drawing.Size(151, 22);
             this.mnuTreeTrgAddNew.Text = "新規追加";
             this.mnuTreeTrgAddNew.Click += new System.EventHandler(this.mnuTreeTrgAddNew_Click);
             // 
             // mnuTreeTrgAllEn
             // 
             this.mnuTreeTrgAllEn.Name = "mnuTreeTrgAllEn";
-            this.mnuTreeTrgAllEn.Size = new System.Drawing.Size(151, noTreeImgDollarTblTop);
+            this.mnuTreeTrgAllEn.Size = new System.Drawing.Size(151, 22);
             this.mnuTreeTrgAllEn.Text = "すべて有効にする";
             this.mnuTreeTrgAllEn.Click += new System.EventHandler(this.mnuTreeTrgAllEn_Click);
             // 
             // mnuTreeTrgAllDis
             // 
             this.mnuTreeTrgAllDis.Name = "mnuTreeTrgAllDis";
-            this.mnuTreeTrgAllDis.Size = new System.Drawing.Size(151, noTreeImgDollarTblTop);
+            this.mnuTreeTrgAllDis.Size = new System.Drawing.Size(151, 22);
             this.mnuTreeTrgAllDis.Text = "すべて無効にする";
             this.mnuTreeTrgAllDis.Click += new System.EventHandler(this.mnuTreeTrgAllEn_Click);
             // 
@@ -2342,14 +2342,14 @@ namespace OraCool
             // mnuTreeMviewAllRef
             // 
             this.mnuTreeMviewAllRef.Name = "mnuTreeMviewAllRef";
-            this.mnuTreeMviewAllRef.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeMviewAllRef.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeMviewAllRef.Text = "すべてリフレッシュ";
             this.mnuTreeMviewAllRef.Click += new System.EventHandler(this.mnuTreeMviewAllRef_Click);
             // 
             // mnuTreeMviewAllComp
             // 
             this.mnuTreeMviewAllComp.Name = "mnuTreeMviewAllComp";
-            this.mnuTreeMviewAllComp.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeMviewAllComp.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeMviewAllComp.Text = "すべてコンパイル";
             this.mnuTreeMviewAllComp.Click += new System.EventHandler(this.mnuTreeMviewAllComp_Click);
             // 
@@ -2359,14 +2359,14 @@ namespace OraCool
             this.mnuViewClipText,
             this.mnuViewClipClip});
             this.mnuViewClip.Name = "mnuViewClip";
-            this.mnuViewClip.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuViewClip.Size = new System.Drawing.Size(191, 22);
             this.mnuViewClip.Text = "送る";
             // 
             // mnuViewClipText
             // 
             this.mnuViewClipText.Name = "mnuViewClipText";
             this.mnuViewClipText.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P)));
-            this.mnuViewClipText.Size = new System.Drawing.Size(168, noTreeImgDollarTblTop);
+            this.mnuViewClipText.Size = new System.Drawing.Size(168, 22);
             this.mnuViewClipText.Text = "編集エリア";
             this.mnuViewClipText.Click += new System.EventHandler(this.mnuTreeColClip_Click);
             // 
@@ -2374,56 +2374,56 @@ namespace OraCool
             // 
             this.mnuViewClipClip.Name = "mnuViewClipClip";
             this.mnuViewClipClip.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
-            this.mnuViewClipClip.Size = new System.Drawing.Size(168, noTreeImgDollarTblTop);
+            this.mnuViewClipClip.Size = new System.Drawing.Size(168, 22);
             this.mnuViewClipClip.Text = "クリップボード";
             this.mnuViewClipClip.Click += new System.EventHandler(this.mnuTreeColClip_Click);
             // 
             // mnuTreeSQLAddNew
             // 
             this.mnuTreeSQLAddNew.Name = "mnuTreeSQLAddNew";
-            this.mnuTreeSQLAddNew.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeSQLAddNew.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeSQLAddNew.Text = "新規作成";
             this.mnuTreeSQLAddNew.Click += new System.EventHandler(this.mnuTreeSQLAddNew_Click);
             // 
             // mnuTreeNomClip
             // 
             this.mnuTreeNomClip.Name = "mnuTreeNomClip";
-            this.mnuTreeNomClip.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeNomClip.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeNomClip.Text = "テキストエリアに転送";
             this.mnuTreeNomClip.Click += new System.EventHandler(this.mnuTreeColClip_Click);
             // 
             // mnuTreeNomCompile
             // 
             this.mnuTreeNomCompile.Name = "mnuTreeNomCompile";
-            this.mnuTreeNomCompile.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeNomCompile.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeNomCompile.Text = "再コンパイル";
             this.mnuTreeNomCompile.Click += new System.EventHandler(this.mnuTreeNomCompile_Click);
             // 
             // mnuTreeNomEdit
             // 
             this.mnuTreeNomEdit.Name = "mnuTreeNomEdit";
-            this.mnuTreeNomEdit.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeNomEdit.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeNomEdit.Text = "編集";
             this.mnuTreeNomEdit.Click += new System.EventHandler(this.mnuTreeNomEdit_Click);
             // 
             // mnuTreeNomDelete
             // 
             this.mnuTreeNomDelete.Name = "mnuTreeNomDelete";
-            this.mnuTreeNomDelete.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeNomDelete.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeNomDelete.Text = "削除";
             this.mnuTreeNomDelete.Click += new System.EventHandler(this.mnuTreeNomDelete_Click);
             // 
             // mnuRootTblAdd
             // 
             this.mnuRootTblAdd.Name = "mnuRootTblAdd";
-            this.mnuRootTblAdd.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuRootTblAdd.Size = new System.Drawing.Size(191, 22);
             this.mnuRootTblAdd.Text = "新規追加";
             this.mnuRootTblAdd.Click += new System.EventHandler(this.mnuRootTblAdd_Click);
             // 
             // mnuTreeNomBodyEdit
             // 
             this.mnuTreeNomBodyEdit.Name = "mnuTreeNomBodyEdit";
-            this.mnuTreeNomBodyEdit.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeNomBodyEdit.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeNomBodyEdit.Text = "ボディー編集";
             this.mnuTreeNomBodyEdit.Click += new System.EventHandler(this.mnuTreeNomEdit_Click);
             // 
@@ -2436,20 +2436,20 @@ namespace OraCool
             this.mnuGetTblDDL,
             this.mnuGetTblComDDL});
             this.mnuGetTbl.Name = "mnuGetTbl";
-            this.mnuGetTbl.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuGetTbl.Size = new System.Drawing.Size(191, 22);
             this.mnuGetTbl.Text = "データを取得";
             // 
             // mnuGetTblAll
             // 
             this.mnuGetTblAll.Name = "mnuGetTblAll";
-            this.mnuGetTblAll.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuGetTblAll.Size = new System.Drawing.Size(178, 22);
             this.mnuGetTblAll.Text = "全データを取得";
             this.mnuGetTblAll.Click += new System.EventHandler(this.mnuTreeTblAllData_Click);
             // 
             // mnuGetTblCond
             // 
             this.mnuGetTblCond.Name = "mnuGetTblCond";
-            this.mnuGetTblCond.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuGetTblCond.Size = new System.Drawing.Size(178, 22);
             this.mnuGetTblCond.Text = "条件付き取得";
             this.mnuGetTblCond.Click += new System.EventHandler(this.mnuTreeTblCondData_Click);
             // 
@@ -2461,35 +2461,35 @@ namespace OraCool
             // mnuGetTblDDL
             // 
             this.mnuGetTblDDL.Name = "mnuGetTblDDL";
-            this.mnuGetTblDDL.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuGetTblDDL.Size = new System.Drawing.Size(178, 22);
             this.mnuGetTblDDL.Text = "テーブル構築DDL取得";
             this.mnuGetTblDDL.Click += new System.EventHandler(this.mnuTreeTblGetDDL_Click);
             // 
             // mnuGetTblComDDL
             // 
             this.mnuGetTblComDDL.Name = "mnuGetTblComDDL";
-            this.mnuGetTblComDDL.Size = new System.Drawing.Size(178, noTreeImgDollarTblTop);
+            this.mnuGetTblComDDL.Size = new System.Drawing.Size(178, 22);
             this.mnuGetTblComDDL.Text = "コメントDDL取得";
             this.mnuGetTblComDDL.Click += new System.EventHandler(this.mnuTreeTblGetCOMMENTS_Click);
             // 
             // mnuChangeName
             // 
             this.mnuChangeName.Name = "mnuChangeName";
-            this.mnuChangeName.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuChangeName.Size = new System.Drawing.Size(191, 22);
             this.mnuChangeName.Text = "名前の変更";
             this.mnuChangeName.Click += new System.EventHandler(this.mnuChangeName_Click);
             // 
             // mnuDeleteSynonymAll
             // 
             this.mnuDeleteSynonymAll.Name = "mnuDeleteSynonymAll";
-            this.mnuDeleteSynonymAll.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuDeleteSynonymAll.Size = new System.Drawing.Size(191, 22);
             this.mnuDeleteSynonymAll.Text = "全てのシノニムを削除";
             this.mnuDeleteSynonymAll.Click += new System.EventHandler(this.mnuDeleteSynonymAll_Click);
             // 
             // mnuTreeColEdit
             // 
             this.mnuTreeColEdit.Name = "mnuTreeColEdit";
-            this.mnuTreeColEdit.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeColEdit.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeColEdit.Text = "カラム情報の編集";
             this.mnuTreeColEdit.Click += new System.EventHandler(this.mnuTreeColEditCol_Click);
             // 
@@ -2502,7 +2502,7 @@ namespace OraCool
             this.mnuTreeRoleExec,
             this.mnuTreeRoleRevoke});
             this.mnuTreeRoleGrant.Name = "mnuTreeRoleGrant";
-            this.mnuTreeRoleGrant.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mnuTreeRoleGrant.Size = new System.Drawing.Size(191, 22);
             this.mnuTreeRoleGrant.Text = "権限与奪";
             this.mnuTreeRoleGrant.DropDownOpening += new System.EventHandler(this.mnuTreeRoleGrant_DropDownOpening);
             // 
@@ -2510,70 +2510,70 @@ namespace OraCool
             // 
             this.mTRoleWith.CheckOnClick = true;
             this.mTRoleWith.Name = "mTRoleWith";
-            this.mTRoleWith.Size = new System.Drawing.Size(181, noTreeImgDollarTblTop);
+            this.mTRoleWith.Size = new System.Drawing.Size(181, 22);
             this.mTRoleWith.Text = "With Admin Option";
             // 
             // mTRoleUser
             // 
             this.mTRoleUser.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.mTRoleUser.Name = "mTRoleUser";
-            this.mTRoleUser.Size = new System.Drawing.Size(121, noTreeImgMateViewTop);
+            this.mTRoleUser.Size = new System.Drawing.Size(121, 20);
             this.mTRoleUser.SelectedIndexChanged += new System.EventHandler(this.mTRoleUser_SelectedIndexChanged);
             // 
             // mTRoleRole
             // 
             this.mTRoleRole.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.mTRoleRole.Name = "mTRoleRole";
-            this.mTRoleRole.Size = new System.Drawing.Size(121, noTreeImgMateViewTop);
+            this.mTRoleRole.Size = new System.Drawing.Size(121, 20);
             this.mTRoleRole.SelectedIndexChanged += new System.EventHandler(this.mTRoleRole_SelectedIndexChanged);
             // 
             // mnuTreeRoleExec
             // 
             this.mnuTreeRoleExec.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuTreeRoleExec.Name = "mnuTreeRoleExec";
-            this.mnuTreeRoleExec.Size = new System.Drawing.Size(181, noTreeImgDollarTblTop);
+            this.mnuTreeRoleExec.Size = new System.Drawing.Size(181, 22);
             this.mnuTreeRoleExec.Text = "付与する";
             this.mnuTreeRoleExec.Click += new System.EventHandler(this.mnuTreeRoleExec_Click);
             // 
             // mnuTreeRoleRevoke
             // 
             this.mnuTreeRoleRevoke.Name = "mnuTreeRoleRevoke";
-            this.mnuTreeRoleRevoke.Size = new System.Drawing.Size(181, noTreeImgDollarTblTop);
+            this.mnuTreeRoleRevoke.Size = new System.Drawing.Size(181, 22);
             this.mnuTreeRoleRevoke.Text = "剥奪する";
             this.mnuTreeRoleRevoke.Click += new System.EventHandler(this.mnuTreeRoleExec_Click);
             // 
             // mViewAllCompile
             // 
             this.mViewAllCompile.Name = "mViewAllCompile";
-            this.mViewAllCompile.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mViewAllCompile.Size = new System.Drawing.Size(191, 22);
             this.mViewAllCompile.Text = "すべてのビューのコンパイル";
             this.mViewAllCompile.Click += new System.EventHandler(this.mnuTreeMviewAllComp_Click);
             // 
             // mIndConEnb
             // 
             this.mIndConEnb.Name = "mIndConEnb";
-            this.mIndConEnb.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mIndConEnb.Size = new System.Drawing.Size(191, 22);
             this.mIndConEnb.Text = "無効にする";
             this.mIndConEnb.Click += new System.EventHandler(this.mIndConEnb_Click);
             // 
             // mIndReb
             // 
             this.mIndReb.Name = "mIndReb";
-            this.mIndReb.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mIndReb.Size = new System.Drawing.Size(191, 22);
             this.mIndReb.Text = "再構築";
             this.mIndReb.Click += new System.EventHandler(this.mIndConEnb_Click);
             // 
             // mSqlExec
             // 
             this.mSqlExec.Name = "mSqlExec";
-            this.mSqlExec.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mSqlExec.Size = new System.Drawing.Size(191, 22);
             this.mSqlExec.Text = "実行";
             this.mSqlExec.Click += new System.EventHandler(this.mSqlExec_Click);
             // 
             // mSqlBind
             // 
             this.mSqlBind.Name = "mSqlBind";
-            this.mSqlBind.Size = new System.Drawing.Size(191, noTreeImgDollarTblTop);
+            this.mSqlBind.Size = new System.Drawing.Size(191, 22);
             this.mSqlBind.Text = "バインドの設定";
             this.mSqlBind.Click += new System.EventHandler(this.mSqlBind_Click);
             // 
@@ -2586,10 +2586,10 @@ namespace OraCool
             this.chkWrap.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.chkWrap.AutoSize = true;
             this.chkWrap.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
-            this.chkWrap.Location = new System.Drawing.Point(618, noTreeImgSeqObjBad);
+            this.chkWrap.Location = new System.Drawing.Point(618, 29);
             this.chkWrap.Name = "chkWrap";
             this.chkWrap.Size = new System.Drawing.Size(92, 16);
-            this.chkWrap.TabIndex = noTreeImgInfomation;
+            this.chkWrap.TabIndex = 21;
             this.chkWrap.Text = "右端で折返す";
             this.chkWrap.UseVisualStyleBackColor = false;
             this.chkWrap.CheckedChanged += new System.EventHandler(this.chkWrap_CheckedChanged);
@@ -2600,8 +2600,8 @@ namespace OraCool
             this.cboRichColor.FormattingEnabled = true;
             this.cboRichColor.Location = new System.Drawing.Point(478, 2);
             this.cboRichColor.Name = "cboRichColor";
-            this.cboRichColor.Size = new System.Drawing.Size(95, noTreeImgMateViewTop);
-            this.cboRichColor.TabIndex = noTreeImgSQLDataBad;
+            this.cboRichColor.Size = new System.Drawing.Size(95, 20);
+            this.cboRichColor.TabIndex = 24;
             this.cboRichColor.SelectedIndexChanged += new System.EventHandler(this.cboRichColor_SelectedIndexChanged);
             // 
             // chkCap
@@ -2611,10 +2611,10 @@ namespace OraCool
             this.chkCap.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
             this.chkCap.Checked = true;
             this.chkCap.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.chkCap.Location = new System.Drawing.Point(457, noTreeImgSeqObjBad);
+            this.chkCap.Location = new System.Drawing.Point(457, 29);
             this.chkCap.Name = "chkCap";
             this.chkCap.Size = new System.Drawing.Size(158, 16);
-            this.chkCap.TabIndex = noTreeImgPackData;
+            this.chkCap.TabIndex = 25;
             this.chkCap.Text = "大文字小文字を区別しない";
             this.chkCap.UseVisualStyleBackColor = false;
             this.chkCap.CheckedChanged += new System.EventHandler(this.chkCap_CheckedChanged);
@@ -2646,7 +2646,7 @@ namespace OraCool
             // 
             this.mnuTreeUndo.Name = "mnuTreeUndo";
             this.mnuTreeUndo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
-            this.mnuTreeUndo.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreeUndo.Size = new System.Drawing.Size(177, 22);
             this.mnuTreeUndo.Text = "元に戻す(&U)";
             this.mnuTreeUndo.Click += new System.EventHandler(this.mnuTreeUndo_Click);
             // 
@@ -2654,7 +2654,7 @@ namespace OraCool
             // 
             this.mnuTreeRedo.Name = "mnuTreeRedo";
             this.mnuTreeRedo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
-            this.mnuTreeRedo.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreeRedo.Size = new System.Drawing.Size(177, 22);
             this.mnuTreeRedo.Text = "やり直し(&Y)";
             this.mnuTreeRedo.Click += new System.EventHandler(this.mnuTreeRedo_Click);
             // 
@@ -2667,7 +2667,7 @@ namespace OraCool
             // 
             this.mnuTreeCut.Name = "mnuTreeCut";
             this.mnuTreeCut.ShortcutKeys = System.Windows.Forms.Keys.F7;
-            this.mnuTreeCut.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreeCut.Size = new System.Drawing.Size(177, 22);
             this.mnuTreeCut.Text = "切り取り(&T)";
             this.mnuTreeCut.Click += new System.EventHandler(this.mnuTreeCut_Click);
             // 
@@ -2675,7 +2675,7 @@ namespace OraCool
             // 
             this.mnuTreeCopy.Name = "mnuTreeCopy";
             this.mnuTreeCopy.ShortcutKeys = System.Windows.Forms.Keys.F8;
-            this.mnuTreeCopy.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreeCopy.Size = new System.Drawing.Size(177, 22);
             this.mnuTreeCopy.Text = "コピー(&C)";
             this.mnuTreeCopy.Click += new System.EventHandler(this.mnuTreeCopy_Click);
             // 
@@ -2683,7 +2683,7 @@ namespace OraCool
             // 
             this.mnuTreePaste.Name = "mnuTreePaste";
             this.mnuTreePaste.ShortcutKeys = System.Windows.Forms.Keys.F9;
-            this.mnuTreePaste.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreePaste.Size = new System.Drawing.Size(177, 22);
             this.mnuTreePaste.Text = "貼り付け(&P)";
             this.mnuTreePaste.Click += new System.EventHandler(this.mnuTreePaste_Click);
             // 
@@ -2691,7 +2691,7 @@ namespace OraCool
             // 
             this.mnuTreeAllSel.Name = "mnuTreeAllSel";
             this.mnuTreeAllSel.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
-            this.mnuTreeAllSel.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreeAllSel.Size = new System.Drawing.Size(177, 22);
             this.mnuTreeAllSel.Text = "すべて選択(&A)";
             this.mnuTreeAllSel.Click += new System.EventHandler(this.mnuTreeAllSel_Click);
             // 
@@ -2704,7 +2704,7 @@ namespace OraCool
             // 
             this.mnuTreeForming.Name = "mnuTreeForming";
             this.mnuTreeForming.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
-            this.mnuTreeForming.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreeForming.Size = new System.Drawing.Size(177, 22);
             this.mnuTreeForming.Text = "整形";
             this.mnuTreeForming.Click += new System.EventHandler(this.mnuTreeForming_Click);
             // 
@@ -2719,20 +2719,20 @@ namespace OraCool
             this.mnuTreeExUp,
             this.mnuTreeExLow});
             this.mnuTreeEx.Name = "mnuTreeEx";
-            this.mnuTreeEx.Size = new System.Drawing.Size(177, noTreeImgDollarTblTop);
+            this.mnuTreeEx.Size = new System.Drawing.Size(177, 22);
             this.mnuTreeEx.Text = "変換(&C)";
             // 
             // mnuTreeExUp
             // 
             this.mnuTreeExUp.Name = "mnuTreeExUp";
-            this.mnuTreeExUp.Size = new System.Drawing.Size(155, noTreeImgDollarTblTop);
+            this.mnuTreeExUp.Size = new System.Drawing.Size(155, 22);
             this.mnuTreeExUp.Text = "大文字に変換(&U)";
             this.mnuTreeExUp.Click += new System.EventHandler(this.mnuTreeExUp_Click);
             // 
             // mnuTreeExLow
             // 
             this.mnuTreeExLow.Name = "mnuTreeExLow";
-            this.mnuTreeExLow.Size = new System.Drawing.Size(155, noTreeImgDollarTblTop);
+            this.mnuTreeExLow.Size = new System.Drawing.Size(155, 22);
             this.mnuTreeExLow.Text = "小文字に変換(&L)";
             this.mnuTreeExLow.Click += new System.EventHandler(this.mnuTreeExUp_Click);
             // 
@@ -2748,8 +2748,8 @@ namespace OraCool
             this.btnTextClose.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.btnTextClose.Location = new System.Drawing.Point(692, 0);
             this.btnTextClose.Name = "btnTextClose";
-            this.btnTextClose.Size = new System.Drawing.Size(noTreeImgMateViewTop, noTreeImgMateViewTop);
-            this.btnTextClose.TabIndex = noTreeImgPackDataBad;
+            this.btnTextClose.Size = new System.Drawing.Size(20, 20);
+            this.btnTextClose.TabIndex = 26;
             this.btnTextClose.Text = "X";
             this.btnTextClose.UseVisualStyleBackColor = false;
             this.btnTextClose.Click += new System.EventHandler(this.btnTextClose_Click);
@@ -2771,10 +2771,10 @@ namespace OraCool
             this.tbFind,
             this.tbPrev,
             this.tbNext});
-            this.toolStrip1.Location = new System.Drawing.Point(0, noTreeImgSQLDataBad);
+            this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(716, noTreeImgPackData);
-            this.toolStrip1.TabIndex = noTreeImgSeqObj;
+            this.toolStrip1.Size = new System.Drawing.Size(716, 25);
+            this.toolStrip1.TabIndex = 28;
             this.toolStrip1.Text = "toolStrip1";
             // 
             // tbMakeNew
@@ -2783,7 +2783,7 @@ namespace OraCool
             this.tbMakeNew.Image = ((System.Drawing.Image)(resources.GetObject("tbMakeNew.Image")));
             this.tbMakeNew.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbMakeNew.Name = "tbMakeNew";
-            this.tbMakeNew.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbMakeNew.Size = new System.Drawing.Size(23, 22);
             this.tbMakeNew.ToolTipText = "新規作成 Ctrl+N";
             this.tbMakeNew.Click += new System.EventHandler(this.mnuMainNew_Click);
             // 
@@ -2793,7 +2793,7 @@ namespace OraCool
             this.tbOpen.Image = global::OraCool.Properties.Resources.FOLDRS02;
             this.tbOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbOpen.Name = "tbOpen";
-            this.tbOpen.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbOpen.Size = new System.Drawing.Size(23, 22);
             this.tbOpen.ToolTipText = "ファイルを開く Ctrl+O";
             this.tbOpen.Click += new System.EventHandler(this.mnuMainOpen_Click);
             // 
@@ -2803,7 +2803,7 @@ namespace OraCool
             this.tbSave.Image = global::OraCool.Properties.Resources.Save;
             this.tbSave.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbSave.Name = "tbSave";
-            this.tbSave.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbSave.Size = new System.Drawing.Size(23, 22);
             this.tbSave.ToolTipText = "上書き保存 Ctrl+S";
             this.tbSave.Click += new System.EventHandler(this.mnuMainSave_Click);
             // 
@@ -2813,14 +2813,14 @@ namespace OraCool
             this.toolStripButton2.Image = global::OraCool.Properties.Resources.SaveAs;
             this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Red;
             this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.toolStripButton2.Size = new System.Drawing.Size(23, 22);
             this.toolStripButton2.ToolTipText = "名前を付けて保存\r\nShift+Ctrl+S";
             this.toolStripButton2.Click += new System.EventHandler(this.mnuMainSaveAs_Click);
             // 
             // toolStripSeparator20
             // 
             this.toolStripSeparator20.Name = "toolStripSeparator20";
-            this.toolStripSeparator20.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.toolStripSeparator20.Size = new System.Drawing.Size(6, 25);
             // 
             // tbComIn
             // 
@@ -2828,7 +2828,7 @@ namespace OraCool
             this.tbComIn.Image = global::OraCool.Properties.Resources.CommentIn;
             this.tbComIn.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbComIn.Name = "tbComIn";
-            this.tbComIn.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbComIn.Size = new System.Drawing.Size(23, 22);
             this.tbComIn.ToolTipText = "コメントアウト";
             this.tbComIn.Click += new System.EventHandler(this.tbComIn_Click);
             // 
@@ -2838,7 +2838,7 @@ namespace OraCool
             this.tbUnCom.Image = global::OraCool.Properties.Resources.UnComment;
             this.tbUnCom.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbUnCom.Name = "tbUnCom";
-            this.tbUnCom.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbUnCom.Size = new System.Drawing.Size(23, 22);
             this.tbUnCom.Text = "t";
             this.tbUnCom.ToolTipText = "コメントアウト解除";
             this.tbUnCom.Click += new System.EventHandler(this.tbComIn_Click);
@@ -2846,7 +2846,7 @@ namespace OraCool
             // toolStripSeparator21
             // 
             this.toolStripSeparator21.Name = "toolStripSeparator21";
-            this.toolStripSeparator21.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.toolStripSeparator21.Size = new System.Drawing.Size(6, 25);
             // 
             // tbUnDo
             // 
@@ -2854,7 +2854,7 @@ namespace OraCool
             this.tbUnDo.Image = global::OraCool.Properties.Resources.Edit_Undo;
             this.tbUnDo.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbUnDo.Name = "tbUnDo";
-            this.tbUnDo.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbUnDo.Size = new System.Drawing.Size(23, 22);
             this.tbUnDo.ToolTipText = "元に戻す Ctrl+Z";
             this.tbUnDo.Click += new System.EventHandler(this.mnuTreeUndo_Click);
             // 
@@ -2864,14 +2864,14 @@ namespace OraCool
             this.tbRedo.Image = global::OraCool.Properties.Resources.Edit_Redo;
             this.tbRedo.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbRedo.Name = "tbRedo";
-            this.tbRedo.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbRedo.Size = new System.Drawing.Size(23, 22);
             this.tbRedo.ToolTipText = "やり直す Ctrl+Y";
             this.tbRedo.Click += new System.EventHandler(this.mnuTreeRedo_Click);
             // 
             // toolStripSeparator23
             // 
             this.toolStripSeparator23.Name = "toolStripSeparator23";
-            this.toolStripSeparator23.Size = new System.Drawing.Size(6, noTreeImgPackData);
+            this.toolStripSeparator23.Size = new System.Drawing.Size(6, 25);
             // 
             // tbFind
             // 
@@ -2879,7 +2879,7 @@ namespace OraCool
             this.tbFind.Image = global::OraCool.Properties.Resources.Synonym;
             this.tbFind.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbFind.Name = "tbFind";
-            this.tbFind.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbFind.Size = new System.Drawing.Size(23, 22);
             this.tbFind.ToolTipText = "検索　Ctrl+F";
             this.tbFind.Click += new System.EventHandler(this.mFindNow_Click);
             // 
@@ -2889,7 +2889,7 @@ namespace OraCool
             this.tbPrev.Image = global::OraCool.Properties.Resources.ArrowLeft;
             this.tbPrev.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbPrev.Name = "tbPrev";
-            this.tbPrev.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbPrev.Size = new System.Drawing.Size(23, 22);
             this.tbPrev.ToolTipText = "前を検索 Shift+F3";
             this.tbPrev.Click += new System.EventHandler(this.mFindPrev_Click);
             // 
@@ -2899,7 +2899,7 @@ namespace OraCool
             this.tbNext.Image = global::OraCool.Properties.Resources.ArrowRight;
             this.tbNext.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tbNext.Name = "tbNext";
-            this.tbNext.Size = new System.Drawing.Size(noTreeImgSQLData, noTreeImgDollarTblTop);
+            this.tbNext.Size = new System.Drawing.Size(23, 22);
             this.tbNext.ToolTipText = "次を検索 F3";
             this.tbNext.Click += new System.EventHandler(this.mFindNext_Click);
             // 
@@ -2908,24 +2908,24 @@ namespace OraCool
             this.tabEdit.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.tabEdit.Location = new System.Drawing.Point(noTreeImgTblUNKey, 52);
+            this.tabEdit.Location = new System.Drawing.Point(12, 52);
             this.tabEdit.Name = "tabEdit";
             this.tabEdit.SelectedIndex = 0;
             this.tabEdit.Size = new System.Drawing.Size(698, 194);
-            this.tabEdit.TabIndex = noTreeImgSeqObjBad;
+            this.tabEdit.TabIndex = 29;
             this.tabEdit.SelectedIndexChanged += new System.EventHandler(this.tabEdit_SelectedIndexChanged);
             // 
             // mnuObjPermGrant
             // 
             this.mnuObjPermGrant.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.mnuObjPermGrant.Name = "mnuObjPermGrant";
-            this.mnuObjPermGrant.Size = new System.Drawing.Size(152, noTreeImgDollarTblTop);
+            this.mnuObjPermGrant.Size = new System.Drawing.Size(152, 22);
             this.mnuObjPermGrant.Text = "付与する";
             // 
             // mnuObjPermRevoke
             // 
             this.mnuObjPermRevoke.Name = "mnuObjPermRevoke";
-            this.mnuObjPermRevoke.Size = new System.Drawing.Size(152, noTreeImgDollarTblTop);
+            this.mnuObjPermRevoke.Size = new System.Drawing.Size(152, 22);
             this.mnuObjPermRevoke.Text = "剥奪する";
             // 
             // cboDelim
@@ -2938,8 +2938,8 @@ namespace OraCool
             "スラッシュ"});
             this.cboDelim.Location = new System.Drawing.Point(388, 250);
             this.cboDelim.Name = "cboDelim";
-            this.cboDelim.Size = new System.Drawing.Size(75, noTreeImgMateViewTop);
-            this.cboDelim.TabIndex = noTreeImgSynoTop;
+            this.cboDelim.Size = new System.Drawing.Size(75, 20);
+            this.cboDelim.TabIndex = 30;
             // 
             // label3
             // 
@@ -2947,8 +2947,8 @@ namespace OraCool
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(311, 253);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(73, noTreeImgTblUNKey);
-            this.label3.TabIndex = noTreeImgSynoPub;
+            this.label3.Size = new System.Drawing.Size(73, 12);
+            this.label3.TabIndex = 31;
             this.label3.Text = "実行文デリミタ";
             // 
             // mnuDummy2
@@ -2964,28 +2964,28 @@ namespace OraCool
             // mNextVal
             // 
             this.mNextVal.Name = "mNextVal";
-            this.mNextVal.Size = new System.Drawing.Size(154, noTreeImgDollarTblTop);
+            this.mNextVal.Size = new System.Drawing.Size(154, 22);
             this.mNextVal.Text = "次の値取得";
             this.mNextVal.Click += new System.EventHandler(this.mNextVal_Click);
             // 
             // mSetVal
             // 
             this.mSetVal.Name = "mSetVal";
-            this.mSetVal.Size = new System.Drawing.Size(154, noTreeImgDollarTblTop);
+            this.mSetVal.Size = new System.Drawing.Size(154, 22);
             this.mSetVal.Text = "値の再設定";
             this.mSetVal.Click += new System.EventHandler(this.mSetVal_Click);
             // 
             // mDbgExe
             // 
             this.mDbgExe.Name = "mDbgExe";
-            this.mDbgExe.Size = new System.Drawing.Size(154, noTreeImgDollarTblTop);
+            this.mDbgExe.Size = new System.Drawing.Size(154, 22);
             this.mDbgExe.Text = "デバッグ実行";
             this.mDbgExe.Click += new System.EventHandler(this.mDbgExe_Click);
             // 
             // mDbgCompile
             // 
             this.mDbgCompile.Name = "mDbgCompile";
-            this.mDbgCompile.Size = new System.Drawing.Size(154, noTreeImgDollarTblTop);
+            this.mDbgCompile.Size = new System.Drawing.Size(154, 22);
             this.mDbgCompile.Text = "デバッグ情報付加";
             this.mDbgCompile.Click += new System.EventHandler(this.mnuTreeNomCompile_Click);
             // 
@@ -2993,10 +2993,10 @@ namespace OraCool
             // 
             this.txtFind.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtFind.Location = new System.Drawing.Point(281, noTreeImgSeqTop);
+            this.txtFind.Location = new System.Drawing.Point(281, 27);
             this.txtFind.Name = "txtFind";
-            this.txtFind.Size = new System.Drawing.Size(93, noTreeImgUserDicPage);
-            this.txtFind.TabIndex = noTreeImgSynoPri;
+            this.txtFind.Size = new System.Drawing.Size(93, 19);
+            this.txtFind.TabIndex = 32;
             this.txtFind.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFind_KeyPress);
             // 
             // btnTextClear
@@ -3005,10 +3005,10 @@ namespace OraCool
             this.btnTextClear.AutoSize = true;
             this.btnTextClear.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnTextClear.Image = ((System.Drawing.Image)(resources.GetObject("btnTextClear.Image")));
-            this.btnTextClear.Location = new System.Drawing.Point(noTreeImgMateViewTop, 245);
+            this.btnTextClear.Location = new System.Drawing.Point(20, 245);
             this.btnTextClear.Name = "btnTextClear";
-            this.btnTextClear.Size = new System.Drawing.Size(noTreeImgSynoTop, noTreeImgSeqObj);
-            this.btnTextClear.TabIndex = noTreeImgSeqTop;
+            this.btnTextClear.Size = new System.Drawing.Size(30, 28);
+            this.btnTextClear.TabIndex = 27;
             this.btnTextClear.UseVisualStyleBackColor = false;
             this.btnTextClear.Click += new System.EventHandler(this.btnTextClear_Click);
             // 
@@ -3017,10 +3017,10 @@ namespace OraCool
             this.chkPerWd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.chkPerWd.AutoSize = true;
             this.chkPerWd.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
-            this.chkPerWd.Location = new System.Drawing.Point(381, noTreeImgSeqObjBad);
+            this.chkPerWd.Location = new System.Drawing.Point(381, 29);
             this.chkPerWd.Name = "chkPerWd";
             this.chkPerWd.Size = new System.Drawing.Size(72, 16);
-            this.chkPerWd.TabIndex = noTreeImgSynoAll;
+            this.chkPerWd.TabIndex = 33;
             this.chkPerWd.Text = "完全一致";
             this.chkPerWd.UseVisualStyleBackColor = false;
             // 
@@ -3030,8 +3030,8 @@ namespace OraCool
             this.btnOutput.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btnOutput.Location = new System.Drawing.Point(554, 248);
             this.btnOutput.Name = "btnOutput";
-            this.btnOutput.Size = new System.Drawing.Size(75, noTreeImgSQLData);
-            this.btnOutput.TabIndex = noTreeImgAllDicList;
+            this.btnOutput.Size = new System.Drawing.Size(75, 23);
+            this.btnOutput.TabIndex = 35;
             this.btnOutput.Text = "Output表示";
             this.btnOutput.UseVisualStyleBackColor = false;
             this.btnOutput.Click += new System.EventHandler(this.btnOutput_Click);
@@ -3044,8 +3044,8 @@ namespace OraCool
             this.txtGridTbl.Location = new System.Drawing.Point(464, 273);
             this.txtGridTbl.Name = "txtGridTbl";
             this.txtGridTbl.ReadOnly = true;
-            this.txtGridTbl.Size = new System.Drawing.Size(134, noTreeImgUserDicPage);
-            this.txtGridTbl.TabIndex = noTreeImgRoleTop;
+            this.txtGridTbl.Size = new System.Drawing.Size(134, 19);
+            this.txtGridTbl.TabIndex = 36;
             this.txtGridTbl.Visible = false;
             // 
             // frmDBCtrl
