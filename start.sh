@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 sh stubs/db/start-db.sh
-dotnet build 002_OraCool/OraCool.csproj -nologo -v q
-cd 002_OraCool/bin/Debug/net48
+dotnet build OraCool/OraCool.csproj -nologo -v q
+cd OraCool/bin/Debug/net48
 if [ -n "${DISPLAY:-}" ]; then exec mono OraCool.exe "$@"; fi
 exec xvfb-run -a -s "-screen 0 1280x1024x24" mono OraCool.exe "$@"
