@@ -435,7 +435,7 @@ namespace OraCool
 		{
 			string strFunctionErr = null;
 			int thatImageIndex;
-			short trgChk = 0;
+			short trgNull = 0;
 
 			string[] thatParent = SelectedNode.Parent.Parent.Text.Split(' ');
 			string thisParent = thatParent[0];
@@ -474,7 +474,7 @@ namespace OraCool
 			// enabled.
 			pDyn.CreateDynaset("SELECT COUNT(TRIGGER_NAME) FROM USER_TRIGGERS WHERE TABLE_NAME = :vTABLE AND "
 				+ "STATUS = 'ENABLED'", pBind);
-			if (pDyn.GetNumber(0, ref trgChk) == 0) {
+			if (pDyn.GetNumber(0, ref trgNull) == 0) {
 				SelectedNode.Parent.SelectedImageIndex = SelectedNode.Parent.ImageIndex = 4;
 			} else {
 				SelectedNode.Parent.SelectedImageIndex = SelectedNode.Parent.ImageIndex = 3;
