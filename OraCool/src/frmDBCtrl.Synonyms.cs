@@ -332,9 +332,6 @@ namespace OraCool
 			//オブジェクトの種類を設定する
 			pBind.AddStrBind("vOBJ", 0, vO1);
 
-			// Set below in every mode to the index of the vOBJNAME bind.
-			int lBIdxTBL = 0;
-
 			switch (IMode) {
 			//①②はSQL文が若干異なるだけなので同じ場所に書いている
 				case 0:
@@ -368,10 +365,6 @@ namespace OraCool
 							vSQL = vSQL + "= :vOBJ";
 						}
 					}
-					lBIdxTBL = pBind.AddStrBind("vOBJNAME", 0, "", 255);
-					//マテリアライズドビュー判定用
-					pBind.AddStrBind("vOWNER2", 0, "", 255);
-					//オーナー取得用
 					break;
 				case 1:
 					//③ロールに付与されたオブジェクト
@@ -386,12 +379,6 @@ namespace OraCool
 					vSQL = vSQL + ") KK LEFT JOIN ALL_ERRORS AE ON KK.TABLE_NAME = AE.NAME AND KK.TABLE_SCHEMA = AE.OWNER AND MESSAGE_NUMBER <> 0 ";
 					pBind.AddStrBind("vGRANTEE", 0, tn.Parent.Text);
 
-					// AddStrBind returns the index of the new bind; vOWNER2 is added right after
-					// it, so it sits at lBIdxTBL+1.
-					lBIdxTBL = pBind.AddStrBind("vOBJNAME", 0, "", 255);
-					//マテリアライズドビュー判定用
-					pBind.AddStrBind("vOWNER2", 0, "", 255);
-					//オーナー取得用
 					break;
 				case 2:
 					//④個人に付与されたオブジェクト
@@ -405,12 +392,14 @@ namespace OraCool
 					vSQL = vSQL + "GROUP BY AO.STATUS, UP.OWNER, UP.TABLE_NAME, AO.OBJECT_TYPE ,DECODE( AE.TEXT, NULL, NULL, 'ERR' )";
 					pBind.AddStrBind("vGRANTEE", 0, MySchema);
 					pBind.AddStrBind("vOWNER", 0, tn.Parent.Text);
-					lBIdxTBL = pBind.AddStrBind("vOBJNAME", 0, "", 255);
-					//マテリアライズドビュー判定用
-					pBind.AddStrBind("vOWNER2", 0, "", 255);
-					//オーナー取得用
 					break;
 			}
+			// AddStrBind returns the index of the new bind; vOWNER2 is added right after
+			// it, so it sits at lBIdxTBL+1.
+			int lBIdxTBL = pBind.AddStrBind("vOBJNAME", 0, "", 255);
+			//マテリアライズドビュー判定用
+			pBind.AddStrBind("vOWNER2", 0, "", 255);
+			//オーナー取得用
 			pDyn.CreateArrayset(vSQL, pBind, 0);
 			//データリストを取得
 
