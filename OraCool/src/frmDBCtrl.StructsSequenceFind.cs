@@ -315,25 +315,22 @@ namespace OraCool
                 // This second NEXTVAL consumes the requested value itself, so the sequence ends
                 // with the requested value as its current value.
                 pDyn.CreateDynaset(sql2);
+                // The original step is restored whether or not NEXTVAL returned the requested
+                // value, so later callers keep the usual increment.
+                sql = "ALTER SEQUENCE " + pLeafObj.Owner + "." + strTarget
+                + " INCREMENT BY "
+                + j.ToString();
                 if (pDyn.GetNumber(0) != val)
                 {
                     if (!ExeSqlErr(pDyn))
                     {
                         stsInfo.Text = "失敗しました";
                     }
-                    sql = "ALTER SEQUENCE " + pLeafObj.Owner + "." + strTarget
-                    + " INCREMENT BY "
-                    + j.ToString();
                     pDyn.ExecuteSQL(sql);
                     ExeSqlErr(pDyn);
                 }
                 else
                 {
-                    // Only after NEXTVAL returned the requested value is the original step
-                    // restored, so later callers keep the usual increment.
-                    sql = "ALTER SEQUENCE " + pLeafObj.Owner + "." + strTarget
-                    + " INCREMENT BY "
-                    + j.ToString();
                     pDyn.ExecuteSQL(sql);
                     if (!ExeSqlErr(pDyn))
                     {
