@@ -36,6 +36,10 @@ namespace OraCool
         /// This is the caller's bind set; every Add and Delete call here changes it directly.
         /// </summary>
         private ConvoyLib.BindCtrl myBind;
+        /// <summary>
+        /// 編集で削除したバインドを元に戻す処理（登録せずに閉じた時に実行する）
+        /// </summary>
+        private MethodInvoker orgBindRestore;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label label1;
@@ -94,9 +98,12 @@ namespace OraCool
         private void btnClose_Click(object sender, System.EventArgs e)
         {
             // A read-only name means an existing bind is being edited, so it is removed first;
-            // otherwise the re-add below would collide with the name already registered.
+            // otherwise the re-add below would collide with the name already registered. It is
+            // kept until the dialog closes, so a registration that fails does not lose it.
             if (txtBindName.ReadOnly) //読みとり専用の場合
             {
+                int bindNo = myBind.GetBindNo(txtBindName.Text);
+                if (bindNo >= 0) orgBindRestore = KeepBind(bindNo);
                 myBind.DeleteBindByName(txtBindName.Text);
             }
             short indLength;
@@ -277,6 +284,50 @@ namespace OraCool
             // registered.
             this.DialogResult = DialogResult.OK;
         }
+        /// <summary>
+        /// 削除する前のバインドを、同じ名前・方向・型・幅・値で登録し直す処理を返す
+        /// </summary>
+        /// <param name="no"></param>
+        private MethodInvoker KeepBind(int no)
+        {
+            string name = myBind.GetBindName(no);
+            int dir = myBind.GetBindDir(no);
+            uint width = (uint)myBind.GetBindValueWidth(no);
+            string str = myBind.GetString(no, 0);
+            short ind = 0;
+            object bin = null;
+            uint len = 0;
+            switch ((FLDMD)myBind.GetBindValueType(no))
+            {
+                case FLDMD.NUMBER:
+                    int num = myBind.GetNumber(no, 0, ref ind);
+                    return delegate { myBind.AddNumBind(name, dir, num, ind); };
+                case FLDMD.STRING:
+                    return delegate { myBind.AddStrBind(name, dir, str, width); };
+                case FLDMD.CLOB:
+                    return delegate { myBind.AddCLobBind(name, dir, str, width); };
+                case FLDMD.BLOB:
+                    myBind.GetBinary(no, 0, ref bin, ref len);
+                    return delegate { myBind.AddBLobBind(name, dir, bin, width); };
+                default:
+                    myBind.GetBinary(no, 0, ref bin, ref len);
+                    return delegate { myBind.AddBinBind(name, dir, bin, width); };
+            }
+        }
+
+        /// <summary>
+        /// 登録せずに閉じた時は、編集で削除したバインドを元に戻す
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (this.DialogResult != DialogResult.OK && orgBindRestore != null)
+            {
+                orgBindRestore();
+            }
+            base.OnFormClosed(e);
+        }
+
         /// <summary>
         /// Null値チェック押下時
         /// </summary>

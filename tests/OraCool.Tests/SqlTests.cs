@@ -289,14 +289,15 @@ namespace OraCool.Tests
 
         /// <summary>
         /// Uses the main window's first shared bind slot, as a window made by 接続 does, and shows
-        /// the bind tab. The dialogs of the bind buttons go to the handler that is current.
+        /// the bind tab. The dialogs of the bind buttons go to the handler that is current, after
+        /// the timer's tick, so that the message boxes they show are answered too.
         /// </summary>
         static DataGridView UseBinds(Ui ui, frmDBCtrl f, Func<Action<frmBindEdit>> edit, Func<Action<frmBindArray>> array = null)
         {
             f.chkuseBind.Checked = true;
             Ui.Get<ComboBox>(f, "cboBind").SelectedIndex = 0;
             Ui.Get<TabControl>(f, "tabInform").SelectedIndex = 2;
-            On<frmBindEdit>(ui, d => { edit()(d); Ui.Click(d, "btnAdd"); });
+            On<frmBindEdit>(ui, d => d.BeginInvoke((Action)(() => { edit()(d); if (d.DialogResult == DialogResult.None) Ui.Click(d, "btnAdd"); })));
             if (array != null) On<frmBindArray>(ui, d => { array()(d); Ui.Click(d, "btnClose"); });
             return Ui.Get<DataGridView>(f, "grdBindList");
         }
@@ -325,6 +326,13 @@ namespace OraCool.Tests
                 Ui.Click(f, "btnBindEdit");
                 Assert.True(nameFixed);
                 Assert.Equal("vNAME=(null);vID=1", Binds(gb));
+                // A value that is refused, then キャンセル: the bind keeps its value.
+                edit = d => { d.txtValue.Text = "x"; Ui.Click(d, "btnAdd"); Ui.Click(d, "btnCancel"); };
+                gb.CurrentCell = gb[0, 1];
+                Ui.Click(f, "btnBindEdit");
+                Assert.Contains(ui.Messages, m => m.StartsWith("バインドエラー|"));
+                var bind = Ui.Get<ConvoyLib.BindCtrl>(f, "myBind");
+                Assert.Equal("1", bind.GetStringByName("vID", 0));
                 gb.CurrentCell = gb[0, 0];
                 Ui.Click(f, "btnDelete");
                 Assert.Equal("vID=1", Binds(gb));
