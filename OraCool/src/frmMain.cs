@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using BinTA;
 
@@ -94,13 +96,26 @@ namespace OraCool
             }
         }
 
+        /// <summary>
+        /// 暗号化して保存したパスワードを戻す。戻せない値は空とする
+        /// </summary>
+        private static string ReadPwd(string saved)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(saved), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException) { return ""; }
+            catch (CryptographicException) { return ""; }
+        }
+
         private void 接続CToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmDBCtrl[] myEditor;
 
             frmConnect myCon = new frmConnect();
             myCon.txtUser.Text = Properties.Settings.Default.LoginName;
-            myCon.txtPwd.Text = Properties.Settings.Default.LoginPwd;
+            myCon.txtPwd.Text = ReadPwd(Properties.Settings.Default.LoginPwd);
             myCon.txtSID.Text = Properties.Settings.Default.LoginSID;
             myCon.txtBufSize.Text = Properties.Settings.Default.ConsoleBuffer.ToString() ;
             myCon.ShowDialog();
@@ -113,7 +128,8 @@ namespace OraCool
                 if (myCon.chkKeepData.Checked)
                 {
                     Properties.Settings.Default.LoginName = myCon.tUser;
-                    Properties.Settings.Default.LoginPwd = myCon.tPwd;
+                    // パスワードはこのユーザー用に暗号化して保存する
+                    Properties.Settings.Default.LoginPwd = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(myCon.tPwd), null, DataProtectionScope.CurrentUser));
                     Properties.Settings.Default.LoginSID = myCon.tSID;
                     Properties.Settings.Default.ConsoleBuffer =myCon.iBuf;
                 }

@@ -11,13 +11,14 @@ namespace OraCool.Tests
 {
     public class MainTests
     {
-        private static Ui Login(string pwd)
+        private static Ui Login(string pwd, bool keep = false)
         {
             return new Ui().On<frmConnect>(c =>
             {
                 c.txtUser.Text = Db.User;
                 c.txtPwd.Text = pwd;
                 c.txtSID.Text = Db.Sid;
+                c.chkKeepData.Checked = keep;
                 Ui.Click(c, "btnOK");
             });
         }
@@ -25,7 +26,7 @@ namespace OraCool.Tests
         [Fact]
         public void ConnectOpensConnectedEditor()
         {
-            using (var ui = Login(Db.Pwd))
+            using (var ui = Login(Db.Pwd, true))
             using (var main = new frmMain())
             {
                 main.Show();
@@ -34,8 +35,20 @@ namespace OraCool.Tests
                 Assert.Equal(1, Ui.Get<int>(main, "CntEditors"));
                 Assert.Equal("SCOTT@ORCL", Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].Text);
                 Assert.Same(main, Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].orgFrm);
-                Ui.Get<frmDBCtrl[]>(main, "myEditors")[0].Close();
+                main.Close();
             }
+            // The kept login is saved, the password not as plain text, and the next 接続 offers it again.
+            var saved = (ApplicationSettingsBase)Activator.CreateInstance(typeof(frmMain).Assembly.GetType("OraCool.Properties.Settings"));
+            Assert.Equal(Db.User, saved["LoginName"]);
+            Assert.DoesNotContain(Db.Pwd, (string)saved["LoginPwd"]);
+            string offered = null;
+            using (var ui = new Ui().On<frmConnect>(c => { offered = c.txtPwd.Text; Ui.Click(c, "btnCancel"); }))
+            using (var main = new frmMain())
+            {
+                main.Show();
+                Ui.Click(main, "mnuMainDBCon");
+            }
+            Assert.Equal(Db.Pwd, offered);
         }
 
         [Fact]
